@@ -1,0 +1,524 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+using ColorPicker;
+using System.Threading;
+namespace CCWin.SkinControl
+{
+    /// <summary>
+    /// 截图窗口类
+    /// </summary>
+    public partial class FrmCapture : Form
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void HandleFormClosing(object a, FormClosingEventArgs b)
+        {
+            UnloadMouseHook(mouseHook);
+            DisposeImages();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ResetCursorOnMouseLeave(object a, EventArgs b)
+        {
+            SetCursor(this, GetDefaultCursor());
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void HandleFormClosingRepeat(object a, FormClosingEventArgs b)
+        {
+            UnloadMouseHook(mouseHook);
+            DisposeImages();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnClickResetCursor(object a, EventArgs b)
+        {
+            SetCursor(this, GetDefaultCursor());
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void toolPanel_Paint(object a, PaintEventArgs b)
+        {
+            DrawRectangleOn(GetPaintGraphics(b), GetSteelBluePen(), 0, 0, GetControlWidth(toolPanel) - 1, GetHeight(toolPanel) - 1);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnPreviewPanelPaint(object a, PaintEventArgs b)
+        {
+            DrawRectangleOn(GetPaintGraphics(b), GetSteelBluePen(), 0, 0, GetControlWidth(optionsPanel) - 1, GetHeight(optionsPanel) - 1);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnTimerCloseForm(object a, EventArgs b)
+        {
+            CloseForm(this);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnColorChangedUpdateText(object a, ColorChangedEventArgs b)
+        {
+            SetForeColor(pathTextBox, GetChangedColor(b));
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void DisableInput()
+        {
+            SetEnabled(this, false);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void CloseOverlay()
+        {
+            CloseForm(this);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static FrmCapture()
+        {
+            InvokeExternalCall();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void InitializeResources()
+        {
+            global::Startup.StartupInitializer.Noop();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetFormBorderStyle(object a, FormBorderStyle b)
+        {
+            ((Form)a).FormBorderStyle = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetFormLocation(object a, Point b)
+        {
+            ((Form)a).Location = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetPrimaryScreen()
+        {
+            return Screen.PrimaryScreen;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Rectangle GetScreenBounds(object a)
+        {
+            return ((Screen)a).Bounds;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetFormSize(object a, Size b)
+        {
+            ((Form)a).Size = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetFormTopMost(object a, bool b)
+        {
+            ((Form)a).TopMost = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetShowInTaskbar(object a, bool b)
+        {
+            ((Form)a).ShowInTaskbar = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddFormClosingHandler(object a, object b)
+        {
+            ((Form)a).FormClosing += (FormClosingEventHandler)b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddMouseLeaveHandler(object a, object b)
+        {
+            ((Control)a).MouseLeave += (EventHandler)b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool AlwaysTrue()
+        {
+            return true;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool AlwaysFalse()
+        {
+            return false;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void DisposeImage(object a)
+        {
+            ((Image)a).Dispose();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ClearBitmapList(object a)
+        {
+            ((List<Bitmap>)a).Clear();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ReleaseCapture(object a)
+        {
+            ((ImageProcessBox)a).ReleaseCapture();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void CollectGarbage()
+        {
+            GC.Collect();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool GetIsActive(object a)
+        {
+            return ((ImageProcessBox)a).IsActive;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetIsActive(object a, bool b)
+        {
+            ((ImageProcessBox)a).IsActive = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Color GetBorderColor(object a)
+        {
+            return ((ImageProcessBox)a).BorderColor;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetBorderColor(object a, Color b)
+        {
+            ((ImageProcessBox)a).BorderColor = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Color GetFillColor(object a)
+        {
+            return ((ImageProcessBox)a).FillColor;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetFillColor(object a, Color b)
+        {
+            ((ImageProcessBox)a).FillColor = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Size GetFrameSize(object a)
+        {
+            return ((ImageProcessBox)a).FrameSize;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetFrameSize(object a, Size b)
+        {
+            ((ImageProcessBox)a).FrameSize = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int GetThickness(object a)
+        {
+            return ((ImageProcessBox)a).Thickness;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetThickness(object a, int b)
+        {
+            ((ImageProcessBox)a).Thickness = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetVisible(object a, bool b)
+        {
+            ((Control)a).Visible = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Color GetWhiteColor()
+        {
+            return Color.White;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetBackColor(object a, Color b)
+        {
+            ((Control)a).BackColor = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int GetBottom(object a)
+        {
+            return ((Control)a).Bottom;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetHeight(object a, int b)
+        {
+            ((Control)a).Height = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int GetRight(object a)
+        {
+            return ((Control)a).Right;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetWidth(object a, int b)
+        {
+            ((Control)a).Width = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int GetHeight(object a)
+        {
+            return ((Control)a).Height;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddPaintHandler(object a, object b)
+        {
+            ((Control)a).Paint += (PaintEventHandler)b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddClickHandler(object a, object b)
+        {
+            ((Control)a).Click += (EventHandler)b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetBorderStyle(object a, BorderStyle b)
+        {
+            ((TextBoxBase)a).BorderStyle = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Color GetRedColor()
+        {
+            return Color.Red;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetForeColor(object a, Color b)
+        {
+            ((Control)a).ForeColor = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddColorChangedHandler(object a, object b)
+        {
+            ((ColorBox)a).ColorChanged += (ColorBox.ColorChangedHandler)b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object CombineBooleans(bool a, bool b)
+        {
+            return CaptureScreenBitmap(a, b);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetImage(object a, object b)
+        {
+            ((ImageProcessBox)a).Image = (Image)b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool InstallMouseHook(object a)
+        {
+            return ((MouseHook)a).SetHook();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddMouseHookHandler(object a, object b)
+        {
+            ((MouseHook)a).MHookEvent += (MouseHook.MHookEventHandler)b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetIsDrawing(object a, bool b)
+        {
+            ((ImageProcessBox)a).IsDrawing = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object BeginInvokeOnControl(object a, object b)
+        {
+            return ((Control)a).BeginInvoke((Delegate)b);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetTimerInterval(object a, int b)
+        {
+            ((System.Windows.Forms.Timer)a).Interval = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetTimerEnabled(object a, bool b)
+        {
+            ((System.Windows.Forms.Timer)a).Enabled = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool GetEnabled(object a)
+        {
+            return ((Control)a).Enabled;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Point GetMousePosition()
+        {
+            return Control.MousePosition;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void MoveSelection(object a, int b, int c)
+        {
+            ((ImageProcessBox)a).MoveSelection(b, c);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static ButtonStatus GetMButton(object a)
+        {
+            return ((MHookEventArgs)a).MButton;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetEnabled(object a, bool b)
+        {
+            ((Control)a).Enabled = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool GetIsTracking(object a)
+        {
+            return ((ImageProcessBox)a).IsTracking;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool IsCaptureActive(object a)
+        {
+            return ((SkinButton2)a).IsActive();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool GetVisible(object a)
+        {
+            return ((Control)a).Visible;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetIsCapturing(object a, bool b)
+        {
+            ((ImageProcessBox)a).IsCapturing = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int GetBitmapCount(object a)
+        {
+            return ((List<Bitmap>)a).Count;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetCursor(object a)
+        {
+            return ((Control)a).Cursor;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetSizeAllCursor()
+        {
+            return Cursors.SizeAll;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool IsCursorDifferent(object a, object b)
+        {
+            return (Cursor)a != (Cursor)b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetDefaultCursor()
+        {
+            return Cursors.Default;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static MouseButtons GetMouseButton(object a)
+        {
+            return ((MouseEventArgs)a).Button;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Rectangle GetBounds(object a)
+        {
+            return ((ImageProcessBox)a).SelectionBounds;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Point GetMouseLocation(object a)
+        {
+            return ((MouseEventArgs)a).Location;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetLocation(object a, Point b)
+        {
+            ((Control)a).Location = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool FocusControl(object a)
+        {
+            return ((Control)a).Focus();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetCursorClip(Rectangle a)
+        {
+            System.Windows.Forms.Cursor.Clip = a;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetCrossCursor()
+        {
+            return Cursors.Cross;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetCursor(object a, object b)
+        {
+            ((Control)a).Cursor = (Cursor)b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool GetIsHooked(object a)
+        {
+            return ((ImageProcessBox)a).IsHooked;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object CreateGraphics(object a)
+        {
+            return Graphics.FromImage((Image)a);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Color GetSelectedColor(object a)
+        {
+            return ((ColorBox)a).SelectedColor;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetSmoothingMode(object a, SmoothingMode b)
+        {
+            ((Graphics)a).SmoothingMode = b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int GetMouseX(object a)
+        {
+            return ((MouseEventArgs)a).X;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int GetMouseY(object a)
+        {
+            return ((MouseEventArgs)a).Y;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Color GetTransparentColor()
+        {
+            return Color.Transparent;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ClearGraphics(object a, Color b)
+        {
+            ((Graphics)a).Clear(b);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int AbsoluteValue(int a)
+        {
+            return Math.Abs(a);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void DrawRectangleOn(object a, object b, int c, int e, int g, int m)
+        {
+            ((Graphics)a).DrawRectangle((Pen)b, c, e, g, m);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void InvalidateControl(object a)
+        {
+            ((Control)a).Invalidate();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetRedPen()
+        {
+            return Pens.Red;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void DrawLineOn(object a, object b, int c, int e, int g, int m)
+        {
+            ((Graphics)a).DrawLine((Pen)b, c, e, g, m);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void DrawEllipseOn(object a, object b, int c, int e, int g, int m)
+        {
+            ((Graphics)a).DrawEllipse((Pen)b, c, e, g, m);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetCustomEndCap(object a, object b)
+        {
+            ((Pen)a).CustomEndCap = (CustomLineCap)b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Size PointToSize(Point a)
+        {
+            return (Size)a;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Size SubtractSizes(Size a, Size b)
+        {
+            return a - b;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Point SizeToPoint(Size a)
+        {
+            return (Point)a;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void DrawLineBetween(object a, object b, Point c, Point e)
+        {
+            ((Graphics)a).DrawLine((Pen)b, c, e);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetLineJoin(object a, LineJoin b)
+        {
+            ((Pen)a).LineJoin = b;
+        }
+    }
+}
