@@ -32,6 +32,13 @@ case "${1:-}" in
     dotnet build QUAVERO.sln -c Release
     dotnet test QUAVERO.sln -c Release --no-build
     ;;
+  server)
+    # The key-management server stand-in on loopback, with a data file kept under .build/ (outside git).
+    dotnet build stubs/RfsServer/RfsServer.csproj -c Release
+    mkdir -p "$ROOT/.build"
+    [ -f "$ROOT/.build/rfsdata.json" ] || cp stubs/RfsServer/data.json "$ROOT/.build/rfsdata.json"
+    exec mono stubs/RfsServer/bin/Release/net48/RfsServer.exe 8090 "$ROOT/.build/rfsdata.json"
+    ;;
   *)
     echo "usage: ./run.sh test|quavero|server|example" >&2
     exit 2
