@@ -21,3 +21,81 @@ HANDLE GetDC(HANDLE hwnd) { (void)hwnd; return 0; }
 
 /* Releasing a DC that was never handed out fails, as on Windows. */
 int ReleaseDC(HANDLE hwnd, HANDLE hdc) { (void)hwnd; return hdc != 0; }
+
+/* ---- CCWin (001_CCWin/src/CCWin/Win32/NativeMethods.cs) ---- */
+#include <string.h>
+
+typedef struct { int left, top, right, bottom; } RECT;
+typedef struct { int x, y; } POINT;
+
+/* user32 */
+
+/* There is no window manager to animate, move or show windows for: report failure. */
+int AnimateWindow(HANDLE hwnd, int time, int flags) { (void)hwnd; (void)time; (void)flags; return 0; }
+int SetWindowPos(HANDLE hwnd, HANDLE after, int x, int y, int cx, int cy, unsigned flags)
+{ (void)hwnd; (void)after; (void)x; (void)y; (void)cx; (void)cy; (void)flags; return 0; }
+int ShowWindow(HANDLE hwnd, int cmd) { (void)hwnd; (void)cmd; return 0; }
+int UpdateLayeredWindow(HANDLE hwnd, HANDLE hdcDst, POINT *pptDst, void *psize, HANDLE hdcSrc, POINT *pptSrc,
+                        int crKey, void *pblend, int flags)
+{ (void)hwnd; (void)hdcDst; (void)pptDst; (void)psize; (void)hdcSrc; (void)pptSrc; (void)crKey; (void)pblend; (void)flags; return 0; }
+
+/* Painting: no device context is handed out; the PAINTSTRUCT (hdc first, then fErase, rcPaint, ...,
+ * 64 bytes on 64-bit) is filled with zeros. */
+HANDLE BeginPaint(HANDLE hwnd, void *ps) { (void)hwnd; memset(ps, 0, 72); return 0; }
+int EndPaint(HANDLE hwnd, void *ps) { (void)hwnd; (void)ps; return 1; }
+
+/* No window lies under any point. */
+HANDLE ChildWindowFromPointEx(HANDLE parent, POINT pt, unsigned flags) { (void)parent; (void)pt; (void)flags; return 0; }
+
+/* Plain geometry. */
+int EqualRect(const RECT *a, const RECT *b)
+{ return a->left == b->left && a->top == b->top && a->right == b->right && a->bottom == b->bottom; }
+
+/* Nothing is known about the window: the struct keeps its cbSize, the rest is zero. */
+int GetComboBoxInfo(HANDLE hwnd, void *info)
+{ (void)hwnd; int cb = *(int *)info; memset(info, 0, (size_t)cb); *(int *)info = cb; return 0; }
+int GetCursorInfo(void *pci)
+{ int cb = *(int *)pci; memset(pci, 0, (size_t)cb); *(int *)pci = cb; return 0; }
+int GetWindowRect(HANDLE hwnd, RECT *rc) { (void)hwnd; memset(rc, 0, sizeof *rc); return 0; }
+int ScreenToClient(HANDLE hwnd, POINT *pt) { (void)hwnd; (void)pt; return 0; }
+
+/* No desktop or parent window is known. */
+HANDLE GetDesktopWindow(void) { return 0; }
+HANDLE GetParent(HANDLE hwnd) { (void)hwnd; return 0; }
+
+/* Window longs: recorded per window and index; SetWindowLong returns the previous value. */
+static struct { HANDLE hwnd; int index; int value; } window_longs[256];
+static int window_long_count;
+int GetWindowLong(HANDLE hwnd, int index)
+{
+    for (int i = 0; i < window_long_count; i++)
+        if (window_longs[i].hwnd == hwnd && window_longs[i].index == index) return window_longs[i].value;
+    return 0;
+}
+int SetWindowLong(HANDLE hwnd, int index, int value)
+{
+    for (int i = 0; i < window_long_count; i++)
+        if (window_longs[i].hwnd == hwnd && window_longs[i].index == index) {
+            int previous = window_longs[i].value;
+            window_longs[i].value = value;
+            return previous;
+        }
+    if (window_long_count < 256) {
+        window_longs[window_long_count].hwnd = hwnd;
+        window_longs[window_long_count].index = index;
+        window_longs[window_long_count++].value = value;
+    }
+    return 0;
+}
+
+/* Nothing holds the mouse capture and no window answers messages. */
+int ReleaseCapture(void) { return 0; }
+HANDLE SendMessage(HANDLE hwnd, int msg, int wparam, int lparam) { (void)hwnd; (void)msg; (void)wparam; (void)lparam; return 0; }
+
+/* gdi32: with no device contexts, copying, creating and selecting fail. */
+int BitBlt(HANDLE hdc, int x, int y, int cx, int cy, HANDLE hdcSrc, int x1, int y1, int rop)
+{ (void)hdc; (void)x; (void)y; (void)cx; (void)cy; (void)hdcSrc; (void)x1; (void)y1; (void)rop; return 0; }
+HANDLE CreateCompatibleDC(HANDLE hdc) { (void)hdc; return 0; }
+int DeleteDC(HANDLE hdc) { (void)hdc; return 0; }
+int DeleteObject(HANDLE obj) { (void)obj; return 0; }
+HANDLE SelectObject(HANDLE hdc, HANDLE obj) { (void)hdc; (void)obj; return 0; }

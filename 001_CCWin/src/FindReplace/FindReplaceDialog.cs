@@ -113,7 +113,7 @@ namespace FindReplace
 			// 152/200), and showing adds 64 px to both.
 			if (show)
 			{
-				SetControlText(optionsButton, ResourceStrings.GetString(10304));
+				SetControlText(optionsButton, ResourceStrings.ResourceStrings.GetString(10304));
 				SetControlVisible(optionsPanel, true);
 				SetControlHeight(tabControl, 216);
 				SetLayoutHeight(this, 264);
@@ -123,7 +123,7 @@ namespace FindReplace
 			}
 			else
 			{
-				SetControlText(optionsButton, ResourceStrings.GetString(10316));
+				SetControlText(optionsButton, ResourceStrings.ResourceStrings.GetString(10316));
 				SetControlVisible(optionsPanel, false);
 				SetControlHeight(tabControl, 152);
 				SetLayoutHeight(this, 200);
@@ -161,7 +161,7 @@ namespace FindReplace
 			// shown.
 			if (!FindText(replaceCallback, findText, replaceText, IsChecked(matchWholeWordCheckBox), IsChecked(matchCaseCheckBox)))
 			{
-				ShowMessage(ResourceStrings.GetString(10328), ResourceStrings.GetString(10354));
+				ShowMessage(ResourceStrings.ResourceStrings.GetString(10328), ResourceStrings.ResourceStrings.GetString(10354));
 			}
 		}
 
@@ -172,7 +172,7 @@ namespace FindReplace
 			int num = ReplaceAllText(replaceAllCallback, findText, replaceText, IsChecked(matchWholeWordCheckBox), IsChecked(matchCaseCheckBox));
 			// The resource string is used as a string.Format pattern with the count as argument 0,
 			// so it must contain only {0}-style placeholders or Format throws.
-			ShowMessage(FormatMessage(ResourceStrings.GetString(10368), num), ResourceStrings.GetString(10392));
+			ShowMessage(FormatMessage(ResourceStrings.ResourceStrings.GetString(10368), num), ResourceStrings.ResourceStrings.GetString(10392));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -182,7 +182,7 @@ namespace FindReplace
 			// affects the very next search.
 			if (!FindNextText(findNextCallback, findText, IsChecked(matchWholeWordCheckBox), IsChecked(matchCaseCheckBox)))
 			{
-				ShowMessage(ResourceStrings.GetString(10406), ResourceStrings.GetString(10426));
+				ShowMessage(ResourceStrings.ResourceStrings.GetString(10406), ResourceStrings.ResourceStrings.GetString(10426));
 			}
 		}
 
@@ -272,7 +272,7 @@ namespace FindReplace
 			AddControl(GetControls(tabControl), findTabPage);
 			AddControl(GetControls(tabControl), replaceTabPage);
 			SetControlLocation(tabControl, new Point(8, 7));
-			SetControlName(tabControl, ResourceStrings.GetString(10440));
+			SetControlName(tabControl, ResourceStrings.ResourceStrings.GetString(10440));
 			SetSelectedTabIndex(tabControl, 0);
 			SetShowToolTips(tabControl, true);
 			SetControlSize(tabControl, new Size(440, 30));
@@ -281,100 +281,100 @@ namespace FindReplace
 			AddSelectedIndexChangedHandler(tabControl, new EventHandler(TabControl_SelectedIndexChanged));
 			SetBackColor(findTabPage, GetLightBackColor());
 			SetTabPageLocation(findTabPage, new Point(4, 22));
-			SetControlName(findTabPage, ResourceStrings.GetString(10464));
+			SetControlName(findTabPage, ResourceStrings.ResourceStrings.GetString(10464));
 			SetControlSize(findTabPage, new Size(432, 4));
 			SetTabPageIndex(findTabPage, 0);
-			SetControlText(findTabPage, ResourceStrings.GetString(10482));
-			SetTabPageToolTip(findTabPage, ResourceStrings.GetString(10490));
+			SetControlText(findTabPage, ResourceStrings.ResourceStrings.GetString(10482));
+			SetTabPageToolTip(findTabPage, ResourceStrings.ResourceStrings.GetString(10490));
 			SetBackColor(replaceTabPage, GetLightBackColor());
 			SetTabPageLocation(replaceTabPage, new Point(4, 22));
-			SetControlName(replaceTabPage, ResourceStrings.GetString(10512));
+			SetControlName(replaceTabPage, ResourceStrings.ResourceStrings.GetString(10512));
 			SetControlSize(replaceTabPage, new Size(432, 4));
 			SetTabPageIndex(replaceTabPage, 1);
-			SetControlText(replaceTabPage, ResourceStrings.GetString(10536));
-			SetTabPageToolTip(replaceTabPage, ResourceStrings.GetString(10544));
+			SetControlText(replaceTabPage, ResourceStrings.ResourceStrings.GetString(10536));
+			SetTabPageToolTip(replaceTabPage, ResourceStrings.ResourceStrings.GetString(10544));
 			SetAutoSize(matchWholeWordCheckBox, true);
 			SetControlLocation(matchWholeWordCheckBox, new Point(8, 33));
-			SetControlName(matchWholeWordCheckBox, ResourceStrings.GetString(10590));
+			SetControlName(matchWholeWordCheckBox, ResourceStrings.ResourceStrings.GetString(10590));
 			SetControlSize(matchWholeWordCheckBox, new Size(72, 16));
 			SetTabIndex(matchWholeWordCheckBox, 9);
-			SetControlText(matchWholeWordCheckBox, ResourceStrings.GetString(10626));
+			SetControlText(matchWholeWordCheckBox, ResourceStrings.ResourceStrings.GetString(10626));
 			SetAutoSize(matchCaseCheckBox, true);
 			SetControlLocation(matchCaseCheckBox, new Point(8, 10));
-			SetControlName(matchCaseCheckBox, ResourceStrings.GetString(10638));
+			SetControlName(matchCaseCheckBox, ResourceStrings.ResourceStrings.GetString(10638));
 			SetControlSize(matchCaseCheckBox, new Size(84, 16));
 			SetTabIndex(matchCaseCheckBox, 8);
-			SetControlText(matchCaseCheckBox, ResourceStrings.GetString(10672));
+			SetControlText(matchCaseCheckBox, ResourceStrings.ResourceStrings.GetString(10672));
 			SetBackColor(optionsPanel, GetLightBackColor());
 			AddControl(GetControls(optionsPanel), matchCaseCheckBox);
 			AddControl(GetControls(optionsPanel), matchWholeWordCheckBox);
 			SetControlLocation(optionsPanel, new Point(16, 140));
-			SetControlName(optionsPanel, ResourceStrings.GetString(10686));
+			SetControlName(optionsPanel, ResourceStrings.ResourceStrings.GetString(10686));
 			SetControlSize(optionsPanel, new Size(424, 59));
 			SetTabIndex(optionsPanel, 8);
 			SetBackColor(closeButton, GetControlBackColor());
 			SetButtonDialogResult(closeButton, DialogResult.Cancel);
 			SetControlLocation(closeButton, new Point(344, 74));
-			SetControlName(closeButton, ResourceStrings.GetString(10714));
+			SetControlName(closeButton, ResourceStrings.ResourceStrings.GetString(10714));
 			SetControlSize(closeButton, new Size(75, 21));
 			SetTabIndex(closeButton, 4);
-			SetControlText(closeButton, ResourceStrings.GetString(10732));
+			SetControlText(closeButton, ResourceStrings.ResourceStrings.GetString(10732));
 			SetUseVisualStyleBackColor(closeButton, false);
 			SetBackColor(findNextButton, GetControlBackColor());
 			SetControlLocation(findNextButton, new Point(264, 74));
-			SetControlName(findNextButton, ResourceStrings.GetString(10740));
+			SetControlName(findNextButton, ResourceStrings.ResourceStrings.GetString(10740));
 			SetControlSize(findNextButton, new Size(75, 21));
 			SetTabIndex(findNextButton, 3);
-			SetControlText(findNextButton, ResourceStrings.GetString(10762));
+			SetControlText(findNextButton, ResourceStrings.ResourceStrings.GetString(10762));
 			SetUseVisualStyleBackColor(findNextButton, false);
 			AddClickHandler(findNextButton, new EventHandler(FindNextButton_Click));
 			SetBackColor(replaceAllButton, GetControlBackColor());
 			SetControlLocation(replaceAllButton, new Point(176, 74));
-			SetControlName(replaceAllButton, ResourceStrings.GetString(10776));
+			SetControlName(replaceAllButton, ResourceStrings.ResourceStrings.GetString(10776));
 			SetControlSize(replaceAllButton, new Size(75, 21));
 			SetTabIndex(replaceAllButton, 7);
-			SetControlText(replaceAllButton, ResourceStrings.GetString(10802));
+			SetControlText(replaceAllButton, ResourceStrings.ResourceStrings.GetString(10802));
 			SetUseVisualStyleBackColor(replaceAllButton, false);
 			AddClickHandler(replaceAllButton, new EventHandler(ReplaceAllButton_Click));
 			SetBackColor(replaceButton, GetControlBackColor());
 			SetControlLocation(replaceButton, new Point(96, 74));
-			SetControlName(replaceButton, ResourceStrings.GetString(10814));
+			SetControlName(replaceButton, ResourceStrings.ResourceStrings.GetString(10814));
 			SetControlSize(replaceButton, new Size(75, 21));
 			SetTabIndex(replaceButton, 6);
-			SetControlText(replaceButton, ResourceStrings.GetString(10834));
+			SetControlText(replaceButton, ResourceStrings.ResourceStrings.GetString(10834));
 			SetUseVisualStyleBackColor(replaceButton, false);
 			AddClickHandler(replaceButton, new EventHandler(ReplaceButton_Click));
 			SetBackColor(optionsButton, GetControlBackColor());
 			SetControlLocation(optionsButton, new Point(8, 74));
-			SetControlName(optionsButton, ResourceStrings.GetString(10842));
+			SetControlName(optionsButton, ResourceStrings.ResourceStrings.GetString(10842));
 			SetControlSize(optionsButton, new Size(80, 21));
 			SetTabIndex(optionsButton, 5);
-			SetControlText(optionsButton, ResourceStrings.GetString(10862));
+			SetControlText(optionsButton, ResourceStrings.ResourceStrings.GetString(10862));
 			SetUseVisualStyleBackColor(optionsButton, false);
 			AddClickHandler(optionsButton, new EventHandler(OptionsButton_Click));
 			SetControlLocation(replaceTextBox, new Point(112, 44));
-			SetControlName(replaceTextBox, ResourceStrings.GetString(10874));
+			SetControlName(replaceTextBox, ResourceStrings.ResourceStrings.GetString(10874));
 			SetControlSize(replaceTextBox, new Size(296, 21));
 			SetTabIndex(replaceTextBox, 2);
 			AddTextChangedHandler(replaceTextBox, new EventHandler(ReplaceTextBox_TextChanged));
 			SetAutoSize(replaceLabel, true);
 			SetControlLocation(replaceLabel, new Point(39, 47));
-			SetControlName(replaceLabel, ResourceStrings.GetString(10900));
+			SetControlName(replaceLabel, ResourceStrings.ResourceStrings.GetString(10900));
 			SetControlSize(replaceLabel, new Size(65, 12));
 			SetTabIndex(replaceLabel, 0);
-			SetControlText(replaceLabel, ResourceStrings.GetString(10928));
+			SetControlText(replaceLabel, ResourceStrings.ResourceStrings.GetString(10928));
 			SetLabelTextAlign(replaceLabel, ContentAlignment.TopRight);
 			SetControlLocation(findTextBox, new Point(112, 15));
-			SetControlName(findTextBox, ResourceStrings.GetString(10942));
+			SetControlName(findTextBox, ResourceStrings.ResourceStrings.GetString(10942));
 			SetControlSize(findTextBox, new Size(296, 21));
 			SetTabIndex(findTextBox, 1);
 			AddTextChangedHandler(findTextBox, new EventHandler(FindTextBox_TextChanged));
 			SetAutoSize(findLabel, true);
 			SetControlLocation(findLabel, new Point(39, 18));
-			SetControlName(findLabel, ResourceStrings.GetString(10962));
+			SetControlName(findLabel, ResourceStrings.ResourceStrings.GetString(10962));
 			SetControlSize(findLabel, new Size(65, 12));
 			SetTabIndex(findLabel, 0);
-			SetControlText(findLabel, ResourceStrings.GetString(10984));
+			SetControlText(findLabel, ResourceStrings.ResourceStrings.GetString(10984));
 			SetLabelTextAlign(findLabel, ContentAlignment.TopRight);
 			SetBackColor(mainPanel, GetLightBackColor());
 			AddControl(GetControls(mainPanel), findLabel);
@@ -387,7 +387,7 @@ namespace FindReplace
 			AddControl(GetControls(mainPanel), findNextButton);
 			AddControl(GetControls(mainPanel), closeButton);
 			SetControlLocation(mainPanel, new Point(16, 37));
-			SetControlName(mainPanel, ResourceStrings.GetString(10998));
+			SetControlName(mainPanel, ResourceStrings.ResourceStrings.GetString(10998));
 			SetControlSize(mainPanel, new Size(424, 103));
 			SetTabIndex(mainPanel, 9);
 			SetAutoScaleDimensions(this, new SizeF(6f, 12f));
@@ -398,13 +398,13 @@ namespace FindReplace
 			AddControl(GetFormControls(this), mainPanel);
 			AddControl(GetFormControls(this), tabControl);
 			SetFormBorderStyle(this, FormBorderStyle.FixedToolWindow);
-			SetFormIcon(this, (Icon)GetResourceObject(resources, ResourceStrings.GetString(11022)));
+			SetFormIcon(this, (Icon)GetResourceObject(resources, ResourceStrings.ResourceStrings.GetString(11022)));
 			SetMaximizeBox(this, false);
 			SetMinimizeBox(this, false);
-			SetNamedControl(this, ResourceStrings.GetString(11046));
+			SetNamedControl(this, ResourceStrings.ResourceStrings.GetString(11046));
 			SetShowInTaskbar(this, false);
 			SetSizeGripStyle(this, SizeGripStyle.Hide);
-			SetControlText(this, ResourceStrings.GetString(11080));
+			SetControlText(this, ResourceStrings.ResourceStrings.GetString(11080));
 			ResumeControlLayout(tabControl, false);
 			ResumeControlLayout(optionsPanel, false);
 			PerformControlLayout(optionsPanel);

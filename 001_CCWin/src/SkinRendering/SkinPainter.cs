@@ -26,7 +26,7 @@ namespace SkinRendering
         internal static void PaintGradientWithRatio(object g, Rectangle rect, Color baseColor, Color borderColor,
             Color innerBorderColor, RoundStyle style, int radius, bool drawBorder, bool drawGlass, LinearGradientMode direction)
         {
-            PaintGradientPanel(g, rect, baseColor, borderColor, innerBorderColor, style, 8, 0.45f, drawBorder, drawGlass, direction);
+            PaintGradientPanel(g, rect, baseColor, borderColor, innerBorderColor, style, radius, 0.45f, drawBorder, drawGlass, direction);
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 
 namespace CCWin.Imaging
 {
-	public class HslColor
+	public class HSL
 	{
 		private int _hue;
 
@@ -83,11 +83,11 @@ namespace CCWin.Imaging
 		/// <summary>
 		/// All three components start at zero.
 		/// </summary>
-		public HslColor()
+		public HSL()
 		{
 		}
 
-		public HslColor(int hue, double saturation, double luminance)
+		public HSL(int hue, double saturation, double luminance)
 		{
 			// Assigning through the properties applies the same wrapping and clamping as later
 			// assignments.

@@ -58,7 +58,7 @@ namespace CCWin.SkinControl
             this.toolPanel.Controls.Add(this.confirmButton);
             this.toolPanel.Controls.Add(this.ellipseToggle);
             this.toolPanel.Location = new System.Drawing.Point(12, 83);
-            this.toolPanel.Name = ResourceStrings.F5dtRJAvn7(24526);
+            this.toolPanel.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24526);
             this.toolPanel.Size = new System.Drawing.Size(321, 25);
             this.toolPanel.TabIndex = 1;
             // 
@@ -66,7 +66,7 @@ namespace CCWin.SkinControl
             // 
             MuYJjjC0gxB45up07ns(this.thumbnailBox, uH0YggCf4a6uiogpF8b());
             this.thumbnailBox.Location = new System.Drawing.Point(226, 5);
-            this.thumbnailBox.Name = ResourceStrings.F5dtRJAvn7(24542);
+            this.thumbnailBox.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24542);
             this.thumbnailBox.Size = new System.Drawing.Size(1, 17);
             this.thumbnailBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.thumbnailBox.TabIndex = 10;
@@ -76,7 +76,7 @@ namespace CCWin.SkinControl
             // 
             MuYJjjC0gxB45up07ns(this.previewBox, uH0YggCf4a6uiogpF8b());
             this.previewBox.Location = new System.Drawing.Point(138, 6);
-            this.previewBox.Name = ResourceStrings.F5dtRJAvn7(24568);
+            this.previewBox.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24568);
             this.previewBox.Size = new System.Drawing.Size(1, 17);
             this.previewBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.previewBox.TabIndex = 9;
@@ -89,7 +89,7 @@ namespace CCWin.SkinControl
             this.optionsPanel.Controls.Add(this.arrowToggle);
             this.optionsPanel.Controls.Add(this.colorSelector);
             this.optionsPanel.Location = new System.Drawing.Point(12, 114);
-            this.optionsPanel.Name = ResourceStrings.F5dtRJAvn7(24594);
+            this.optionsPanel.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24594);
             this.optionsPanel.Size = new System.Drawing.Size(250, 32);
             this.optionsPanel.TabIndex = 2;
             // 
@@ -97,7 +97,7 @@ namespace CCWin.SkinControl
             // 
             this.pathTextBox.Location = new System.Drawing.Point(12, 24);
             this.pathTextBox.Multiline = true;
-            this.pathTextBox.Name = ResourceStrings.F5dtRJAvn7(24610);
+            this.pathTextBox.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24610);
             this.pathTextBox.Size = new System.Drawing.Size(100, 19);
             this.pathTextBox.TabIndex = 3;
             DPNuqNzU9etTiwmLNqr(this.pathTextBox, new System.EventHandler(this.AdjustTextBoxSize));
@@ -115,7 +115,7 @@ namespace CCWin.SkinControl
             mnZ0Vnzdp6iKtWFlPGM(this.undoButton, true);
             qcctByzh7tabR7j33Jh(this.undoButton, true);
             this.undoButton.Location = new System.Drawing.Point(3, 6);
-            this.undoButton.Name = ResourceStrings.F5dtRJAvn7(24630);
+            this.undoButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24630);
             this.undoButton.Size = new System.Drawing.Size(21, 21);
             this.undoButton.TabIndex = 4;
             // 
@@ -126,7 +126,7 @@ namespace CCWin.SkinControl
             mnZ0Vnzdp6iKtWFlPGM(this.redoButton, true);
             qcctByzh7tabR7j33Jh(this.redoButton, true);
             this.redoButton.Location = new System.Drawing.Point(57, 6);
-            this.redoButton.Name = ResourceStrings.F5dtRJAvn7(24656);
+            this.redoButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24656);
             this.redoButton.Size = new System.Drawing.Size(21, 21);
             this.redoButton.TabIndex = 3;
             // 
@@ -137,17 +137,17 @@ namespace CCWin.SkinControl
             mnZ0Vnzdp6iKtWFlPGM(this.arrowToggle, true);
             qcctByzh7tabR7j33Jh(this.arrowToggle, true);
             this.arrowToggle.Location = new System.Drawing.Point(30, 6);
-            this.arrowToggle.Name = ResourceStrings.F5dtRJAvn7(24682);
+            this.arrowToggle.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24682);
             this.arrowToggle.Size = new System.Drawing.Size(21, 21);
             this.arrowToggle.TabIndex = 2;
             // 
             // colorSelector
             // 
             this.colorSelector.Location = new System.Drawing.Point(85, 0);
-            this.colorSelector.Name = ResourceStrings.F5dtRJAvn7(24708);
+            this.colorSelector.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24708);
             this.colorSelector.Size = new System.Drawing.Size(165, 35);
             this.colorSelector.TabIndex = 0;
-            this.colorSelector.Text = ResourceStrings.F5dtRJAvn7(24730);
+            this.colorSelector.Text = ResourceStrings.ResourceStrings.F5dtRJAvn7(24730);
             // 
             // hintButton
             // 
@@ -156,7 +156,7 @@ namespace CCWin.SkinControl
             mnZ0Vnzdp6iKtWFlPGM(this.hintButton, false);
             qcctByzh7tabR7j33Jh(this.hintButton, false);
             this.hintButton.Location = new System.Drawing.Point(172, 3);
-            this.hintButton.Name = ResourceStrings.F5dtRJAvn7(24752);
+            this.hintButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24752);
             this.hintButton.Size = new System.Drawing.Size(21, 21);
             this.hintButton.TabIndex = 11;
             this.hintButton.Click += new System.EventHandler(this.ShowResultForm);
@@ -168,10 +168,10 @@ namespace CCWin.SkinControl
             mnZ0Vnzdp6iKtWFlPGM(this.sizeLabel, false);
             qcctByzh7tabR7j33Jh(this.sizeLabel, false);
             this.sizeLabel.Location = new System.Drawing.Point(260, 3);
-            this.sizeLabel.Name = ResourceStrings.F5dtRJAvn7(24772);
+            this.sizeLabel.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24772);
             this.sizeLabel.Size = new System.Drawing.Size(68, 21);
             this.sizeLabel.TabIndex = 8;
-            this.sizeLabel.Text = ResourceStrings.F5dtRJAvn7(24798);
+            this.sizeLabel.Text = ResourceStrings.ResourceStrings.F5dtRJAvn7(24798);
             this.sizeLabel.Click += new System.EventHandler(this.UpdateEditor);
             // 
             // zoomButton
@@ -181,7 +181,7 @@ namespace CCWin.SkinControl
             mnZ0Vnzdp6iKtWFlPGM(this.zoomButton, false);
             qcctByzh7tabR7j33Jh(this.zoomButton, false);
             this.zoomButton.Location = new System.Drawing.Point(233, 3);
-            this.zoomButton.Name = ResourceStrings.F5dtRJAvn7(24816);
+            this.zoomButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24816);
             this.zoomButton.Size = new System.Drawing.Size(21, 21);
             this.zoomButton.TabIndex = 7;
             // 
@@ -192,7 +192,7 @@ namespace CCWin.SkinControl
             mnZ0Vnzdp6iKtWFlPGM(this.rotateButton, false);
             qcctByzh7tabR7j33Jh(this.rotateButton, false);
             this.rotateButton.Location = new System.Drawing.Point(199, 3);
-            this.rotateButton.Name = ResourceStrings.F5dtRJAvn7(24840);
+            this.rotateButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24840);
             this.rotateButton.Size = new System.Drawing.Size(21, 21);
             this.rotateButton.TabIndex = 6;
             this.rotateButton.Click += new System.EventHandler(this.SaveImageClick);
@@ -204,7 +204,7 @@ namespace CCWin.SkinControl
             mnZ0Vnzdp6iKtWFlPGM(this.flipButton, false);
             qcctByzh7tabR7j33Jh(this.flipButton, false);
             this.flipButton.Location = new System.Drawing.Point(145, 3);
-            this.flipButton.Name = ResourceStrings.F5dtRJAvn7(24862);
+            this.flipButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24862);
             this.flipButton.Size = new System.Drawing.Size(21, 21);
             this.flipButton.TabIndex = 5;
             this.flipButton.Click += new System.EventHandler(this.UndoLastCapture);
@@ -216,7 +216,7 @@ namespace CCWin.SkinControl
             mnZ0Vnzdp6iKtWFlPGM(this.captionVisible, true);
             qcctByzh7tabR7j33Jh(this.captionVisible, false);
             this.captionVisible.Location = new System.Drawing.Point(111, 3);
-            this.captionVisible.Name = ResourceStrings.F5dtRJAvn7(24888);
+            this.captionVisible.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24888);
             this.captionVisible.Size = new System.Drawing.Size(21, 21);
             this.captionVisible.TabIndex = 4;
             // 
@@ -227,7 +227,7 @@ namespace CCWin.SkinControl
             mnZ0Vnzdp6iKtWFlPGM(this.borderVisible, true);
             qcctByzh7tabR7j33Jh(this.borderVisible, false);
             this.borderVisible.Location = new System.Drawing.Point(84, 3);
-            this.borderVisible.Name = ResourceStrings.F5dtRJAvn7(24910);
+            this.borderVisible.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24910);
             this.borderVisible.Size = new System.Drawing.Size(21, 21);
             this.borderVisible.TabIndex = 3;
             // 
@@ -238,7 +238,7 @@ namespace CCWin.SkinControl
             mnZ0Vnzdp6iKtWFlPGM(this.copyButton, true);
             qcctByzh7tabR7j33Jh(this.copyButton, false);
             this.copyButton.Location = new System.Drawing.Point(57, 3);
-            this.copyButton.Name = ResourceStrings.F5dtRJAvn7(24934);
+            this.copyButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24934);
             this.copyButton.Size = new System.Drawing.Size(21, 21);
             this.copyButton.TabIndex = 2;
             // 
@@ -249,7 +249,7 @@ namespace CCWin.SkinControl
             mnZ0Vnzdp6iKtWFlPGM(this.confirmButton, true);
             qcctByzh7tabR7j33Jh(this.confirmButton, false);
             this.confirmButton.Location = new System.Drawing.Point(30, 3);
-            this.confirmButton.Name = ResourceStrings.F5dtRJAvn7(24958);
+            this.confirmButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24958);
             this.confirmButton.Size = new System.Drawing.Size(21, 21);
             this.confirmButton.TabIndex = 1;
             // 
@@ -260,7 +260,7 @@ namespace CCWin.SkinControl
             mnZ0Vnzdp6iKtWFlPGM(this.ellipseToggle, true);
             qcctByzh7tabR7j33Jh(this.ellipseToggle, false);
             this.ellipseToggle.Location = new System.Drawing.Point(3, 3);
-            this.ellipseToggle.Name = ResourceStrings.F5dtRJAvn7(24986);
+            this.ellipseToggle.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24986);
             this.ellipseToggle.Size = new System.Drawing.Size(21, 21);
             this.ellipseToggle.TabIndex = 0;
             // 
@@ -273,10 +273,10 @@ namespace CCWin.SkinControl
             this.imageProcessBox.Dock = System.Windows.Forms.DockStyle.Fill;
             OKR4WMfWeE6JApUM1I3(this.imageProcessBox, G1d8j0f8RIPt5SQXs3F());
             this.imageProcessBox.Location = new System.Drawing.Point(0, 0);
-            this.imageProcessBox.Name = ResourceStrings.F5dtRJAvn7(25008);
+            this.imageProcessBox.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(25008);
             this.imageProcessBox.Size = new System.Drawing.Size(363, 247);
             this.imageProcessBox.TabIndex = 0;
-            this.imageProcessBox.Text = ResourceStrings.F5dtRJAvn7(25044);
+            this.imageProcessBox.Text = ResourceStrings.ResourceStrings.F5dtRJAvn7(25044);
             this.imageProcessBox.Paint += new System.Windows.Forms.PaintEventHandler(this.FlObGZaide);
             nnJiCYzrmPjVrjnjkST(this.imageProcessBox, new System.EventHandler(this.RefreshEditor));
             YuaSWmzo0cdR8WHDgej(this.imageProcessBox, new System.Windows.Forms.MouseEventHandler(this.OGibr2CUn4));
@@ -292,8 +292,8 @@ namespace CCWin.SkinControl
             this.Controls.Add(this.optionsPanel);
             this.Controls.Add(this.toolPanel);
             this.Controls.Add(this.imageProcessBox);
-            pi7KkozFjyY03tX8sXp(this, ResourceStrings.F5dtRJAvn7(25080));
-            this.Text = ResourceStrings.F5dtRJAvn7(25104);
+            pi7KkozFjyY03tX8sXp(this, ResourceStrings.ResourceStrings.F5dtRJAvn7(25080));
+            this.Text = ResourceStrings.ResourceStrings.F5dtRJAvn7(25104);
             aqFIMuzDooK9FkHOjTr(this, new System.EventHandler(this.HandleFormShown));
             this.toolPanel.ResumeLayout(false);
             this.toolPanel.PerformLayout();

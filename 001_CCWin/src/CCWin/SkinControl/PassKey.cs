@@ -158,7 +158,7 @@ namespace CCWin.SkinControl
 
             foreach (SkinButton sbtn in this.Controls)
             {
-                if (sbtn.Tag.ToString() == ResourceStrings.GetString(27152))
+                if (sbtn.Tag.ToString() == ResourceStrings.ResourceStrings.GetString(27152))
                 {
                     if (upper)
                         sbtn.Text = sbtn.Text.ToUpper();
@@ -196,7 +196,7 @@ namespace CCWin.SkinControl
 
             foreach (SkinButton sbtn in this.Controls)
             {
-                if (sbtn.Tag.ToString() == ResourceStrings.GetString(27158))
+                if (sbtn.Tag.ToString() == ResourceStrings.ResourceStrings.GetString(27158))
                 {
                     if (upper)
                         sbtn.Text = sbtn.Text.ToUpper();
@@ -207,7 +207,7 @@ namespace CCWin.SkinControl
 
             foreach (SkinButton sbtn in this.Controls)
             {
-                if (sbtn.Tag.ToString().Substring(0, 1) == ResourceStrings.GetString(27164))
+                if (sbtn.Tag.ToString().Substring(0, 1) == ResourceStrings.ResourceStrings.GetString(27164))
                 {
                     if (SHIFT)
                         sbtn.Text = sbtn.Tag.ToString().Substring(1, 1);

@@ -671,13 +671,13 @@ namespace CCWin.SkinControl
 
         internal static Color AdjustColor(Color color, int a, int r, int g, int b)
         {
-            return jnbvB1usqKhiK7g38t7.KTlGJfuqklGuyONU8iP.xTwMclZaTM(color, a, r, g, b);
+            return SkinRendering.SkinPainter.AdjustColorArgb(color, a, r, g, b);
         }
 
         internal static void DrawRoundGradient(object g, Rectangle rect, Color baseColor, Color borderColor, Color innerBorderColor, RoundStyle style, int roundWidth, float basePosition, bool drawBorder, bool drawGlass, LinearGradientMode mode)
         {
 
-            jnbvB1usqKhiK7g38t7.KTlGJfuqklGuyONU8iP.tTeMQj5UWs(g, rect, baseColor, borderColor, innerBorderColor, style, roundWidth, basePosition, drawBorder, drawGlass, mode);
+            SkinRendering.SkinPainter.PaintGradientPanel(g, rect, baseColor, borderColor, innerBorderColor, style, roundWidth, basePosition, drawBorder, drawGlass, mode);
         }
         #endregion
 

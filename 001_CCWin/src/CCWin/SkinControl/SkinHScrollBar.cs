@@ -259,7 +259,7 @@ namespace CCWin.SkinControl
 
             // The smoothing mode is set only for this drawing call and put back when the using
             // block ends.
-            using (new SmoothingModeGraphics(graphics))
+            using (new AntiAliasGraphics(graphics))
             {
                 ControlPaintEx.DrawScrollBarArraw(graphics, arrowRectangle, baseColor, backNormal, border, innerBorder, fore, e.Orientation, arrowDirection, changeColor);
             }
@@ -303,7 +303,7 @@ namespace CCWin.SkinControl
                     break;
             }
 
-            using (new SmoothingModeGraphics(graphics))
+            using (new AntiAliasGraphics(graphics))
             {
                 ControlPaintEx.DrawScrollBarThumb(graphics, thumbRectangle, baseColor, backNormal, border, innerBorder, e.Orientation, changeColor);
             }
