@@ -32,6 +32,12 @@ case "${1:-}" in
     dotnet build QUAVERO.sln -c Release
     dotnet test QUAVERO.sln -c Release --no-build
     ;;
+  example)
+    build_win32
+    need_display
+    dotnet build 001_CCWin/Example/Example.csproj -c Release
+    mono 001_CCWin/Example/bin/Release/net48/CCWin.Example.exe
+    ;;
   *)
     echo "usage: ./run.sh test|quavero|server|example" >&2
     exit 2

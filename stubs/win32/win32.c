@@ -24,6 +24,7 @@ int ReleaseDC(HANDLE hwnd, HANDLE hdc) { (void)hwnd; return hdc != 0; }
 
 /* ---- CCWin (001_CCWin/src/CCWin/Win32/NativeMethods.cs) ---- */
 #include <string.h>
+#include <X11/Xlib.h>
 
 typedef struct { int left, top, right, bottom; } RECT;
 typedef struct { int x, y; } POINT;
@@ -51,12 +52,72 @@ HANDLE ChildWindowFromPointEx(HANDLE parent, POINT pt, unsigned flags) { (void)p
 int EqualRect(const RECT *a, const RECT *b)
 { return a->left == b->left && a->top == b->top && a->right == b->right && a->bottom == b->bottom; }
 
-/* Nothing is known about the window: the struct keeps its cbSize, the rest is zero. */
-int GetComboBoxInfo(HANDLE hwnd, void *info)
-{ (void)hwnd; int cb = *(int *)info; memset(info, 0, (size_t)cb); *(int *)info = cb; return 0; }
+/* Window geometry comes from the X server: under Mono a control's Handle is its X window. */
+static Display *x_display(void)
+{
+    static Display *display;
+    if (!display) display = XOpenDisplay(NULL);
+    return display;
+}
+static int x_ignore_error(Display *d, XErrorEvent *e) { (void)d; (void)e; return 0; }
+
+/* Screen rectangle of an X window; 0 when the handle is no window. */
+static int x_window_rect(HANDLE hwnd, RECT *rc)
+{
+    Display *d = x_display();
+    XWindowAttributes attr;
+    Window child;
+    int x = 0, y = 0, ok = 0;
+    if (!d || !hwnd) return 0;
+    XErrorHandler previous = XSetErrorHandler(x_ignore_error);
+    if (XGetWindowAttributes(d, (Window)hwnd, &attr) &&
+        XTranslateCoordinates(d, (Window)hwnd, attr.root, 0, 0, &x, &y, &child)) {
+        rc->left = x; rc->top = y; rc->right = x + attr.width; rc->bottom = y + attr.height;
+        ok = 1;
+    }
+    XSync(d, False);
+    XSetErrorHandler(previous);
+    return ok;
+}
+
+int GetWindowRect(HANDLE hwnd, RECT *rc)
+{
+    if (x_window_rect(hwnd, rc)) return 1;
+    memset(rc, 0, sizeof *rc);
+    return 0;
+}
+
+/* As Windows lays out a combo box: a button SM_CXVSCROLL (17) wide at the right inside a 1-pixel
+ * border, the item area left of it; the button reads as pressed while the left mouse button is
+ * held over it. The edit window is not known here (hwndEdit 0). */
+typedef struct { int cbSize; RECT rcItem; RECT rcButton; int stateButton; HANDLE hwndCombo, hwndEdit, hwndList; } COMBOBOXINFO;
+int GetComboBoxInfo(HANDLE hwnd, COMBOBOXINFO *info)
+{
+    RECT rc;
+    int cb = info->cbSize;
+    memset(info, 0, (size_t)cb);
+    info->cbSize = cb;
+    if (!x_window_rect(hwnd, &rc)) return 0;
+    int w = rc.right - rc.left, h = rc.bottom - rc.top;
+    info->rcButton.left = w - 1 - 17; info->rcButton.top = 1; info->rcButton.right = w - 1; info->rcButton.bottom = h - 1;
+    info->rcItem.left = 3; info->rcItem.top = 3; info->rcItem.right = info->rcButton.left - 1; info->rcItem.bottom = h - 3;
+    info->hwndCombo = hwnd;
+    Display *d = x_display();
+    Window root, child;
+    int rx, ry, wx, wy;
+    unsigned mask;
+    XErrorHandler previous = XSetErrorHandler(x_ignore_error);
+    if (XQueryPointer(d, (Window)hwnd, &root, &child, &rx, &ry, &wx, &wy, &mask) && (mask & Button1Mask) &&
+        wx >= info->rcButton.left && wx < info->rcButton.right && wy >= info->rcButton.top && wy < info->rcButton.bottom)
+        info->stateButton = 8; /* STATE_SYSTEM_PRESSED */
+    XSync(d, False);
+    XSetErrorHandler(previous);
+    return 1;
+}
+
+/* The cursor is not described here: the struct keeps its cbSize, the rest is zero. */
 int GetCursorInfo(void *pci)
 { int cb = *(int *)pci; memset(pci, 0, (size_t)cb); *(int *)pci = cb; return 0; }
-int GetWindowRect(HANDLE hwnd, RECT *rc) { (void)hwnd; memset(rc, 0, sizeof *rc); return 0; }
 int ScreenToClient(HANDLE hwnd, POINT *pt) { (void)hwnd; (void)pt; return 0; }
 
 /* No desktop or parent window is known. */

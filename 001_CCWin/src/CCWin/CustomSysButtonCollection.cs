@@ -211,9 +211,8 @@ namespace CCWin
                 throw new ArgumentNullException("dest");
             }
 
-            // Copies the whole backing array, including slots past Count, and throws if nothing
-            // has ever been added since items is null then.
-            items.CopyTo(array, index);
+            if (items == null) return;
+            Array.Copy(items, 0, array, index, _count);
         }
         #endregion
         #region "Indexer"

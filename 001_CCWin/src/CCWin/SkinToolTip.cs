@@ -230,7 +230,7 @@ namespace CCWin
                     // property. In design mode this returns zero, so the desktop copy is skipped.
                     Type type = typeof(ToolTip);
                     System.Reflection.PropertyInfo pro = type.GetProperty("Handle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                    return (IntPtr)pro.GetValue(this, null);
+                    if (pro != null) return (IntPtr)pro.GetValue(this, null);
                 }
                 return IntPtr.Zero;
             }

@@ -324,7 +324,7 @@ namespace CCWin.Imaging
 
         private static readonly int[] bt907s = new int[] { 299, 587, 114, 1000 };
         private static readonly int[] rmys = new int[] { 30, 59, 11, 100 };
-        private static readonly int[] ys;
+        private static readonly int[] ys = new int[] { 2125, 7154, 721, 10000 };
 
         private static byte GetGray(RGB rgb, int[] chanels)
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 
 namespace CCWin.SkinClass
 {
@@ -15,6 +16,12 @@ namespace CCWin.SkinClass
                 g.DrawImage(back, rect, 0, 0, back.Width, back.Height, GraphicsUnit.Pixel);
                 return;
             }
+            // Nearest-neighbour sampling keeps the stretched edges crisp instead of blending them
+            // with the pixels outside each slice.
+            InterpolationMode interpolation = g.InterpolationMode;
+            PixelOffsetMode pixelOffset = g.PixelOffsetMode;
+            g.InterpolationMode = InterpolationMode.NearestNeighbor;
+            g.PixelOffsetMode = PixelOffsetMode.Half;
             int cut = Math.Min(5, Math.Min(back.Width, back.Height) / 3);
             int[] sx = { 0, cut, back.Width - cut, back.Width };
             int[] sy = { 0, cut, back.Height - cut, back.Height };
@@ -31,6 +38,8 @@ namespace CCWin.SkinClass
                     }
                 }
             }
+            g.InterpolationMode = interpolation;
+            g.PixelOffsetMode = pixelOffset;
         }
     }
 }

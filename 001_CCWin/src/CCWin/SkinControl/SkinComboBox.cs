@@ -436,8 +436,12 @@ namespace CCWin.SkinControl
                     PAINTSTRUCT ps = default(PAINTSTRUCT);
                     _bPainting = true;
                     // BeginPaint validates the update region; without the matching EndPaint the
-                    // window would keep receiving WM_PAINT.
-                    NativeMethods.BeginPaint(m.HWnd, ref ps);
+                    // window would keep receiving WM_PAINT. When it hands out no device context (no
+                    // Windows API, as under Mono), the default handler paints and validates instead.
+                    if (NativeMethods.BeginPaint(m.HWnd, ref ps) == IntPtr.Zero)
+                    {
+                        base.WndProc(ref m);
+                    }
                     RenderComboBox(ref m);
                     NativeMethods.EndPaint(m.HWnd, ref ps);
                     _bPainting = false;
