@@ -39,6 +39,12 @@ case "${1:-}" in
     [ -f "$ROOT/.build/rfsdata.json" ] || cp stubs/RfsServer/data.json "$ROOT/.build/rfsdata.json"
     exec mono stubs/RfsServer/bin/Release/net48/RfsServer.exe 8090 "$ROOT/.build/rfsdata.json"
     ;;
+  example)
+    build_win32
+    need_display
+    dotnet build 001_CCWin/Example/Example.csproj -c Release
+    mono 001_CCWin/Example/bin/Release/net48/CCWin.Example.exe
+    ;;
   *)
     echo "usage: ./run.sh test|quavero|server|example" >&2
     exit 2

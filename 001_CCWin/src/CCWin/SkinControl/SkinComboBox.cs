@@ -436,8 +436,12 @@ namespace CCWin.SkinControl
                     PAINTSTRUCT ps = default(PAINTSTRUCT);
                     _bPainting = true;
                     // BeginPaint validates the update region; without the matching EndPaint the
-                    // window would keep receiving WM_PAINT.
-                    NativeMethods.BeginPaint(m.HWnd, ref ps);
+                    // window would keep receiving WM_PAINT. When it hands out no device context (no
+                    // Windows API, as under Mono), the default handler paints and validates instead.
+                    if (NativeMethods.BeginPaint(m.HWnd, ref ps) == IntPtr.Zero)
+                    {
+                        base.WndProc(ref m);
+                    }
                     RenderComboBox(ref m);
                     NativeMethods.EndPaint(m.HWnd, ref ps);
                     _bPainting = false;
@@ -671,13 +675,13 @@ namespace CCWin.SkinControl
 
         internal static Color AdjustColor(Color color, int a, int r, int g, int b)
         {
-            return jnbvB1usqKhiK7g38t7.KTlGJfuqklGuyONU8iP.xTwMclZaTM(color, a, r, g, b);
+            return SkinRendering.SkinPainter.AdjustColorArgb(color, a, r, g, b);
         }
 
         internal static void DrawRoundGradient(object g, Rectangle rect, Color baseColor, Color borderColor, Color innerBorderColor, RoundStyle style, int roundWidth, float basePosition, bool drawBorder, bool drawGlass, LinearGradientMode mode)
         {
 
-            jnbvB1usqKhiK7g38t7.KTlGJfuqklGuyONU8iP.tTeMQj5UWs(g, rect, baseColor, borderColor, innerBorderColor, style, roundWidth, basePosition, drawBorder, drawGlass, mode);
+            SkinRendering.SkinPainter.PaintGradientPanel(g, rect, baseColor, borderColor, innerBorderColor, style, roundWidth, basePosition, drawBorder, drawGlass, mode);
         }
         #endregion
 
