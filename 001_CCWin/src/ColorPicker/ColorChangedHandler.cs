@@ -1,0 +1,7 @@
+namespace ColorPicker
+{
+	internal partial class ColorBox
+	{
+		public delegate void ColorChangedHandler(object sender, CCWin.SkinControl.ColorChangedEventArgs e);
+	}
+}
