@@ -159,6 +159,10 @@ namespace ColorPalette
 			Palette.InitializeInstance(this);
 		}
 
+		internal static void InitializeInstance(Palette p)
+		{
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static Palette()
 		{

@@ -21,6 +21,10 @@ namespace DropDownControls
 			cellGrid.SelectionChanged += new EventHandler(OnSelectionChanged);
 		}
 
+		private static void HQhjSCgWTnN3MSiJcRG(HostedDropDown d)
+		{
+		}
+
 		public CellGridControl GetHostedControl()
 		{
 			return this.cellGrid;

@@ -90,6 +90,10 @@ namespace FindReplace
 			SetControlText(findTextBox, text);
 		}
 
+		private static void InitializeDialog(FindReplaceDialog d)
+		{
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SetFindOnlyMode(bool findOnly)
 		{

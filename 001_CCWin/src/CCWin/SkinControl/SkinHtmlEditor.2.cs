@@ -303,8 +303,8 @@ namespace CCWin.SkinControl
                 AnyColor = true
             })
             {
-                // The dialog starts from the stored fore colour, not from any back colour.
-                dialog.Color = this.ReadStoredForeColor();
+                // The dialog starts from the stored back colour.
+                dialog.Color = this.ReadStoredBackColor();
                 if (this.customColors != null)
                 {
                     dialog.CustomColors = this.customColors;

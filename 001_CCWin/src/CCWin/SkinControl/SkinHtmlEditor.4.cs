@@ -134,8 +134,8 @@ namespace CCWin.SkinControl
             HtmlTableProperty tableProperties = GetTableProperties(table);
             // The casts to byte drop anything above 255; the picker opens at 10 by 10, which stays
             // well inside that range.
-            tableProperties.TableRows = (byte)e.NewSize.Height;
-            tableProperties.TableColumns = (byte)e.NewSize.Width;
+            tableProperties.TableRows = (byte)e.SelectedSize.Height;
+            tableProperties.TableColumns = (byte)e.SelectedSize.Width;
 
             if (table == null)
             {
@@ -154,8 +154,8 @@ namespace CCWin.SkinControl
             {
                 // The picker is reset on every opening, so it never shows the size chosen the
                 // previous time.
-                dropDown.TableControl.SelectedSize = new Size(0, 0);
-                dropDown.TableControl.VisibleSize = new Size(10, 10);
+                dropDown.GetHostedControl().SetSelectionSize(new Size(0, 0));
+                dropDown.GetHostedControl().SetTableSize(new Size(10, 10));
             }
         }
         #endregion
@@ -168,7 +168,7 @@ namespace CCWin.SkinControl
             // always reaches TableDropDown_TableSizeSelected.
             DropDownControls.HostedDropDown tableDropDown = new DropDownControls.HostedDropDown();
             tableDropDown.Opening += new CancelEventHandler(TableDropDown_Opening);
-            tableDropDown.TableControl.TableSizeSelected += new Handlers.TableSizeEventHandler(TableDropDown_TableSizeSelected);
+            tableDropDown.GetHostedControl().TableSizeChanged += new Handlers.TableSizeEventHandler(TableDropDown_TableSizeSelected);
             TableDropDown.DropDown = tableDropDown;
 
             ToolStripMenuItem tablePropertiesItem = new ToolStripMenuItem();

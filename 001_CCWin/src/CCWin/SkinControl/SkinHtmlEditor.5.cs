@@ -20,8 +20,8 @@ namespace CCWin.SkinControl
             // Docking the tool strip to the top is done before the layout and document calls that
             // follow, so they see its final position.
             this.toolStrip.Dock = DockStyle.Top;
-            this.VMCcuZOu0i();
-            cN65Yhe5ooWsWtlvcDk(this.document2);
+            this.InitializeTools();
+            HTMLEditHelper.DOMDocument = this.document2;
             // Focus is taken last, after the document set-up, so the editor is ready to receive
             // input.
             this.Focus();

@@ -280,7 +280,7 @@ namespace CCWin.SkinControl
             {
                 var selection = (IHTMLSelectionObject)document.selection;
 
-                if (IsSelectionType(selection.type, "control")
+                if (IsSelectionType(selection.type, "text")
                     || IsSelectionType(selection.type, "none"))
                 {
                     txtRange = (IHTMLTxtRange)selection.createRange();

@@ -165,7 +165,7 @@ namespace CCWin.SkinControl
                         // live body with the cleaned copy.
                         if (BodyInnerHTML != null)
                         {
-                            browser.Document.Body.InnerHtml = StringHelper.CleanStart(BodyInnerHTML, true, true, true);
+                            browser.Document.Body.InnerHtml = ClearWordNoDefult(BodyInnerHTML, true, true, true);
                         }
                         break;
                     case "AutoLayout":
@@ -178,7 +178,7 @@ namespace CCWin.SkinControl
                         {
                             break;
                         }
-                        SetBodyHtml("");
+                        BodyHtml = "";
                         break;
                     default:
                         // An unknown Tag value ends up here and is reported through
@@ -242,9 +242,9 @@ namespace CCWin.SkinControl
             {
                 document = (mshtml.HTMLDocument) htmlDocument.DomDocument;
                 document2 = (mshtml.IHTMLDocument2) htmlDocument.DomDocument;
-                htmlDocument.MouseDown += OnDocumentMouseDown;
-                htmlDocument.AttachEventHandler("contextmenu", OnDocumentContextMenu);
-                htmlDocument.AttachEventHandler("onkeydown", OnDocumentKeyDown);
+                htmlDocument.MouseDown += html_Click;
+                htmlDocument.ContextMenuShowing += Document_ContextMenuShowing;
+                htmlDocument.AttachEventHandler("onkeydown", Document_KeyDown);
             }
             bodyElement = (mshtml.HTMLBody) document.body;
             int result;

@@ -207,7 +207,7 @@ namespace CCWin.SkinControl
 				// designer sets it during form load. The expected format is comma separated names,
 				// for example "Cut,Paste".
 				this.removeButtonList = value;
-				this.ApplyRemoveButtons();
+				this.InitToolStrip();
 			}
 		}
 		[System.ComponentModel.Description("要隐藏的右键菜单子项(格式：Cut,Paste)")]
@@ -224,7 +224,7 @@ namespace CCWin.SkinControl
 			{
 				// Same as RemoveButtons, applied to the context menu items.
 				this.removeMenuList = value;
-				this.ApplyRemoveMenu();
+				this.InitContextMenu();
 			}
 		}
 		[System.ComponentModel.Category("Textual")]
@@ -400,10 +400,10 @@ namespace CCWin.SkinControl
 		private System.Windows.Forms.ToolStripButton toolButton13;
 		private System.Windows.Forms.ToolStripButton toolButton14;
 		private System.Windows.Forms.ToolStripButton JustifyCenterButton;
-		private System.Windows.Forms.ToolStripButton toolButton16;
+		private System.Windows.Forms.ToolStripButton JustifyFullButton;
 		private System.Windows.Forms.ToolStripButton JustifyLeftButton;
 		private System.Windows.Forms.ToolStripButton JustifyRightButton;
-		private System.Windows.Forms.ToolStripButton toolButton19;
+		private System.Windows.Forms.ToolStripButton UnderlineButton;
 		private System.Windows.Forms.ToolStripButton ItalicButton;
 		private System.Windows.Forms.ToolStripButton BoldButton;
 		private ColorControls.ColorPickerItem backColorPicker;

@@ -1,0 +1,4 @@
+namespace Handlers
+{
+    public delegate void TableSizeEventHandler(object sender, CCWin.SkinControl.TableSizeEventArgs e);
+}
