@@ -74,7 +74,8 @@ namespace ColorControls
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Rectangle bar = ButtonBounds;
+            // The button part in the item's own coordinates (Mono's ButtonBounds is in the strip's).
+            Rectangle bar = new Rectangle(0, 0, Width - DropDownButtonWidth, Height);
             if (displayType == ToolStripColorPickerDisplayType.ColorBlock)
             {
                 bar.Inflate(-4, -4);

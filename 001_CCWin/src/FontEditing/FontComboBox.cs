@@ -431,8 +431,9 @@ namespace FontEditing
 			format.LineAlignment = StringAlignment.Center;
 			this.stringFormat = format;
 			// Direction is fixed when the format is built, so it has to be rebuilt whenever
-			// RightToLeft changes.
-			if (this.IsRightToLeft(this.ComboBox))
+			// RightToLeft changes. Mono's ToolStripControlHost sets RightToLeft before the combo box
+			// is hosted, so ComboBox can still be null here.
+			if (!GeneralUtil.IsNull(this.ComboBox) && this.IsRightToLeft(this.ComboBox))
 			{
 				this.stringFormat.FormatFlags |= StringFormatFlags.DirectionRightToLeft;
 			}
