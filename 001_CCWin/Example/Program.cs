@@ -126,6 +126,8 @@ namespace CCWin.Example
                     + ", owner set: " + (second.OwnerChatListBox == chatList)
                     + "\nCustomSysButtonCollection: Count=" + sysButtons.Count + ", IndexOf=" + sysButtons.IndexOf(sysButton) + ", owner set: " + (sysButton.OwnerForm == mainForm)
             });
+
+            AddButton("截图 capture", delegate { new FrmCapture(Add(new RtfRichTextBox { Size = new Size(240, 120) })).Show(); });
         }
 
         private T Add<T>(T control) where T : Control

@@ -45,9 +45,6 @@ int UpdateLayeredWindow(HANDLE hwnd, HANDLE hdcDst, POINT *pptDst, void *psize, 
 HANDLE BeginPaint(HANDLE hwnd, void *ps) { (void)hwnd; memset(ps, 0, 72); return 0; }
 int EndPaint(HANDLE hwnd, void *ps) { (void)hwnd; (void)ps; return 1; }
 
-/* No window lies under any point. */
-HANDLE ChildWindowFromPointEx(HANDLE parent, POINT pt, unsigned flags) { (void)parent; (void)pt; (void)flags; return 0; }
-
 /* Plain geometry. */
 int EqualRect(const RECT *a, const RECT *b)
 { return a->left == b->left && a->top == b->top && a->right == b->right && a->bottom == b->bottom; }
@@ -118,10 +115,8 @@ int GetComboBoxInfo(HANDLE hwnd, COMBOBOXINFO *info)
 /* The cursor is not described here: the struct keeps its cbSize, the rest is zero. */
 int GetCursorInfo(void *pci)
 { int cb = *(int *)pci; memset(pci, 0, (size_t)cb); *(int *)pci = cb; return 0; }
-int ScreenToClient(HANDLE hwnd, POINT *pt) { (void)hwnd; (void)pt; return 0; }
 
-/* No desktop or parent window is known. */
-HANDLE GetDesktopWindow(void) { return 0; }
+/* No parent window is known. */
 HANDLE GetParent(HANDLE hwnd) { (void)hwnd; return 0; }
 
 /* Window longs: recorded per window and index; SetWindowLong returns the previous value. */
@@ -160,3 +155,199 @@ HANDLE CreateCompatibleDC(HANDLE hdc) { (void)hdc; return 0; }
 int DeleteDC(HANDLE hdc) { (void)hdc; return 0; }
 int DeleteObject(HANDLE obj) { (void)obj; return 0; }
 HANDLE SelectObject(HANDLE hdc, HANDLE obj) { (void)hdc; (void)obj; return 0; }
+
+/* ---- issue 8: FrmCapture's low-level mouse hook (MouseHook) and the window under the pointer ---- */
+#include <pthread.h>
+#include <stdlib.h>
+#include <sys/select.h>
+#include <time.h>
+
+/* The desktop is the X root window. */
+HANDLE GetDesktopWindow(void)
+{
+    Display *d = x_display();
+    return d ? (HANDLE)DefaultRootWindow(d) : 0;
+}
+
+/* Screen coordinates to the window's own, as the X server translates them. */
+int ScreenToClient(HANDLE hwnd, POINT *pt)
+{
+    Display *d = x_display();
+    Window child;
+    int x, y, ok;
+    if (!d || !hwnd) return 0;
+    XErrorHandler previous = XSetErrorHandler(x_ignore_error);
+    ok = XTranslateCoordinates(d, DefaultRootWindow(d), (Window)hwnd, pt->x, pt->y, &x, &y, &child);
+    XSync(d, False);
+    XSetErrorHandler(previous);
+    if (ok) { pt->x = x; pt->y = y; }
+    return ok;
+}
+
+/* The child of parent that holds pt (in parent's coordinates), the topmost first; parent itself when no child does,
+ * 0 when pt lies outside parent. CWP_SKIPINVISIBLE (1) skips windows that are not viewable; the X server knows no
+ * disabled windows, so CWP_SKIPDISABLED (2) skips none. */
+HANDLE ChildWindowFromPointEx(HANDLE parent, POINT pt, unsigned flags)
+{
+    Display *d = x_display();
+    XWindowAttributes attr;
+    Window root, up, *children = NULL;
+    unsigned count = 0;
+    HANDLE found = 0;
+    if (!d || !parent) return 0;
+    XErrorHandler previous = XSetErrorHandler(x_ignore_error);
+    if (XGetWindowAttributes(d, (Window)parent, &attr) && pt.x >= 0 && pt.y >= 0 && pt.x < attr.width && pt.y < attr.height) {
+        found = parent;
+        if (XQueryTree(d, (Window)parent, &root, &up, &children, &count)) {
+            for (unsigned i = count; i-- > 0;) {
+                if (!XGetWindowAttributes(d, children[i], &attr)) continue;
+                if ((flags & 1) && (attr.map_state != IsViewable || attr.class == InputOnly)) continue;
+                if (pt.x >= attr.x && pt.y >= attr.y &&
+                    pt.x < attr.x + attr.width + 2 * attr.border_width && pt.y < attr.y + attr.height + 2 * attr.border_width) {
+                    found = (HANDLE)children[i];
+                    break;
+                }
+            }
+            if (children) XFree(children);
+        }
+    }
+    XSync(d, False);
+    XSetErrorHandler(previous);
+    return found;
+}
+
+/* Low-level mouse hooks (WH_MOUSE_LL, 14) form a chain, newest first. One thread watches the X server for them all:
+ * it polls the pointer (XQueryPointer) for moves and button changes, and holds each press of buttons 1 to 3 with a
+ * passive grab on the root window, so that the hook hears it before any window does, as on Windows. X replays one
+ * held event to the window: the press for the left button (a drag follows), the release for the others (their press
+ * stays held until the release, which the hook hears first). The left release reaches the hook by polling, after
+ * the window. The newest procedure is called on that thread with HC_ACTION, the message (WM_MOUSEMOVE,
+ * WM_LBUTTONDOWN, ...) and an MSLLHOOKSTRUCT; bringing the call to a UI thread is the caller's part. */
+typedef intptr_t (*HOOKPROC)(int code, intptr_t wparam, void *lparam);
+typedef struct { POINT pt; unsigned mouseData, flags, time; uintptr_t dwExtraInfo; } MSLLHOOKSTRUCT;
+typedef struct hook { HOOKPROC proc; struct hook *next; } HOOK;
+static HOOK *hooks;
+static pthread_mutex_t hooks_lock = PTHREAD_MUTEX_INITIALIZER;
+static int hook_watcher_state; /* 0 none, 1 watching, 2 leaving */
+static pthread_t hook_watcher;
+
+static const unsigned button_masks[4] = { 0, Button1Mask, Button2Mask, Button3Mask };
+static const int button_down[4] = { 0, 0x201, 0x207, 0x204 }, button_up[4] = { 0, 0x202, 0x208, 0x205 };
+
+static void hook_call(int msg, int x, int y)
+{
+    HOOKPROC proc = 0;
+    struct timespec now;
+    pthread_mutex_lock(&hooks_lock);
+    if (hooks) proc = hooks->proc;
+    pthread_mutex_unlock(&hooks_lock);
+    if (!proc) return;
+    clock_gettime(CLOCK_MONOTONIC, &now);
+    MSLLHOOKSTRUCT info = { { x, y }, 0, 0, (unsigned)(now.tv_sec * 1000 + now.tv_nsec / 1000000), 0 };
+    proc(0, msg, &info);
+}
+
+static void *hook_watch(void *unused)
+{
+    Display *d = XOpenDisplay(NULL);
+    Window root, r, c;
+    int x, y, wx, wy, lastx = -1, lasty = -1;
+    unsigned mask, held = 0;
+    (void)unused;
+    if (!d) return NULL;
+    root = DefaultRootWindow(d);
+    for (int b = 1; b <= 3; b++)
+        XGrabButton(d, b, AnyModifier, root, False, ButtonPressMask | ButtonReleaseMask, GrabModeSync, GrabModeAsync, None, None);
+    for (;;) {
+        pthread_mutex_lock(&hooks_lock);
+        int leaving = hooks == NULL;
+        if (leaving) hook_watcher_state = 2;
+        pthread_mutex_unlock(&hooks_lock);
+        if (leaving) break;
+        while (XPending(d)) {
+            XEvent e;
+            XNextEvent(d, &e);
+            if (e.type != ButtonPress && e.type != ButtonRelease) continue;
+            int b = e.xbutton.button;
+            if (e.type == ButtonPress && !(held & button_masks[b])) {
+                held |= button_masks[b];
+                hook_call(button_down[b], e.xbutton.x_root, e.xbutton.y_root);
+            } else if (e.type == ButtonRelease && (held & button_masks[b])) {
+                held &= ~button_masks[b];
+                hook_call(button_up[b], e.xbutton.x_root, e.xbutton.y_root);
+            }
+            XAllowEvents(d, e.type == ButtonPress && b != 1 ? SyncPointer : ReplayPointer, CurrentTime);
+            XFlush(d);
+        }
+        if (XQueryPointer(d, root, &r, &c, &x, &y, &wx, &wy, &mask)) {
+            if (x != lastx || y != lasty) {
+                lastx = x;
+                lasty = y;
+                hook_call(0x200, x, y);
+            }
+            for (int b = 1; b <= 3; b++) {
+                if ((mask & button_masks[b]) && !(held & button_masks[b])) hook_call(button_down[b], x, y);
+                if (!(mask & button_masks[b]) && (held & button_masks[b])) hook_call(button_up[b], x, y);
+            }
+            held = mask & (Button1Mask | Button2Mask | Button3Mask);
+        }
+        fd_set fds;
+        struct timeval wait = { 0, 10000 };
+        FD_ZERO(&fds);
+        FD_SET(ConnectionNumber(d), &fds);
+        select(ConnectionNumber(d) + 1, &fds, NULL, NULL, &wait);
+    }
+    XCloseDisplay(d);
+    return NULL;
+}
+
+HANDLE SetWindowsHookEx(int id, HOOKPROC proc, HANDLE module, unsigned thread)
+{
+    (void)module; (void)thread;
+    if (id != 14 || !proc) return 0; /* only WH_MOUSE_LL is offered */
+    HOOK *h = malloc(sizeof *h);
+    if (!h) return 0;
+    h->proc = proc;
+    pthread_mutex_lock(&hooks_lock);
+    h->next = hooks;
+    hooks = h;
+    int state = hook_watcher_state;
+    if (state != 1) hook_watcher_state = 1;
+    pthread_mutex_unlock(&hooks_lock);
+    if (state != 1) {
+        /* a watcher that saw the chain empty is leaving: let it go (and drop its grabs) first */
+        if (state == 2) pthread_join(hook_watcher, NULL);
+        if (pthread_create(&hook_watcher, NULL, hook_watch, NULL) != 0) hook_watcher_state = 0;
+    }
+    return (HANDLE)h;
+}
+
+int UnhookWindowsHookEx(HANDLE hhk)
+{
+    int found = 0;
+    pthread_mutex_lock(&hooks_lock);
+    for (HOOK **p = &hooks; *p; p = &(*p)->next)
+        if (*p == (HOOK *)hhk) {
+            HOOK *h = *p;
+            *p = h->next;
+            free(h);
+            found = 1;
+            break;
+        }
+    pthread_mutex_unlock(&hooks_lock);
+    return found;
+}
+
+/* The next older hook in the chain, or 0 when hhk is the last. */
+intptr_t CallNextHookEx(HANDLE hhk, int code, intptr_t wparam, void *lparam)
+{
+    HOOKPROC next = 0;
+    pthread_mutex_lock(&hooks_lock);
+    for (HOOK *h = hooks; h; h = h->next)
+        if (h == (HOOK *)hhk) {
+            if (h->next) next = h->next->proc;
+            break;
+        }
+    pthread_mutex_unlock(&hooks_lock);
+    return next ? next(code, wparam, lparam) : 0;
+}

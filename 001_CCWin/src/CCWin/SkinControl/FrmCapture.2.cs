@@ -16,7 +16,7 @@ namespace CCWin.SkinControl
         {
             // The arrow preview reads this field rather than e.Location, so it must be set before
             // drawing.
-            XoCdiaNVN8 = e.Location;
+            dragCurrentPoint = e.Location;
             Rectangle selection = imageProcessBox.SelectedRectangle;
             if (selection.Contains(e.Location) && AnyFlagSet() && imageProcessBox.IsDrawed)
             {
@@ -80,7 +80,7 @@ namespace CCWin.SkinControl
                     graphics.Clear(Color.Transparent);
                     AdjustableArrowCap arrowCap = new AdjustableArrowCap(5f, 5f, true);
                     pen.CustomEndCap = arrowCap;
-                    graphics.DrawLine(pen, (Point)((Size)dragStartPoint - (Size)imageProcessBox.SelectedRectangle.Location), (Point)((Size)XoCdiaNVN8 - (Size)imageProcessBox.SelectedRectangle.Location));
+                    graphics.DrawLine(pen, (Point)((Size)dragStartPoint - (Size)imageProcessBox.SelectedRectangle.Location), (Point)((Size)dragCurrentPoint - (Size)imageProcessBox.SelectedRectangle.Location));
                     imageProcessBox.Invalidate();
                 }
                 if (borderVisible.IsSelected)

@@ -38,7 +38,7 @@ namespace CCWin.SkinControl
 
         private void UpdateEditor(object sender, EventArgs e)
         {
-            Clipboard.SetImage(currentBitmap);
+            Clipboard.SetImage(currentBitmap.Clone() as Bitmap);
             if (richEditor != null)
             {
                 richEditor.Paste();
@@ -56,7 +56,7 @@ namespace CCWin.SkinControl
 
         private void RefreshEditor(object sender, EventArgs e)
         {
-            Clipboard.SetImage(currentBitmap);
+            Clipboard.SetImage(currentBitmap.Clone() as Bitmap);
             if (richEditor != null)
             {
                 richEditor.Paste();

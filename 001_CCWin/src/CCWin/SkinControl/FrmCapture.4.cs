@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using mshtml;
 
 namespace CCWin.SkinControl
 {
@@ -64,7 +63,7 @@ namespace CCWin.SkinControl
             // 
             // thumbnailBox
             // 
-            MuYJjjC0gxB45up07ns(this.thumbnailBox, uH0YggCf4a6uiogpF8b());
+            SetPictureImage(this.thumbnailBox, GetDefaultResource());
             this.thumbnailBox.Location = new System.Drawing.Point(226, 5);
             this.thumbnailBox.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24542);
             this.thumbnailBox.Size = new System.Drawing.Size(1, 17);
@@ -74,7 +73,7 @@ namespace CCWin.SkinControl
             // 
             // previewBox
             // 
-            MuYJjjC0gxB45up07ns(this.previewBox, uH0YggCf4a6uiogpF8b());
+            SetPictureImage(this.previewBox, GetDefaultResource());
             this.previewBox.Location = new System.Drawing.Point(138, 6);
             this.previewBox.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24568);
             this.previewBox.Size = new System.Drawing.Size(1, 17);
@@ -100,20 +99,20 @@ namespace CCWin.SkinControl
             this.pathTextBox.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24610);
             this.pathTextBox.Size = new System.Drawing.Size(100, 19);
             this.pathTextBox.TabIndex = 3;
-            DPNuqNzU9etTiwmLNqr(this.pathTextBox, new System.EventHandler(this.AdjustTextBoxSize));
-            VnN5LUzqpmLkakBhjNK(this.pathTextBox, new System.EventHandler(this.UpdateTextFont));
+            AddTextChangedHandler(this.pathTextBox, new System.EventHandler(this.AdjustTextBoxSize));
+            AddResizeHandler(this.pathTextBox, new System.EventHandler(this.UpdateTextFont));
             this.pathTextBox.Validating += new System.ComponentModel.CancelEventHandler(this.DrawTextOverlay);
             // 
             // refreshTimer
             // 
-            this.refreshTimer.Tick += new System.EventHandler(this.senbgVTOsy);
+            this.refreshTimer.Tick += new System.EventHandler(this.UpdateCursorInfo);
             // 
             // undoButton
             // 
-            aPk7S8zGVM3U1F03fwe(this.undoButton, ukLmlNzkrBtgGLPrEuT());
-            NYVZKACEKXxnilxto23(this.undoButton, true);
-            mnZ0Vnzdp6iKtWFlPGM(this.undoButton, true);
-            qcctByzh7tabR7j33Jh(this.undoButton, true);
+            SetPreviewImage(this.undoButton, GetSmallResource());
+            SetPreviewEnabled(this.undoButton, true);
+            SetPreviewActive(this.undoButton, true);
+            ApplyPreviewFlag(this.undoButton, true);
             this.undoButton.Location = new System.Drawing.Point(3, 6);
             this.undoButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24630);
             this.undoButton.Size = new System.Drawing.Size(21, 21);
@@ -121,10 +120,10 @@ namespace CCWin.SkinControl
             // 
             // redoButton
             // 
-            aPk7S8zGVM3U1F03fwe(this.redoButton, KNRm3Bzplt2LbdbY4gn());
-            NYVZKACEKXxnilxto23(this.redoButton, false);
-            mnZ0Vnzdp6iKtWFlPGM(this.redoButton, true);
-            qcctByzh7tabR7j33Jh(this.redoButton, true);
+            SetPreviewImage(this.redoButton, GetLargeResource());
+            SetPreviewEnabled(this.redoButton, false);
+            SetPreviewActive(this.redoButton, true);
+            ApplyPreviewFlag(this.redoButton, true);
             this.redoButton.Location = new System.Drawing.Point(57, 6);
             this.redoButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24656);
             this.redoButton.Size = new System.Drawing.Size(21, 21);
@@ -132,10 +131,10 @@ namespace CCWin.SkinControl
             // 
             // arrowToggle
             // 
-            aPk7S8zGVM3U1F03fwe(this.arrowToggle, gsbnVjztuIeLQIrZvTj());
-            NYVZKACEKXxnilxto23(this.arrowToggle, false);
-            mnZ0Vnzdp6iKtWFlPGM(this.arrowToggle, true);
-            qcctByzh7tabR7j33Jh(this.arrowToggle, true);
+            SetPreviewImage(this.arrowToggle, GetPanelImage());
+            SetPreviewEnabled(this.arrowToggle, false);
+            SetPreviewActive(this.arrowToggle, true);
+            ApplyPreviewFlag(this.arrowToggle, true);
             this.arrowToggle.Location = new System.Drawing.Point(30, 6);
             this.arrowToggle.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24682);
             this.arrowToggle.Size = new System.Drawing.Size(21, 21);
@@ -151,10 +150,10 @@ namespace CCWin.SkinControl
             // 
             // hintButton
             // 
-            aPk7S8zGVM3U1F03fwe(this.hintButton, LwvlZDzuL264Lc3o52X());
-            NYVZKACEKXxnilxto23(this.hintButton, false);
-            mnZ0Vnzdp6iKtWFlPGM(this.hintButton, false);
-            qcctByzh7tabR7j33Jh(this.hintButton, false);
+            SetPreviewImage(this.hintButton, GetButtonImage());
+            SetPreviewEnabled(this.hintButton, false);
+            SetPreviewActive(this.hintButton, false);
+            ApplyPreviewFlag(this.hintButton, false);
             this.hintButton.Location = new System.Drawing.Point(172, 3);
             this.hintButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24752);
             this.hintButton.Size = new System.Drawing.Size(21, 21);
@@ -163,10 +162,10 @@ namespace CCWin.SkinControl
             // 
             // sizeLabel
             // 
-            aPk7S8zGVM3U1F03fwe(this.sizeLabel, sHsWXcz2bBLmAtD6o5D());
-            NYVZKACEKXxnilxto23(this.sizeLabel, false);
-            mnZ0Vnzdp6iKtWFlPGM(this.sizeLabel, false);
-            qcctByzh7tabR7j33Jh(this.sizeLabel, false);
+            SetPreviewImage(this.sizeLabel, GetHoverImage());
+            SetPreviewEnabled(this.sizeLabel, false);
+            SetPreviewActive(this.sizeLabel, false);
+            ApplyPreviewFlag(this.sizeLabel, false);
             this.sizeLabel.Location = new System.Drawing.Point(260, 3);
             this.sizeLabel.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24772);
             this.sizeLabel.Size = new System.Drawing.Size(68, 21);
@@ -176,10 +175,10 @@ namespace CCWin.SkinControl
             // 
             // zoomButton
             // 
-            aPk7S8zGVM3U1F03fwe(this.zoomButton, CF1eYtza06KEfoHxvgX());
-            NYVZKACEKXxnilxto23(this.zoomButton, false);
-            mnZ0Vnzdp6iKtWFlPGM(this.zoomButton, false);
-            qcctByzh7tabR7j33Jh(this.zoomButton, false);
+            SetPreviewImage(this.zoomButton, GetPressImage());
+            SetPreviewEnabled(this.zoomButton, false);
+            SetPreviewActive(this.zoomButton, false);
+            ApplyPreviewFlag(this.zoomButton, false);
             this.zoomButton.Location = new System.Drawing.Point(233, 3);
             this.zoomButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24816);
             this.zoomButton.Size = new System.Drawing.Size(21, 21);
@@ -187,10 +186,10 @@ namespace CCWin.SkinControl
             // 
             // rotateButton
             // 
-            aPk7S8zGVM3U1F03fwe(this.rotateButton, Qa8Y2Kz32lGhRLFW00X());
-            NYVZKACEKXxnilxto23(this.rotateButton, false);
-            mnZ0Vnzdp6iKtWFlPGM(this.rotateButton, false);
-            qcctByzh7tabR7j33Jh(this.rotateButton, false);
+            SetPreviewImage(this.rotateButton, GetNormalImage());
+            SetPreviewEnabled(this.rotateButton, false);
+            SetPreviewActive(this.rotateButton, false);
+            ApplyPreviewFlag(this.rotateButton, false);
             this.rotateButton.Location = new System.Drawing.Point(199, 3);
             this.rotateButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24840);
             this.rotateButton.Size = new System.Drawing.Size(21, 21);
@@ -199,10 +198,10 @@ namespace CCWin.SkinControl
             // 
             // flipButton
             // 
-            aPk7S8zGVM3U1F03fwe(this.flipButton, GLS6ukz4UM1hniLkaon());
-            NYVZKACEKXxnilxto23(this.flipButton, false);
-            mnZ0Vnzdp6iKtWFlPGM(this.flipButton, false);
-            qcctByzh7tabR7j33Jh(this.flipButton, false);
+            SetPreviewImage(this.flipButton, GetDisabledImage());
+            SetPreviewEnabled(this.flipButton, false);
+            SetPreviewActive(this.flipButton, false);
+            ApplyPreviewFlag(this.flipButton, false);
             this.flipButton.Location = new System.Drawing.Point(145, 3);
             this.flipButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24862);
             this.flipButton.Size = new System.Drawing.Size(21, 21);
@@ -211,10 +210,10 @@ namespace CCWin.SkinControl
             // 
             // captionVisible
             // 
-            aPk7S8zGVM3U1F03fwe(this.captionVisible, SgVowvzl149y8MvHeO1());
-            NYVZKACEKXxnilxto23(this.captionVisible, false);
-            mnZ0Vnzdp6iKtWFlPGM(this.captionVisible, true);
-            qcctByzh7tabR7j33Jh(this.captionVisible, false);
+            SetPreviewImage(this.captionVisible, GetTextResource());
+            SetPreviewEnabled(this.captionVisible, false);
+            SetPreviewActive(this.captionVisible, true);
+            ApplyPreviewFlag(this.captionVisible, false);
             this.captionVisible.Location = new System.Drawing.Point(111, 3);
             this.captionVisible.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24888);
             this.captionVisible.Size = new System.Drawing.Size(21, 21);
@@ -222,10 +221,10 @@ namespace CCWin.SkinControl
             // 
             // borderVisible
             // 
-            aPk7S8zGVM3U1F03fwe(this.borderVisible, e12jHkzyVxsWHR40VMW());
-            NYVZKACEKXxnilxto23(this.borderVisible, false);
-            mnZ0Vnzdp6iKtWFlPGM(this.borderVisible, true);
-            qcctByzh7tabR7j33Jh(this.borderVisible, false);
+            SetPreviewImage(this.borderVisible, GetBorderImage());
+            SetPreviewEnabled(this.borderVisible, false);
+            SetPreviewActive(this.borderVisible, true);
+            ApplyPreviewFlag(this.borderVisible, false);
             this.borderVisible.Location = new System.Drawing.Point(84, 3);
             this.borderVisible.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24910);
             this.borderVisible.Size = new System.Drawing.Size(21, 21);
@@ -233,10 +232,10 @@ namespace CCWin.SkinControl
             // 
             // copyButton
             // 
-            aPk7S8zGVM3U1F03fwe(this.copyButton, eabGHRzsy0uLe6UWEry());
-            NYVZKACEKXxnilxto23(this.copyButton, false);
-            mnZ0Vnzdp6iKtWFlPGM(this.copyButton, true);
-            qcctByzh7tabR7j33Jh(this.copyButton, false);
+            SetPreviewImage(this.copyButton, GetShadowImage());
+            SetPreviewEnabled(this.copyButton, false);
+            SetPreviewActive(this.copyButton, true);
+            ApplyPreviewFlag(this.copyButton, false);
             this.copyButton.Location = new System.Drawing.Point(57, 3);
             this.copyButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24934);
             this.copyButton.Size = new System.Drawing.Size(21, 21);
@@ -244,10 +243,10 @@ namespace CCWin.SkinControl
             // 
             // confirmButton
             // 
-            aPk7S8zGVM3U1F03fwe(this.confirmButton, QcCUQXzvbrV1FlVsElj());
-            NYVZKACEKXxnilxto23(this.confirmButton, false);
-            mnZ0Vnzdp6iKtWFlPGM(this.confirmButton, true);
-            qcctByzh7tabR7j33Jh(this.confirmButton, false);
+            SetPreviewImage(this.confirmButton, GetArrowImage());
+            SetPreviewEnabled(this.confirmButton, false);
+            SetPreviewActive(this.confirmButton, true);
+            ApplyPreviewFlag(this.confirmButton, false);
             this.confirmButton.Location = new System.Drawing.Point(30, 3);
             this.confirmButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24958);
             this.confirmButton.Size = new System.Drawing.Size(21, 21);
@@ -255,10 +254,10 @@ namespace CCWin.SkinControl
             // 
             // ellipseToggle
             // 
-            aPk7S8zGVM3U1F03fwe(this.ellipseToggle, LAlckjzOqbYhfeA5DUl());
-            NYVZKACEKXxnilxto23(this.ellipseToggle, false);
-            mnZ0Vnzdp6iKtWFlPGM(this.ellipseToggle, true);
-            qcctByzh7tabR7j33Jh(this.ellipseToggle, false);
+            SetPreviewImage(this.ellipseToggle, GetGlyphImage());
+            SetPreviewEnabled(this.ellipseToggle, false);
+            SetPreviewActive(this.ellipseToggle, true);
+            ApplyPreviewFlag(this.ellipseToggle, false);
             this.ellipseToggle.Location = new System.Drawing.Point(3, 3);
             this.ellipseToggle.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24986);
             this.ellipseToggle.Size = new System.Drawing.Size(21, 21);
@@ -266,22 +265,22 @@ namespace CCWin.SkinControl
             // 
             // imageProcessBox
             // 
-            KGDn6tfgmNwQKBZIo8F(this.imageProcessBox, McqUhozSTLeTpmQpMXx());
-            z2VqGAfQLLTKjdBrXhg(this.imageProcessBox, null);
-            dD75AI0hIBkJnJITAAM(this.imageProcessBox, true);
-            GPOIn00SUBjUCsEKEC5(this.imageProcessBox, SRMZVK0ar58MZtABpie());
+            SetBackColor(this.imageProcessBox, GetBlackColor());
+            SetImage(this.imageProcessBox, null);
+            SetIsActive(this.imageProcessBox, true);
+            SetBorderColor(this.imageProcessBox, GetWhiteColor());
             this.imageProcessBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            OKR4WMfWeE6JApUM1I3(this.imageProcessBox, G1d8j0f8RIPt5SQXs3F());
+            SetFillColor(this.imageProcessBox, GetRedColor());
             this.imageProcessBox.Location = new System.Drawing.Point(0, 0);
             this.imageProcessBox.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(25008);
             this.imageProcessBox.Size = new System.Drawing.Size(363, 247);
             this.imageProcessBox.TabIndex = 0;
             this.imageProcessBox.Text = ResourceStrings.ResourceStrings.F5dtRJAvn7(25044);
-            this.imageProcessBox.Paint += new System.Windows.Forms.PaintEventHandler(this.FlObGZaide);
-            nnJiCYzrmPjVrjnjkST(this.imageProcessBox, new System.EventHandler(this.RefreshEditor));
-            YuaSWmzo0cdR8WHDgej(this.imageProcessBox, new System.Windows.Forms.MouseEventHandler(this.OGibr2CUn4));
-            ykiMnSz9GfY3GdxfvKA(this.imageProcessBox, new System.Windows.Forms.MouseEventHandler(this.DrawShapePreview));
-            qq4ESWzIj7KKgPGOV52(this.imageProcessBox, new System.Windows.Forms.MouseEventHandler(this.HandleMouseDown));
+            this.imageProcessBox.Paint += new System.Windows.Forms.PaintEventHandler(this.DrawLayers);
+            AddDoubleClickHandler(this.imageProcessBox, new System.EventHandler(this.RefreshEditor));
+            AddMouseDownHandler(this.imageProcessBox, new System.Windows.Forms.MouseEventHandler(this.ImageProcessBoxMouseDown));
+            AddMouseMoveHandler(this.imageProcessBox, new System.Windows.Forms.MouseEventHandler(this.DrawShapePreview));
+            AddMouseUpHandler(this.imageProcessBox, new System.Windows.Forms.MouseEventHandler(this.HandleMouseDown));
             // 
             // FrmCapture
             // 
@@ -292,9 +291,9 @@ namespace CCWin.SkinControl
             this.Controls.Add(this.optionsPanel);
             this.Controls.Add(this.toolPanel);
             this.Controls.Add(this.imageProcessBox);
-            pi7KkozFjyY03tX8sXp(this, ResourceStrings.ResourceStrings.F5dtRJAvn7(25080));
+            SetControlName2(this, ResourceStrings.ResourceStrings.F5dtRJAvn7(25080));
             this.Text = ResourceStrings.ResourceStrings.F5dtRJAvn7(25104);
-            aqFIMuzDooK9FkHOjTr(this, new System.EventHandler(this.HandleFormShown));
+            AddLoadHandler(this, new System.EventHandler(this.HandleFormShown));
             this.toolPanel.ResumeLayout(false);
             this.toolPanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.thumbnailBox)).EndInit();

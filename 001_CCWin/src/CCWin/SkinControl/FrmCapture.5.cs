@@ -42,13 +42,13 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void RunCaptureStep(object a)
         {
-            ((ImageProcessBox)a).TLIXMjZmEb();
+            ((ImageProcessBox)a).ClearDraw();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetCaptureState(object a)
         {
-            return ((ImageProcessBox)a).U1yXrVcC16();
+            return ((ImageProcessBox)a).GetResultBmp();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -357,7 +357,7 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ApplyCaptureRegion(object a, Rectangle b)
         {
-            ((ImageProcessBox)a).lerXaq7XA3(b);
+            ((ImageProcessBox)a).SetSelectRect(b);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -680,7 +680,7 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetPreviewEnabled(object a, bool b)
         {
-            ((SkinButton2)a).dOLBzTJAyQ(b);
+            ((SkinButton2)a).IsSelected = b;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -70,6 +70,9 @@ namespace CCWin.SkinControl
         {
             InvokeExternalCall();
         }
+        private static void InvokeExternalCall()
+        {
+        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void InitializeResources()
         {
@@ -143,7 +146,7 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ReleaseCapture(object a)
         {
-            ((ImageProcessBox)a).ReleaseCapture();
+            ((ImageProcessBox)a).Dispose();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void CollectGarbage()
@@ -153,52 +156,52 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool GetIsActive(object a)
         {
-            return ((ImageProcessBox)a).IsActive;
+            return ((ImageProcessBox)a).ShowSplitInfo;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetIsActive(object a, bool b)
         {
-            ((ImageProcessBox)a).IsActive = b;
+            ((ImageProcessBox)a).ShowSplitInfo = b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Color GetBorderColor(object a)
         {
-            return ((ImageProcessBox)a).BorderColor;
+            return ((ImageProcessBox)a).DotColor;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetBorderColor(object a, Color b)
         {
-            ((ImageProcessBox)a).BorderColor = b;
+            ((ImageProcessBox)a).DotColor = b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Color GetFillColor(object a)
         {
-            return ((ImageProcessBox)a).FillColor;
+            return ((ImageProcessBox)a).LineColor;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetFillColor(object a, Color b)
         {
-            ((ImageProcessBox)a).FillColor = b;
+            ((ImageProcessBox)a).LineColor = b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Size GetFrameSize(object a)
         {
-            return ((ImageProcessBox)a).FrameSize;
+            return ((ImageProcessBox)a).MagnifySize;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetFrameSize(object a, Size b)
         {
-            ((ImageProcessBox)a).FrameSize = b;
+            ((ImageProcessBox)a).MagnifySize = b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetThickness(object a)
         {
-            return ((ImageProcessBox)a).Thickness;
+            return ((ImageProcessBox)a).MagnifyTimes;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetThickness(object a, int b)
         {
-            ((ImageProcessBox)a).Thickness = b;
+            ((ImageProcessBox)a).MagnifyTimes = b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetVisible(object a, bool b)
@@ -278,7 +281,7 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetImage(object a, object b)
         {
-            ((ImageProcessBox)a).Image = (Image)b;
+            ((ImageProcessBox)a).BaseImage = (Image)b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool InstallMouseHook(object a)
@@ -293,7 +296,7 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetIsDrawing(object a, bool b)
         {
-            ((ImageProcessBox)a).IsDrawing = b;
+            ((ImageProcessBox)a).IsDrawOperationDot = b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object BeginInvokeOnControl(object a, object b)
@@ -323,7 +326,7 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void MoveSelection(object a, int b, int c)
         {
-            ((ImageProcessBox)a).MoveSelection(b, c);
+            ((ImageProcessBox)a).SetInfoPoint(b, c);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static ButtonStatus GetMButton(object a)
@@ -338,12 +341,12 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool GetIsTracking(object a)
         {
-            return ((ImageProcessBox)a).IsTracking;
+            return ((ImageProcessBox)a).IsDrawed;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsCaptureActive(object a)
         {
-            return ((SkinButton2)a).IsActive();
+            return ((SkinButton2)a).IsSelected;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool GetVisible(object a)
@@ -353,7 +356,7 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetIsCapturing(object a, bool b)
         {
-            ((ImageProcessBox)a).IsCapturing = b;
+            ((ImageProcessBox)a).CanReset = b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetBitmapCount(object a)
@@ -388,7 +391,7 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Rectangle GetBounds(object a)
         {
-            return ((ImageProcessBox)a).SelectionBounds;
+            return ((ImageProcessBox)a).SelectedRectangle;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Point GetMouseLocation(object a)
@@ -423,7 +426,7 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool GetIsHooked(object a)
         {
-            return ((ImageProcessBox)a).IsHooked;
+            return ((ImageProcessBox)a).IsMoving;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object CreateGraphics(object a)

@@ -46,13 +46,14 @@ namespace CCWin.SkinControl
         {
             this.InitializeComponent();
             base.FormBorderStyle = FormBorderStyle.None;
+            base.StartPosition = FormStartPosition.Manual;
             base.Location = new Point(0, 0);
             base.Size = new Size(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
             base.TopMost = true;
             base.ShowInTaskbar = false;
             this.mouseHook = new MouseHook();
-            base.FormClosing += this.FrmCaptureFormClosing;
-            this.imageProcessBox.DoubleClick += this.ImageProcessBoxDoubleClick;
+            base.FormClosing += this.HandleFormClosing;
+            this.imageProcessBox.DoubleClick += this.ResetCursorOnMouseLeave;
             this.bitmapHistory = new System.Collections.Generic.List<Bitmap>();
         }
         /// <summary>
@@ -64,13 +65,14 @@ namespace CCWin.SkinControl
             this.InitializeComponent();
             this.richEditor = rcTxt;
             base.FormBorderStyle = FormBorderStyle.None;
+            base.StartPosition = FormStartPosition.Manual;
             base.Location = new Point(0, 0);
             base.Size = new Size(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
             base.TopMost = true;
             base.ShowInTaskbar = false;
             this.mouseHook = new MouseHook();
-            base.FormClosing += this.FrmCaptureFormClosingToEditor;
-            this.imageProcessBox.DoubleClick += this.ImageProcessBoxDoubleClickToEditor;
+            base.FormClosing += this.HandleFormClosingRepeat;
+            this.imageProcessBox.DoubleClick += this.OnClickResetCursor;
             this.bitmapHistory = new System.Collections.Generic.List<Bitmap>();
         }
         private void DisposeImages()
@@ -152,24 +154,24 @@ namespace CCWin.SkinControl
             // bottom-most button; 3 px of margin is added.
             this.toolPanel.Width = this.sizeLabel.Right + 3;
             this.toolPanel.Height = this.sizeLabel.Bottom + 3;
-            this.optionsPanel.Width = this.colorSelector.Width;
-            this.toolPanel.Paint += this.ToolPanelPaint;
-            this.optionsPanel.Paint += this.OptionsPanelPaint;
+            this.optionsPanel.Height = this.colorSelector.Height;
+            this.toolPanel.Paint += this.toolPanel_Paint;
+            this.optionsPanel.Paint += this.OnPreviewPanelPaint;
             this.ellipseToggle.Click += this.UpdateButtonStates;
             this.confirmButton.Click += this.UpdateButtonStates;
             this.copyButton.Click += this.UpdateButtonStates;
             this.borderVisible.Click += this.UpdateButtonStates;
             this.captionVisible.Click += this.UpdateButtonStates;
-            this.zoomButton.Click += this.ZoomButtonClick;
+            this.zoomButton.Click += this.OnTimerCloseForm;
             this.pathTextBox.BorderStyle = BorderStyle.None;
             this.pathTextBox.Visible = false;
             this.pathTextBox.BackColor = SystemColors.Window;
-            this.colorSelector.ColorChanged += new ColorBox.ColorChangedHandler(this.ColorSelectorColorChanged);
+            this.colorSelector.ColorChanged += new ColorBox.ColorChangedHandler(this.OnColorChangedUpdateText);
         }
         private void HandleFormShown(object sender, EventArgs e)
         {
             this.ApplyControlLayout();
-            this.imageProcessBox.BaseImage = GetScreen(this.captureCursor, this.fromClipBoard);
+            this.imageProcessBox.BaseImage = CaptureScreenBitmap(this.captureCursor, this.fromClipBoard);
             // The hook is set after BaseImage is assigned, so hook events never arrive before
             // there is a screenshot to draw on.
             this.mouseHook.SetHook();
@@ -177,7 +179,7 @@ namespace CCWin.SkinControl
             this.imageProcessBox.IsDrawOperationDot = false;
             // Posted to the message loop so AfterFormShown runs only after Shown has finished and
             // the form is on screen.
-            base.BeginInvoke(new MethodInvoker(this.AfterFormShown));
+            base.BeginInvoke(new MethodInvoker(this.DisableInput));
             // Polls every 500 ms.
             this.refreshTimer.Interval = 500;
             this.refreshTimer.Enabled = true;
@@ -201,7 +203,7 @@ namespace CCWin.SkinControl
             // defers the close so it does not run inside the hook callback.
             if (e.MButton == ButtonStatus.RightUp && !this.imageProcessBox.IsDrawed)
             {
-                base.BeginInvoke(new MethodInvoker(this.CloseCapture));
+                base.BeginInvoke(new MethodInvoker(this.CloseOverlay));
             }
             // Re-checked after the press handling above, so the press that enables the form does
             // not also trigger window detection.
