@@ -218,11 +218,12 @@ HANDLE ChildWindowFromPointEx(HANDLE parent, POINT pt, unsigned flags)
 
 /* Low-level mouse hooks (WH_MOUSE_LL, 14) form a chain, newest first. One thread watches the X server for them all:
  * it polls the pointer (XQueryPointer) for moves and button changes, and holds each press of buttons 1 to 3 with a
- * passive grab on the root window, so that the hook hears it before any window does, as on Windows. X replays one
- * held event to the window: the press for the left button (a drag follows), the release for the others (their press
- * stays held until the release, which the hook hears first). The left release reaches the hook by polling, after
- * the window. The newest procedure is called on that thread with HC_ACTION, the message (WM_MOUSEMOVE,
- * WM_LBUTTONDOWN, ...) and an MSLLHOOKSTRUCT; bringing the call to a UI thread is the caller's part. */
+ * passive grab on the root window, so that the hook hears it before any window does, as on Windows. The X server
+ * can replay a held press to the window but not a release: the left press is replayed (a drag follows) and its
+ * release reaches the hook by polling, after the window; for the other buttons the grab is kept until the release,
+ * so the hook hears both first, and the window then gets the click as sent events. The newest procedure is called
+ * on that thread with HC_ACTION, the message (WM_MOUSEMOVE, WM_LBUTTONDOWN, ...) and an MSLLHOOKSTRUCT; bringing
+ * the call to a UI thread is the caller's part. */
 typedef intptr_t (*HOOKPROC)(int code, intptr_t wparam, void *lparam);
 typedef struct { POINT pt; unsigned mouseData, flags, time; uintptr_t dwExtraInfo; } MSLLHOOKSTRUCT;
 typedef struct hook { HOOKPROC proc; struct hook *next; } HOOK;
@@ -245,6 +246,27 @@ static void hook_call(int msg, int x, int y)
     clock_gettime(CLOCK_MONOTONIC, &now);
     MSLLHOOKSTRUCT info = { { x, y }, 0, 0, (unsigned)(now.tv_sec * 1000 + now.tv_nsec / 1000000), 0 };
     proc(0, msg, &info);
+}
+
+/* A click the grab kept from the windows, sent to the deepest window under the pointer. */
+static void hook_send_click(Display *d, XButtonEvent *release)
+{
+    Window w = release->root, child;
+    int x, y;
+    while (XTranslateCoordinates(d, release->root, w, release->x_root, release->y_root, &x, &y, &child) && child != None)
+        w = child;
+    XEvent e;
+    e.xbutton = *release;
+    e.xbutton.window = w;
+    e.xbutton.subwindow = None;
+    e.xbutton.x = x;
+    e.xbutton.y = y;
+    e.xbutton.type = ButtonPress;
+    e.xbutton.state &= ~button_masks[release->button];
+    XSendEvent(d, w, True, ButtonPressMask, &e);
+    e.xbutton.type = ButtonRelease;
+    e.xbutton.state |= button_masks[release->button];
+    XSendEvent(d, w, True, ButtonReleaseMask, &e);
 }
 
 static void *hook_watch(void *unused)
@@ -276,7 +298,9 @@ static void *hook_watch(void *unused)
                 held &= ~button_masks[b];
                 hook_call(button_up[b], e.xbutton.x_root, e.xbutton.y_root);
             }
-            XAllowEvents(d, e.type == ButtonPress && b != 1 ? SyncPointer : ReplayPointer, CurrentTime);
+            if (b == 1) XAllowEvents(d, ReplayPointer, CurrentTime);
+            else if (e.type == ButtonPress) XAllowEvents(d, AsyncPointer, CurrentTime);
+            else hook_send_click(d, &e.xbutton);
             XFlush(d);
         }
         if (XQueryPointer(d, root, &r, &c, &x, &y, &wx, &wy, &mask)) {
