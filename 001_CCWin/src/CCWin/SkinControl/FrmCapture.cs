@@ -177,7 +177,7 @@ namespace CCWin.SkinControl
             this.mouseHook.SetHook();
             this.mouseHook.MHookEvent += new MouseHook.MHookEventHandler(this.OnMouseHookEvent);
             this.imageProcessBox.IsDrawOperationDot = false;
-            // Posted to the message loop so AfterFormShown runs only after Shown has finished and
+            // Posted to the message loop so DisableInput runs only after Shown has finished and
             // the form is on screen.
             base.BeginInvoke(new MethodInvoker(this.DisableInput));
             // Polls every 500 ms.
