@@ -32,6 +32,15 @@ case "${1:-}" in
     dotnet build QUAVERO.sln -c Release
     dotnet test QUAVERO.sln -c Release --no-build
     ;;
+  quavero)
+    build_win32
+    need_display
+    dotnet build QUAVERO.sln -c Release
+    # The server stand-in (stubs/RfsServer) is started here, before the program, by a later change.
+    # QUAVERO writes data.bin to the current folder, so it runs from its own.
+    cd "$ROOT/002_QUAVERO/bin/Release/net48"
+    mono QUAVERO.exe
+    ;;
   *)
     echo "usage: ./run.sh test|quavero|server|example" >&2
     exit 2

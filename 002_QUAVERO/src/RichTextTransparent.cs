@@ -42,8 +42,9 @@ namespace QUAVERO
 
         public override string Text { 
             get { 
-                // Callers never see the hint, so a box showing only the hint reads as empty.
-                if(base.Text == texttip)
+                // Callers never see the grey hint, so a box showing only the hint reads as empty. The
+                // colour check lets Mono's Text setter, which compares against this getter, clear it.
+                if(base.Text == texttip && this.ForeColor == SystemColors.GrayText)
                 { 
                     return string.Empty;
                 }

@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using HZH_Controls.Controls;
+using Newtonsoft.Json;
+using QUAVERO;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace QUAVERO.Tests
+{
+    public class FrmLoginTests
+    {
+        [Fact]
+        public void LoadFillsAccountAndRememberedPasswordFromDataBin()
+        {
+            string old = Directory.GetCurrentDirectory();
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            Directory.SetCurrentDirectory(dir);
+            try
+            {
+                // What an earlier login with 记住密码 ticked wrote: each account, and the last one under "********".
+                UserInfo last = new UserInfo { Username = "zhang", Password = "pw123" };
+                var users = new Dictionary<string, UserInfo>
+                {
+                    { "li", new UserInfo { Username = "li", Password = "" } },
+                    { "zhang", last },
+                    { "********", last }
+                };
+                File.WriteAllText("data.bin", JsonConvert.SerializeObject(users));
+
+                using (FrmLogin form = new FrmLogin())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.Equal("zhang", ((UCTextBoxEx)form.Controls["scbo_account"]).InputText);
+                    Assert.Equal("pw123", ((UCTextBoxEx)form.Controls["stb_password"]).InputText);
+                    Assert.True(((UCCheckBox)form.Controls["RemeberPassword"]).Checked);
+                }
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(old);
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
