@@ -3,6 +3,9 @@
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 cd "$ROOT"
+# What this script starts in the background ends with it.
+PIDS=""
+trap 'kill $PIDS 2>/dev/null || true' EXIT
 
 # The Windows API stand-in (stubs/win32), mapped for every assembly through MONO_CONFIG.
 build_win32() {
@@ -16,10 +19,17 @@ build_win32() {
   export MONO_CONFIG="$ROOT/.build/mono-config"
 }
 
+# The server stand-in's data file: a copy under .build/ (outside git), made once.
+server_data() {
+  mkdir -p "$ROOT/.build"
+  [ -f "$ROOT/.build/rfsdata.json" ] || cp "$ROOT/stubs/RfsServer/data.json" "$ROOT/.build/rfsdata.json"
+}
+
 # Xvfb when there is no display.
 need_display() {
   if [ -z "${DISPLAY:-}" ]; then
     Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
+    PIDS="$PIDS $!"
     export DISPLAY=:99
     sleep 1
   fi
@@ -35,8 +45,7 @@ case "${1:-}" in
   server)
     # The key-management server stand-in on loopback, with a data file kept under .build/ (outside git).
     dotnet build stubs/RfsServer/RfsServer.csproj -c Release
-    mkdir -p "$ROOT/.build"
-    [ -f "$ROOT/.build/rfsdata.json" ] || cp stubs/RfsServer/data.json "$ROOT/.build/rfsdata.json"
+    server_data
     exec mono stubs/RfsServer/bin/Release/net48/RfsServer.exe 8090 "$ROOT/.build/rfsdata.json"
     ;;
   example)
@@ -44,6 +53,21 @@ case "${1:-}" in
     need_display
     dotnet build 001_CCWin/Example/Example.csproj -c Release
     mono 001_CCWin/Example/bin/Release/net48/CCWin.Example.exe
+    ;;
+  quavero)
+    build_win32
+    need_display
+    dotnet build QUAVERO.sln -c Release
+    # The server stand-in (stubs/RfsServer) on 127.0.0.1:8090, where QUAVERO's SERVERURL points, unless one runs.
+    if ! (exec 3<>/dev/tcp/127.0.0.1/8090) 2>/dev/null; then
+      server_data
+      mono stubs/RfsServer/bin/Release/net48/RfsServer.exe 8090 "$ROOT/.build/rfsdata.json" > "$ROOT/.build/server.log" &
+      PIDS="$PIDS $!"
+      until grep -q "^listening" "$ROOT/.build/server.log"; do sleep 0.2; done
+    fi
+    # QUAVERO writes data.bin to the current folder, so it runs from its own.
+    cd "$ROOT/002_QUAVERO/bin/Release/net48"
+    mono QUAVERO.exe
     ;;
   *)
     echo "usage: ./run.sh test|quavero|server|example" >&2
