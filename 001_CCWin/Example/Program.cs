@@ -126,6 +126,16 @@ namespace CCWin.Example
                     + ", owner set: " + (second.OwnerChatListBox == chatList)
                     + "\nCustomSysButtonCollection: Count=" + sysButtons.Count + ", IndexOf=" + sysButtons.IndexOf(sysButton) + ", owner set: " + (sysButton.OwnerForm == mainForm)
             });
+
+            // 10. 窗体类：TalteNiaMain、MessageBoxEx、SkinMain（图像条作外形，金色圆挖空；右键关闭）、ContextMenuForm、PassKey
+            AddButton("TalteNiaMain", delegate { new TalteNiaMain { Text = "TalteNiaMain 窗体", Size = new Size(420, 260), BackColor = Color.FromArgb(97, 159, 215), TitleSuitColor = true, ShadowWidth = 8, StartPosition = FormStartPosition.CenterScreen }.Show(); });
+            AddButton("MessageBoxEx", delegate { Text = "CCWin 示例 - MessageBoxEx 返回 " + MessageBoxEx.Show("要保存对文件的修改吗？\nEsc 取消，Ctrl+C 复制标题和文本。", "MessageBoxEx", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question); });
+            AddButton("SkinMain", delegate { SkinMain shape = new SkinMain { SkinBack = strip, SkinTrankColor = Color.Gold, Size = new Size(480, 120), Location = new Point(Left + 100, Top + 300), StartPosition = FormStartPosition.Manual }; shape.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) shape.Close(); }; shape.Show(); });
+            ContextMenuForm popup = new ContextMenuForm();
+            popup.SetContainingControl(new MonthCalendar());
+            AddButton("ContextMenuForm", (s, e) => { if (popup.Visible) popup.Hide(); else popup.Show((Control)s, new Point(0, ((Control)s).Height), 240); });
+            TextBox password = Add(new TextBox { Width = 160 });
+            AddButton("PassKey", delegate { Point p = password.PointToScreen(new Point(0, password.Height)); new PassKey(p.X, p.Y, password).Show(); });
         }
 
         private T Add<T>(T control) where T : Control

@@ -149,9 +149,8 @@ int SetWindowLong(HANDLE hwnd, int index, int value)
     return 0;
 }
 
-/* Nothing holds the mouse capture and no window answers messages. */
+/* Nothing holds the mouse capture. (SendMessage is in the issue-7 block at the end.) */
 int ReleaseCapture(void) { return 0; }
-HANDLE SendMessage(HANDLE hwnd, int msg, int wparam, int lparam) { (void)hwnd; (void)msg; (void)wparam; (void)lparam; return 0; }
 
 /* gdi32: with no device contexts, copying, creating and selecting fail. */
 int BitBlt(HANDLE hdc, int x, int y, int cx, int cy, HANDLE hdcSrc, int x1, int y1, int rop)
@@ -160,3 +159,113 @@ HANDLE CreateCompatibleDC(HANDLE hdc) { (void)hdc; return 0; }
 int DeleteDC(HANDLE hdc) { (void)hdc; return 0; }
 int DeleteObject(HANDLE obj) { (void)obj; return 0; }
 HANDLE SelectObject(HANDLE hdc, HANDLE obj) { (void)hdc; (void)obj; return 0; }
+
+/* ---- issue 7: CCWin forms (TalteNiaMain, SkinMain) ---- */
+#include <unistd.h>
+
+/* With no window manager, the stand-in moves, minimises, maximises and restores windows itself, on the top-level X
+ * window that holds the control's window (the one a window manager would move). Windows keeps the same states:
+ * a minimised window sits at (-32000, -32000), a maximised one fills the screen, and both remember where to go back. */
+static Window x_toplevel(Display *d, Window w)
+{
+    Window root, parent, *children;
+    unsigned count;
+    while (XQueryTree(d, w, &root, &parent, &children, &count)) {
+        if (children) XFree(children);
+        if (parent == root) break;
+        w = parent;
+    }
+    return w;
+}
+
+static struct { Window top; int zoomed, iconic; RECT normal, before_min; } window_states[64];
+static int window_state_count;
+static int x_window_state(Window top, int add)
+{
+    for (int i = 0; i < window_state_count; i++)
+        if (window_states[i].top == top) return i;
+    if (!add || window_state_count == 64) return -1;
+    memset(&window_states[window_state_count], 0, sizeof window_states[0]);
+    window_states[window_state_count].top = top;
+    return window_state_count++;
+}
+
+static void x_place(Display *d, Window top, RECT rc)
+{ XMoveResizeWindow(d, top, rc.left, rc.top, (unsigned)(rc.right - rc.left), (unsigned)(rc.bottom - rc.top)); }
+
+/* SC_MOVE: the window follows the pointer while the left button is held, as in Windows' move loop. */
+static void x_move_loop(Display *d, Window top, RECT rc)
+{
+    Window root = DefaultRootWindow(d), r, c;
+    int sx, sy, px, py, wx, wy, lx, ly;
+    unsigned mask;
+    if (!XQueryPointer(d, root, &r, &c, &sx, &sy, &wx, &wy, &mask)) return;
+    lx = px = sx; ly = py = sy;
+    while (mask & Button1Mask) {
+        if (px != lx || py != ly) {
+            XMoveWindow(d, top, rc.left + px - sx, rc.top + py - sy);
+            XFlush(d);
+            lx = px; ly = py;
+        }
+        usleep(10000);
+        if (!XQueryPointer(d, root, &r, &c, &px, &py, &wx, &wy, &mask)) break;
+    }
+}
+
+/* Only WM_SYSCOMMAND (0x112) is answered: SC_MOVE, SC_MINIMIZE, SC_MAXIMIZE and SC_RESTORE. */
+HANDLE SendMessage(HANDLE hwnd, int msg, int wparam, int lparam)
+{
+    Display *d = x_display();
+    RECT rc;
+    (void)lparam;
+    if (msg != 0x112 || !d || !hwnd) return 0;
+    XErrorHandler previous = XSetErrorHandler(x_ignore_error);
+    Window top = x_toplevel(d, (Window)hwnd);
+    int i = x_window_state(top, 1);
+    if (i >= 0 && x_window_rect(top, &rc)) {
+        switch (wparam & 0xFFF0) {
+        case 0xF010: /* SC_MOVE */
+            x_move_loop(d, top, rc);
+            break;
+        case 0xF020: /* SC_MINIMIZE */
+            if (!window_states[i].iconic) {
+                window_states[i].before_min = rc;
+                window_states[i].iconic = 1;
+                XMoveWindow(d, top, -32000, -32000);
+            }
+            break;
+        case 0xF030: /* SC_MAXIMIZE */
+            if (!window_states[i].zoomed) {
+                XWindowAttributes root;
+                XGetWindowAttributes(d, DefaultRootWindow(d), &root);
+                RECT screen = { 0, 0, root.width, root.height };
+                window_states[i].normal = rc;
+                window_states[i].zoomed = 1;
+                x_place(d, top, screen);
+            }
+            break;
+        case 0xF120: /* SC_RESTORE */
+            if (window_states[i].iconic) {
+                window_states[i].iconic = 0;
+                x_place(d, top, window_states[i].before_min);
+            } else if (window_states[i].zoomed) {
+                window_states[i].zoomed = 0;
+                x_place(d, top, window_states[i].normal);
+            }
+            break;
+        }
+    }
+    XSync(d, False);
+    XSetErrorHandler(previous);
+    return 0;
+}
+
+int IsZoomed(HANDLE hwnd)
+{
+    Display *d = x_display();
+    if (!d || !hwnd) return 0;
+    XErrorHandler previous = XSetErrorHandler(x_ignore_error);
+    int i = x_window_state(x_toplevel(d, (Window)hwnd), 0);
+    XSetErrorHandler(previous);
+    return i >= 0 && window_states[i].zoomed;
+}

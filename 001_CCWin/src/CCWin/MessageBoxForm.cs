@@ -34,6 +34,10 @@ namespace CCWin
         {
             get { return _rectIcon; }
         }
+        public MessageBoxForm()
+        {
+            SetSkin();
+        }
         protected override void OnCreateControl()
         {
             base.OnCreateControl();

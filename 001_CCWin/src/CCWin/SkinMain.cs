@@ -31,6 +31,10 @@ namespace CCWin
             HideFromTaskbar();
         }
 
+        private static void PrepareInstance(SkinMain m)
+        {
+        }
+
         private void HideFromTaskbar()
         {
             ShowInTaskbar = false;

@@ -39,6 +39,7 @@ namespace CCWin
             this.cSkinMain.BringToFront();
             this.ShowInTaskbar = false;
             this.FormBorderStyle = FormBorderStyle.None;
+            this.StartPosition = FormStartPosition.Manual;
             // The shadow sits ShadowWidth up and to the left of the main window and is wider and
             // taller by twice that, so it rings the window evenly on all sides.
             this.Location = new Point(this.cSkinMain.Location.X - this.cSkinMain.ShadowWidth, this.cSkinMain.Location.Y - this.cSkinMain.ShadowWidth);

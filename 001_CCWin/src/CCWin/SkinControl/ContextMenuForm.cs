@@ -44,6 +44,10 @@ namespace CCWin.SkinControl
 			this.InitializeComponent();
 		}
 
+		internal static void InitializeBase(ContextMenuForm f)
+		{
+		}
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Show(Control parent, Point startLocation, int width)
 		{

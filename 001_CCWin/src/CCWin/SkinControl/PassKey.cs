@@ -229,5 +229,142 @@ namespace CCWin.SkinControl
                 btnShift.MouseBack = shiftMouseBack;
             }
         }
+
+        /// <summary>
+        /// 键盘的布局：右上角的关闭键，右列的删除、Caps、Shift、确定，左边是数字、符号和字母键。
+        /// 字母键的 Tag 是 Caps 比较的类别；数字和符号键的 Tag 是符号类别的标记加上档字符加本字符，Shift 据此换字。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(GetTypeFromHandle(typeof(PassKey).TypeHandle));
+            this.skinButton1 = new SkinButton();
+            this.btnCaps = new SkinButton();
+            this.skinButton2 = new SkinButton();
+            this.btnShift = new SkinButton();
+            this.skinButton3 = new SkinButton();
+            this.toolTip = new ToolTip(this.components);
+            SkinButton[] keys =
+            {
+                this.skinButton4 = new SkinButton(), this.skinButton5 = new SkinButton(), this.skinButton6 = new SkinButton(), this.skinButton7 = new SkinButton(),
+                this.skinButton8 = new SkinButton(), this.skinButton9 = new SkinButton(), this.skinButton10 = new SkinButton(), this.skinButton11 = new SkinButton(),
+                this.skinButton12 = new SkinButton(), this.skinButton13 = new SkinButton(), this.skinButton14 = new SkinButton(), this.skinButton15 = new SkinButton(),
+                this.skinButton16 = new SkinButton(), this.skinButton17 = new SkinButton(), this.skinButton18 = new SkinButton(), this.skinButton19 = new SkinButton(),
+                this.skinButton20 = new SkinButton(), this.skinButton21 = new SkinButton(), this.skinButton22 = new SkinButton(), this.skinButton23 = new SkinButton(),
+                this.skinButton24 = new SkinButton(), this.skinButton25 = new SkinButton(), this.skinButton26 = new SkinButton(), this.skinButton27 = new SkinButton(),
+                this.skinButton28 = new SkinButton(), this.skinButton29 = new SkinButton(), this.skinButton30 = new SkinButton(), this.skinButton31 = new SkinButton(),
+                this.skinButton32 = new SkinButton(), this.skinButton33 = new SkinButton(), this.skinButton34 = new SkinButton(), this.skinButton35 = new SkinButton(),
+                this.skinButton36 = new SkinButton(), this.skinButton37 = new SkinButton(), this.skinButton38 = new SkinButton(), this.skinButton39 = new SkinButton(),
+                this.skinButton40 = new SkinButton(), this.skinButton41 = new SkinButton(), this.skinButton42 = new SkinButton(), this.skinButton43 = new SkinButton(),
+                this.skinButton44 = new SkinButton(), this.skinButton45 = new SkinButton(), this.skinButton46 = new SkinButton(), this.skinButton47 = new SkinButton(),
+                this.skinButton48 = new SkinButton(), this.skinButton49 = new SkinButton()
+            };
+            SuspendControlLayout(this);
+            // 
+            // skinButton1：关闭
+            // 
+            SetControlBackColor(this.skinButton1, GetTransparentColor());
+            SetControlBackgroundImage(this.skinButton1, GetPrimaryResource());
+            SetControlBackgroundImageLayout(this.skinButton1, ImageLayout.Stretch);
+            SetButtonControlState(this.skinButton1, CCWin.SkinClass.ControlState.Normal);
+            SetDownBackImage(this.skinButton1, GetSecondaryResource());
+            SetButtonDrawType(this.skinButton1, CCWin.SkinClass.DrawStyle.Img);
+            SetControlLocation(this.skinButton1, new Point(320, 3));
+            SetControlMargin(this.skinButton1, new Padding(0));
+            SetMouseBackImage(this.skinButton1, GetSecondaryResource());
+            SetControlName(this.skinButton1, "skinButton1");
+            SetControlSize(this.skinButton1, new Size(20, 20));
+            SetControlTabIndex(this.skinButton1, 0);
+            SetControlTag(this.skinButton1, "关闭");
+            SetControlText(this.skinButton1, "×");
+            SetControlToolTip(this.toolTip, this.skinButton1, "关闭");
+            SetUseVisualStyleBackColor(this.skinButton1, false);
+            AddControlClickHandler(this.skinButton1, new EventHandler(this.btnClose_Click));
+            // 
+            // 功能键
+            // 
+            InitializeKey(this.btnCaps, "btnCaps", new Rectangle(286, 54, 54, 26), 1, "大写", "Caps", "大写锁定", this.btncaps_Click);
+            InitializeKey(this.skinButton2, "skinButton2", new Rectangle(286, 26, 54, 26), 2, "删除", "删除", "删除最后一个字符", this.btnDel_Click);
+            InitializeKey(this.btnShift, "btnShift", new Rectangle(286, 82, 54, 26), 3, "上档", "Shift", "上档键", this.btnShift_Click);
+            InitializeKey(this.skinButton3, "skinButton3", new Rectangle(286, 110, 54, 54), 4, "确定", "确定", "确定", this.btnEnter_Click);
+            // 
+            // 数字和符号键（两行），字母键（三行）
+            // 
+            string[] symbols = { "!1", "@2", "#3", "$4", "%5", "^6", "&7", "*8", "(9", ")0", "_-", "+=", "{[", "}]", "|\\", ":;", "\"'", "<,", ">.", "?/" };
+            for (int i = 0; i < symbols.Length; i++)
+            {
+                InitializeKey(keys[i], "skinButton" + (i + 4), new Rectangle(6 + i % 10 * 28, 26 + i / 10 * 28, 26, 26), i + 5,
+                    ResourceStrings.ResourceStrings.GetString(27164) + symbols[i], symbols[i].Substring(1), null, this.btn_Click);
+            }
+            string letters = "qwertyuiopasdfghjklzxcvbnm";
+            for (int i = 0; i < letters.Length; i++)
+            {
+                int row = i < 10 ? 0 : i < 19 ? 1 : 2;
+                int column = i - (row == 0 ? 0 : row == 1 ? 10 : 19);
+                InitializeKey(keys[symbols.Length + i], "skinButton" + (symbols.Length + i + 4), new Rectangle(6 + column * 28, 82 + row * 28, 26, 26), symbols.Length + i + 5,
+                    ResourceStrings.ResourceStrings.GetString(27152), letters.Substring(i, 1), null, this.btn_Click);
+            }
+            // 
+            // PassKey
+            // 
+            SetAutoScaleMode(this, AutoScaleMode.None);
+            SetControlBackColor(this, GetWhiteColor());
+            SetControlBackgroundImage(this, GetResourceObject(resources, "$this.BackgroundImage"));
+            SetFormClientSize(this, new Size(346, 170));
+            SetFormControlBox(this, false);
+            AddControlToCollection(GetChildControls(this), this.skinButton1);
+            AddControlToCollection(GetChildControls(this), this.btnCaps);
+            AddControlToCollection(GetChildControls(this), this.skinButton2);
+            AddControlToCollection(GetChildControls(this), this.btnShift);
+            AddControlToCollection(GetChildControls(this), this.skinButton3);
+            foreach (SkinButton key in keys)
+            {
+                AddControlToCollection(GetChildControls(this), key);
+            }
+            SetFormBorderStyle(this, FormBorderStyle.None);
+            SetFormMargin(this, new Padding(0));
+            SetFormMaximizeBox(this, false);
+            SetFormMinimizeBox(this, false);
+            AssignControlName(this, "PassKey");
+            SetFormShowIcon(this, false);
+            SetFormShowInTaskbar(this, false);
+            SetFormTopMost(this, true);
+            AddFormDeactivateHandler(this, new EventHandler(this.btnClose_Click));
+            AddFormClosingHandler(this, new FormClosingEventHandler(this.PassKey_FormClosing));
+            AddFormLoadHandler(this, new EventHandler(this.PassKey_Load));
+            ResumeControlLayout(this, false);
+        }
+
+        /// <summary>
+        /// 设置一个圆角的九宫格图像键；toolTipText 为 null 时不设提示。
+        /// </summary>
+        private void InitializeKey(SkinButton key, string name, Rectangle bounds, int tabIndex, string tag, string text, string toolTipText, EventHandler click)
+        {
+            SetControlBackColor(key, GetTransparentColor());
+            SetBackRectangle(key, new Rectangle(4, 4, 4, 4));
+            SetButtonControlState(key, CCWin.SkinClass.ControlState.Normal);
+            SetDownBackImage(key, GetTertiaryResource());
+            SetButtonDrawType(key, CCWin.SkinClass.DrawStyle.Img);
+            SetControlFont(key, new Font("微软雅黑", 9F));
+            SetControlLocation(key, bounds.Location);
+            SetControlMargin(key, new Padding(0));
+            SetMouseBackImage(key, GetQuaternaryResource());
+            SetControlName(key, name);
+            SetNormalBackImage(key, GetPrimaryResource());
+            SetButtonPalace(key, true);
+            SetButtonRadius(key, 4);
+            SetButtonRoundStyle(key, CCWin.SkinClass.RoundStyle.All);
+            SetControlSize(key, bounds.Size);
+            SetControlTabIndex(key, tabIndex);
+            SetControlTag(key, tag);
+            SetControlText(key, text);
+            if (toolTipText != null)
+            {
+                SetControlToolTip(this.toolTip, key, toolTipText);
+            }
+            SetUseMnemonic(key, false);
+            SetUseVisualStyleBackColor(key, false);
+            AddControlClickHandler(key, click);
+        }
     }
 }
