@@ -132,7 +132,9 @@ namespace CCWin.Example
             AddButton("MessageBoxEx", delegate { Text = "CCWin 示例 - MessageBoxEx 返回 " + MessageBoxEx.Show("要保存对文件的修改吗？\nEsc 取消，Ctrl+C 复制标题和文本。", "MessageBoxEx", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question); });
             AddButton("SkinMain", delegate { SkinMain shape = new SkinMain { SkinBack = strip, SkinTrankColor = Color.Gold, Size = new Size(480, 120), Location = new Point(Left + 100, Top + 300), StartPosition = FormStartPosition.Manual }; shape.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) shape.Close(); }; shape.Show(); });
             ContextMenuForm popup = new ContextMenuForm();
-            popup.SetContainingControl(new MonthCalendar());
+            ListBox cities = new ListBox { IntegralHeight = false };
+            cities.Items.AddRange(new object[] { "北京", "上海", "广州", "深圳", "杭州" });
+            popup.SetContainingControl(cities);
             AddButton("ContextMenuForm", (s, e) => { if (popup.Visible) popup.Hide(); else popup.Show((Control)s, new Point(0, ((Control)s).Height), 240); });
             TextBox password = Add(new TextBox { Width = 160 });
             AddButton("PassKey", delegate { Point p = password.PointToScreen(new Point(0, password.Height)); new PassKey(p.X, p.Y, password).Show(); });

@@ -65,8 +65,8 @@ namespace CCWin
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
-            // 所有关系不一定决定叠放次序（没有窗口管理器时），显示后把 SkinMain 提到上面。
-            main.BringToFront();
+            // 所有关系不一定决定叠放次序（没有窗口管理器时），显示完后把 SkinMain 提到上面。
+            BeginInvoke(new MethodInvoker(main.BringToFront));
         }
     }
 }
