@@ -33,6 +33,7 @@ namespace CCWin
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
             UpdateStyles();
             base.FormBorderStyle = FormBorderStyle.None;
+            Padding = new Padding(4);
             SysButtonItems = new CustomSysButtonCollection(this);
         }
 
@@ -47,9 +48,14 @@ namespace CCWin
         }
 
         #region 属性
-        [Category("Skin")]
-        [Description("边框的宽度")]
-        public Padding BorderPadding { get; } = new Padding(4);
+        /// <summary>
+        /// 边框的宽度，即窗体的 Padding（DisplayRectangle 在边框以内）。
+        /// </summary>
+        [Browsable(false)]
+        public Padding BorderPadding
+        {
+            get { return Padding; }
+        }
 
         [Category("Skin")]
         [Description("标题栏的高度")]
