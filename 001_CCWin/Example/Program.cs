@@ -127,8 +127,8 @@ namespace CCWin.Example
                     + "\nCustomSysButtonCollection: Count=" + sysButtons.Count + ", IndexOf=" + sysButtons.IndexOf(sysButton) + ", owner set: " + (sysButton.OwnerForm == mainForm)
             });
 
-            // 10. 窗体类：TalteNiaMain、MessageBoxEx、SkinMain（图像条作外形，金色圆挖空；右键关闭）、ContextMenuForm、PassKey
-            AddButton("TalteNiaMain", delegate { new TalteNiaMain { Text = "TalteNiaMain 窗体", Size = new Size(420, 260), BackColor = Color.FromArgb(97, 159, 215), TitleSuitColor = true, ShadowWidth = 8, StartPosition = FormStartPosition.CenterScreen }.Show(); });
+            // 10. 窗体类：TalteNiaMain（带一个自定义标题栏按钮）、MessageBoxEx、SkinMain（图像条作外形，金色圆挖空；右键关闭）、ContextMenuForm、PassKey
+            AddButton("TalteNiaMain", delegate { TalteNiaMain form = new TalteNiaMain { Text = "TalteNiaMain 窗体", Size = new Size(420, 260), BackColor = Color.FromArgb(97, 159, 215), TitleSuitColor = true, ShadowWidth = 8, StartPosition = FormStartPosition.CenterScreen }; CmSysButton help = new CmSysButton { NormlBack = SystemIcons.Question.ToBitmap(), Size = new Size(20, 20) }; help.Click += delegate { form.Text = "单击了自定义按钮"; form.Invalidate(); }; form.SysButtonItems.Add(help); form.Show(); });
             AddButton("MessageBoxEx", delegate { Text = "CCWin 示例 - MessageBoxEx 返回 " + MessageBoxEx.Show("要保存对文件的修改吗？\nEsc 取消，Ctrl+C 复制标题和文本。", "MessageBoxEx", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question); });
             AddButton("SkinMain", delegate { SkinMain shape = new SkinMain { SkinBack = strip, SkinTrankColor = Color.Gold, Size = new Size(480, 120), Location = new Point(Left + 100, Top + 300), StartPosition = FormStartPosition.Manual }; shape.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) shape.Close(); }; shape.Show(); });
             ContextMenuForm popup = new ContextMenuForm();

@@ -32,12 +32,18 @@ namespace CCWin.Tests
         public void TalteNiaMain_CaptionButtonsMaximiseRestoreMinimiseAndClose_ShadowFollows()
         {
             TalteNiaMain form = new TalteNiaMain { Text = "窗体", StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(100, 100, 300, 200), ShadowWidth = 6 };
+            CmSysButton custom = new CmSysButton();
+            int customClicks = 0;
+            custom.Click += delegate { customClicks++; };
+            form.SysButtonItems.Add(custom);
             form.Show();
             TalteNiaForm shadow = null;
             Pump(() => (shadow = Application.OpenForms.OfType<TalteNiaForm>().FirstOrDefault()) != null);
             Assert.Equal(new Rectangle(94, 94, 312, 212), shadow.Bounds);
 
-            // 按钮从右往左：关闭 39 宽，最大化、最小化各 28 宽。
+            // 按钮从右往左：关闭 39 宽，最大化、最小化和自定义按钮各 28 宽。
+            Click(form, new Point(191, 10));
+            Assert.Equal(1, customClicks);
             Rectangle screen = Screen.PrimaryScreen.Bounds;
             Click(form, new Point(247, 10));
             Pump(() => form.Bounds == screen);
