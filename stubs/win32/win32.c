@@ -178,13 +178,13 @@ static Window x_toplevel(Display *d, Window w)
     return w;
 }
 
-static struct { Window top; int zoomed, iconic; RECT normal, before_min; } window_states[64];
+static struct { Window top; int zoomed, iconic; RECT normal, before_min; } window_states[256];
 static int window_state_count;
 static int x_window_state(Window top, int add)
 {
     for (int i = 0; i < window_state_count; i++)
         if (window_states[i].top == top) return i;
-    if (!add || window_state_count == 64) return -1;
+    if (!add || window_state_count == 256) return -1;
     memset(&window_states[window_state_count], 0, sizeof window_states[0]);
     window_states[window_state_count].top = top;
     return window_state_count++;
@@ -221,12 +221,13 @@ HANDLE SendMessage(HANDLE hwnd, int msg, int wparam, int lparam)
     if (msg != 0x112 || !d || !hwnd) return 0;
     XErrorHandler previous = XSetErrorHandler(x_ignore_error);
     Window top = x_toplevel(d, (Window)hwnd);
-    int i = x_window_state(top, 1);
-    if (i >= 0 && x_window_rect(top, &rc)) {
-        switch (wparam & 0xFFF0) {
-        case 0xF010: /* SC_MOVE */
+    int command = wparam & 0xFFF0;
+    /* A window gets a state record when it is first minimised or maximised. */
+    int i = x_window_state(top, command == 0xF020 || command == 0xF030);
+    if (x_window_rect(top, &rc)) {
+        if (command == 0xF010) /* SC_MOVE */
             x_move_loop(d, top, rc);
-            break;
+        else if (i >= 0) switch (command) {
         case 0xF020: /* SC_MINIMIZE */
             if (!window_states[i].iconic) {
                 window_states[i].before_min = rc;
