@@ -24,7 +24,13 @@ namespace QUAVERO
 		{
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
-			Application.Run(new FrmLogin());
+			FrmLogin frmLogin = new FrmLogin();
+			Application.Run(frmLogin);
+			// 登录成功后打开主窗口，否则退出
+			if (frmLogin.OK)
+			{
+				Application.Run(new FrmMain());
+			}
 		}
 	}
 }
