@@ -150,7 +150,7 @@ namespace QUAVERO
             txtSearch.Multiline = false;
             txtSearch.Name = "txtSearch";
             txtSearch.Size = new Size(456, 24);
-            txtSearch.TabIndex = 0;
+            txtSearch.TabIndex = 1;
             txtSearch.TextChanged += new EventHandler(txtSearch_TextChanged);
 
             listKeys.Columns.Add("UKey名称", 220);
@@ -162,7 +162,7 @@ namespace QUAVERO
             listKeys.MultiSelect = false;
             listKeys.Name = "listKeys";
             listKeys.Size = new Size(456, 250);
-            listKeys.TabIndex = 1;
+            listKeys.TabIndex = 0;
             listKeys.View = View.Details;
 
             btnKeyPass.Font = new Font("微软雅黑", 10.5F, FontStyle.Regular, GraphicsUnit.Point, 134);
