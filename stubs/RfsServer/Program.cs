@@ -93,15 +93,20 @@ namespace RfsServer
 				try
 				{
 					Handle(context);
+					context.Response.Close();
 				}
 				catch (Exception e)
 				{
 					Console.WriteLine(e);
-					context.Response.StatusCode = 500;
-				}
-				finally
-				{
-					context.Response.Close();
+					try
+					{
+						context.Response.StatusCode = 500;
+						context.Response.Close();
+					}
+					catch (Exception)
+					{
+						// The client is gone, or the reply had started: nothing more can be sent.
+					}
 				}
 			}
 		}
