@@ -15,12 +15,7 @@ HANDLE LoadLibrary(const void *name) { (void)name; return 0; }
 
 /* user32 */
 
-/* No real device context can be handed out; callers check for 0. */
-HANDLE GetWindowDC(HANDLE hwnd) { (void)hwnd; return 0; }
-HANDLE GetDC(HANDLE hwnd) { (void)hwnd; return 0; }
-
-/* Releasing a DC that was never handed out fails, as on Windows. */
-int ReleaseDC(HANDLE hwnd, HANDLE hdc) { (void)hwnd; return hdc != 0; }
+/* GetDC, GetWindowDC and ReleaseDC: in the issue-6 block at the end (device contexts on X windows). */
 
 /* ---- CCWin (001_CCWin/src/CCWin/Win32/NativeMethods.cs) ---- */
 #include <string.h>
@@ -86,7 +81,9 @@ int GetWindowRect(HANDLE hwnd, RECT *rc)
 
 /* As Windows lays out a combo box: a button SM_CXVSCROLL (17) wide at the right inside a 1-pixel
  * border, the item area left of it; the button reads as pressed while the left mouse button is
- * held over it. The edit window is not known here (hwndEdit 0). */
+ * held over it. The edit window is the combo's child window at the item area's top-left corner
+ * (Mono's edit box of a DropDown or Simple combo, 0 in DropDownList), given as the window inside
+ * it, as a control's handle is (see GetWindowDC). */
 typedef struct { int cbSize; RECT rcItem; RECT rcButton; int stateButton; HANDLE hwndCombo, hwndEdit, hwndList; } COMBOBOXINFO;
 int GetComboBoxInfo(HANDLE hwnd, COMBOBOXINFO *info)
 {
@@ -100,10 +97,14 @@ int GetComboBoxInfo(HANDLE hwnd, COMBOBOXINFO *info)
     info->rcItem.left = 3; info->rcItem.top = 3; info->rcItem.right = info->rcButton.left - 1; info->rcItem.bottom = h - 3;
     info->hwndCombo = hwnd;
     Display *d = x_display();
-    Window root, child;
+    Window root, child, up, *children = NULL;
     int rx, ry, wx, wy;
-    unsigned mask;
+    unsigned mask, count = 0;
     XErrorHandler previous = XSetErrorHandler(x_ignore_error);
+    if (XTranslateCoordinates(d, (Window)hwnd, (Window)hwnd, info->rcItem.left, info->rcItem.top, &wx, &wy, &child) &&
+        child != None && XQueryTree(d, child, &root, &up, &children, &count) && count > 0)
+        info->hwndEdit = (HANDLE)children[0];
+    if (children) XFree(children);
     if (XQueryPointer(d, (Window)hwnd, &root, &child, &rx, &ry, &wx, &wy, &mask) && (mask & Button1Mask) &&
         wx >= info->rcButton.left && wx < info->rcButton.right && wy >= info->rcButton.top && wy < info->rcButton.bottom)
         info->stateButton = 8; /* STATE_SYSTEM_PRESSED */
@@ -484,4 +485,79 @@ int IsZoomed(HANDLE hwnd)
     int i = x_window_state(x_toplevel(d, (Window)hwnd), 0);
     XSetErrorHandler(previous);
     return i >= 0 && window_states[i].zoomed;
+}
+
+/* ---- issue 6, job 5: device contexts (SkinComboBox's watermark, RichTextTransparent's line) ---- */
+#include <dlfcn.h>
+
+/* A device context here is a libgdiplus Graphics drawing on the X window, which Graphics.FromHdc takes as it is
+ * (it clones it). libgdiplus is loaded when first needed; without it no device context is handed out (0). */
+static int (*gdip_create_from_drawable)(Drawable drawable, Display *display, void **graphics);
+static int (*gdip_delete_graphics)(void *graphics);
+static HANDLE handed_dcs[64];
+
+static HANDLE x_dc(Window w)
+{
+    static int loaded;
+    Display *d = x_display();
+    XWindowAttributes attr;
+    void *graphics = NULL;
+    int i, ok;
+    if (!loaded) {
+        void *gdiplus = dlopen("libgdiplus.so.0", RTLD_LAZY);
+        loaded = 1;
+        if (gdiplus) {
+            gdip_create_from_drawable = (int (*)(Drawable, Display *, void **))dlsym(gdiplus, "GdipCreateFromXDrawable_linux");
+            gdip_delete_graphics = (int (*)(void *))dlsym(gdiplus, "GdipDeleteGraphics");
+        }
+    }
+    if (!d || !gdip_create_from_drawable || !gdip_delete_graphics) return 0;
+    for (i = 0; i < 64 && handed_dcs[i]; i++) ;
+    if (i == 64) return 0;
+    XErrorHandler previous = XSetErrorHandler(x_ignore_error);
+    ok = XGetWindowAttributes(d, w, &attr);
+    XSetErrorHandler(previous);
+    if (!ok || gdip_create_from_drawable(w, d, &graphics) != 0 || !graphics) return 0;
+    handed_dcs[i] = (HANDLE)graphics;
+    return (HANDLE)graphics;
+}
+
+/* The window's client area: under Mono a control's handle is that X window; no window (0) is the screen. */
+HANDLE GetDC(HANDLE hwnd)
+{
+    Display *d = x_display();
+    if (!d) return 0;
+    return x_dc(hwnd ? (Window)hwnd : DefaultRootWindow(d));
+}
+
+/* The whole window, frame included: Mono puts a control's window inside one that holds its frame (the parent),
+ * except for a top-level window with no frame window around it. */
+HANDLE GetWindowDC(HANDLE hwnd)
+{
+    Display *d = x_display();
+    Window root, parent = None, *children = NULL;
+    unsigned count;
+    if (!d) return 0;
+    if (!hwnd) return x_dc(DefaultRootWindow(d));
+    XErrorHandler previous = XSetErrorHandler(x_ignore_error);
+    int ok = XQueryTree(d, (Window)hwnd, &root, &parent, &children, &count);
+    XSync(d, False);
+    XSetErrorHandler(previous);
+    if (children) XFree(children);
+    if (!ok) return 0;
+    return x_dc(parent != root ? parent : (Window)hwnd);
+}
+
+/* What was drawn goes to the X server; releasing a DC that was never handed out fails, as on Windows. */
+int ReleaseDC(HANDLE hwnd, HANDLE hdc)
+{
+    (void)hwnd;
+    for (int i = 0; i < 64; i++)
+        if (hdc && handed_dcs[i] == hdc) {
+            handed_dcs[i] = 0;
+            gdip_delete_graphics((void *)hdc);
+            XFlush(x_display());
+            return 1;
+        }
+    return 0;
 }

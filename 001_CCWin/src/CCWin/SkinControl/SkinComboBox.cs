@@ -352,6 +352,11 @@ namespace CCWin.SkinControl
 
             NativeMethods.ComboBoxInfo cbi = GetComboBoxInfo();
             _editHandle = cbi.hwndEdit;
+            // Under Mono the edit box gets its window after OnHandleCreated, so the hook is attached here.
+            if (_editWindow != null && _editWindow.Handle == IntPtr.Zero)
+            {
+                _editWindow.AssignHandle(_editHandle);
+            }
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
@@ -696,10 +701,10 @@ namespace CCWin.SkinControl
 
             private SkinComboBox _owner;
 
-            [DllImport("user32.DLL", EntryPoint = "GetDC")]
+            [DllImport("user32.dll", EntryPoint = "GetDC")]
             private static extern IntPtr GetDC(IntPtr hWnd);
 
-            [DllImport("user32.DLL", EntryPoint = "ReleaseDC")]
+            [DllImport("user32.dll", EntryPoint = "ReleaseDC")]
             private static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
 
 
