@@ -12,7 +12,8 @@ build_win32() {
   mkdir -p "$ROOT/.build"
   gcc -shared -fPIC -O2 -o "$ROOT/.build/libwin32.so" "$ROOT/stubs/win32/win32.c" -lX11
   sed '/<\/configuration>/d' /etc/mono/config > "$ROOT/.build/mono-config"
-  for dll in user32.dll gdi32.dll kernel32.dll; do
+  # Mono matches these names case-sensitively; SkinComboBox names user32.DLL.
+  for dll in user32.dll user32.DLL gdi32.dll kernel32.dll; do
     echo "  <dllmap dll=\"$dll\" target=\"$ROOT/.build/libwin32.so\" os=\"!windows\"/>" >> "$ROOT/.build/mono-config"
   done
   echo "</configuration>" >> "$ROOT/.build/mono-config"

@@ -701,10 +701,10 @@ namespace CCWin.SkinControl
 
             private SkinComboBox _owner;
 
-            [DllImport("user32.dll", EntryPoint = "GetDC")]
+            [DllImport("user32.DLL", EntryPoint = "GetDC")]
             private static extern IntPtr GetDC(IntPtr hWnd);
 
-            [DllImport("user32.dll", EntryPoint = "ReleaseDC")]
+            [DllImport("user32.DLL", EntryPoint = "ReleaseDC")]
             private static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
 
 
