@@ -53,7 +53,7 @@ namespace QUAVERO
 			this.panel_init.Controls.Add(this.txtWeburl);
 			this.panel_init.Controls.Add(this.btnInit);
 			this.panel_init.Controls.Add(this.label1);
-			this.panel_init.Location = new System.Drawing.Point(613, 181);
+			this.panel_init.Location = new System.Drawing.Point(10, 181);
 			this.panel_init.Name = "panel_init";
 			this.panel_init.Size = new System.Drawing.Size(480, 580);
 			this.panel_init.TabIndex = 10;

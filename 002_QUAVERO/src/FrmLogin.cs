@@ -410,7 +410,7 @@ namespace QUAVERO
 			string str = url.Replace("/rfsccp", "");
 			string filename = Path.GetFileName(url.Substring(url.LastIndexOf("/") + 1));
 			string baseDir = System.IO.Directory.GetCurrentDirectory();
-			string path = baseDir + "\\" + filename;
+			string path = Path.Combine(baseDir, filename);
 			if (filename.Length == 0 || !string.Equals(Path.GetDirectoryName(Path.GetFullPath(path)).TrimEnd('\\'), Path.GetFullPath(baseDir).TrimEnd('\\'), StringComparison.OrdinalIgnoreCase))
 			{
 				return;
@@ -487,7 +487,7 @@ namespace QUAVERO
 
 		private void FrmLogin_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			if (e.KeyChar == '\n')
+			if (e.KeyChar == '\r')
 			{
 				if (panel_init.Visible)
 				{
