@@ -429,6 +429,7 @@ namespace QUAVERO
 					img.Save(path);
 					PubStatic.logoimage = img;
 					PubStatic.logofilename = path;
+					response.Close();
 					try
 					{
 						pictureBox1.Load(path);

@@ -42,8 +42,15 @@ namespace QUAVERO.Tests
 			{
 				throw new InvalidOperationException("RfsServer did not start");
 			}
-			process.OutputDataReceived += (s, e) => Output += e.Data + "\n";
-			process.BeginOutputReadLine();
+			// The rest is read on as it comes (Mono refuses BeginOutputReadLine once the stream was read directly).
+			System.Threading.Tasks.Task.Run(() =>
+			{
+				string more;
+				while ((more = process.StandardOutput.ReadLine()) != null)
+				{
+					Output += more + "\n";
+				}
+			});
 		}
 
 		/// <summary>What the server printed after it was ready (the captcha codes it hands out among it).</summary>
