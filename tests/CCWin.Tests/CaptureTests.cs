@@ -21,7 +21,7 @@ namespace CCWin.Tests
         public void Capture_SelectsRegion_MovesAndResizesIt_RightClickClearsThenCloses()
         {
             FrmCapture capture = Open(new FrmCapture());
-            ImageProcessBox box = Get<ImageProcessBox>(capture, "imageProcessBox");
+            ImageProcessBox box = Paint.Field<ImageProcessBox>(capture, "imageProcessBox");
             Assert.Equal(Screen.PrimaryScreen.Bounds, capture.Bounds);
             Assert.Equal(Screen.PrimaryScreen.Bounds.Size, box.BaseImage.Size);
             Assert.False(capture.Enabled);
@@ -30,7 +30,7 @@ namespace CCWin.Tests
 
             Drag(box, MouseButtons.Left, 100, 100, 300, 250);
             Assert.Equal(new Rectangle(100, 100, 200, 150), box.SelectedRectangle);
-            Assert.True(Get<Panel>(capture, "toolPanel").Visible);
+            Assert.True(Paint.Field<Panel>(capture, "toolPanel").Visible);
             Drag(box, MouseButtons.Left, 200, 200, 250, 220);
             Assert.Equal(new Rectangle(150, 120, 200, 150), box.SelectedRectangle);
             Drag(box, MouseButtons.Left, 349, 269, 399, 299);
@@ -51,7 +51,7 @@ namespace CCWin.Tests
         public void Capture_DrawsEachShapeAndText_InPenSizeAndColour_UndoRemovesTheLast()
         {
             FrmCapture capture = Open(new FrmCapture());
-            ImageProcessBox box = Get<ImageProcessBox>(capture, "imageProcessBox");
+            ImageProcessBox box = Paint.Field<ImageProcessBox>(capture, "imageProcessBox");
             Bitmap grey = new Bitmap(640, 480);
             using (Graphics g = Graphics.FromImage(grey))
             {
@@ -62,7 +62,7 @@ namespace CCWin.Tests
             Drag(box, MouseButtons.Left, 100, 100, 300, 250);
 
             Click(capture, "redoButton");
-            ColorBox colors = Get<ColorBox>(capture, "colorSelector");
+            ColorBox colors = Paint.Field<ColorBox>(capture, "colorSelector");
             // The palette resource is a blank placeholder: put a swatch colour where the click lands.
             Bitmap palette = new Bitmap(165, 35);
             using (Graphics g = Graphics.FromImage(palette))
@@ -76,10 +76,10 @@ namespace CCWin.Tests
             Assert.Equal(Color.Blue.ToArgb(), pen.ToArgb());
             Assert.True(colors.Right <= colors.Parent.Width, "the options panel shows the whole colour selector");
 
-            List<Bitmap> history = Get<List<Bitmap>>(capture, "bitmapHistory");
+            List<Bitmap> history = Paint.Field<List<Bitmap>>(capture, "bitmapHistory");
             Click(capture, "ellipseToggle");
             Drag(box, MouseButtons.Left, 120, 120, 180, 160);
-            Bitmap drawn = Get<Bitmap>(capture, "currentBitmap");
+            Bitmap drawn = Paint.Field<Bitmap>(capture, "currentBitmap");
             Assert.Equal(pen.ToArgb(), drawn.GetPixel(18, 40).ToArgb());
             Assert.Equal(pen.ToArgb(), drawn.GetPixel(22, 40).ToArgb());
             Assert.Equal(Color.Gray.ToArgb(), drawn.GetPixel(25, 40).ToArgb());
@@ -94,7 +94,7 @@ namespace CCWin.Tests
 
             Click(capture, "captionVisible");
             Paint.Call(box, "OnMouseDown", Paint.Mouse(MouseButtons.Left, new Point(110, 200)));
-            TextBox text = Get<TextBox>(capture, "pathTextBox");
+            TextBox text = Paint.Field<TextBox>(capture, "pathTextBox");
             Assert.True(text.Visible);
             text.Text = "截图";
             int withoutText = Count(drawn, pen);
@@ -104,7 +104,7 @@ namespace CCWin.Tests
 
             Click(capture, "flipButton");
             Assert.Equal(4, history.Count);
-            Assert.Equal(withoutText, Count(Get<Bitmap>(capture, "currentBitmap"), pen));
+            Assert.Equal(withoutText, Count(Paint.Field<Bitmap>(capture, "currentBitmap"), pen));
             capture.Close();
         }
 
@@ -138,14 +138,14 @@ namespace CCWin.Tests
         {
             Open(capture);
             Hook(capture, WM_LBUTTONDOWN);
-            Drag(Get<ImageProcessBox>(capture, "imageProcessBox"), MouseButtons.Left, 100, 100, 300, 250);
+            Drag(Paint.Field<ImageProcessBox>(capture, "imageProcessBox"), MouseButtons.Left, 100, 100, 300, 250);
             return capture;
         }
 
         /// <summary>A global mouse event, through the procedure the capture's hook installed.</summary>
         private static void Hook(FrmCapture capture, int message)
         {
-            Paint.Call(Get<MouseHook>(capture, "mouseHook"), "MouseHookProc", 0, new IntPtr(message), IntPtr.Zero);
+            Paint.Call(Paint.Field<MouseHook>(capture, "mouseHook"), "MouseHookProc", 0, new IntPtr(message), IntPtr.Zero);
             Application.DoEvents();
         }
 
@@ -159,7 +159,7 @@ namespace CCWin.Tests
 
         private static void Click(FrmCapture capture, string button)
         {
-            Paint.Call(Get<SkinButton2>(capture, button), "OnClick", EventArgs.Empty);
+            Paint.Call(Paint.Field<SkinButton2>(capture, button), "OnClick", EventArgs.Empty);
         }
 
         private static int Count(Bitmap bitmap, Color color)
@@ -169,11 +169,6 @@ namespace CCWin.Tests
                 for (int x = 0; x < bitmap.Width; x++)
                     if (bitmap.GetPixel(x, y).ToArgb() == color.ToArgb()) count++;
             return count;
-        }
-
-        private static T Get<T>(object target, string field)
-        {
-            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
     }
 }

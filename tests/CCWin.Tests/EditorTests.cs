@@ -96,13 +96,13 @@ namespace CCWin.Tests
                 false))
             {
                 dialog.Show();
-                Field<TextBox>(dialog, "findTextBox").Text = "  旧文字 ";
-                Field<TextBox>(dialog, "replaceTextBox").Text = "新文字";
-                Field<CheckBox>(dialog, "matchCaseCheckBox").Checked = true;
+                Paint.Field<TextBox>(dialog, "findTextBox").Text = "  旧文字 ";
+                Paint.Field<TextBox>(dialog, "replaceTextBox").Text = "新文字";
+                Paint.Field<CheckBox>(dialog, "matchCaseCheckBox").Checked = true;
                 Assert.Equal(2, resets);
 
-                Field<Button>(dialog, "findNextButton").PerformClick();
-                Field<Button>(dialog, "replaceButton").PerformClick();
+                Paint.Field<Button>(dialog, "findNextButton").PerformClick();
+                Paint.Field<Button>(dialog, "replaceButton").PerformClick();
                 // Replace All always shows the count in a message box: close it once it is up.
                 string caption = null;
                 Timer closer = new Timer { Interval = 100 };
@@ -120,17 +120,12 @@ namespace CCWin.Tests
                     }
                 };
                 closer.Start();
-                Field<Button>(dialog, "replaceAllButton").PerformClick();
+                Paint.Field<Button>(dialog, "replaceAllButton").PerformClick();
                 closer.Dispose();
 
                 Assert.Equal("next:旧文字FalseTrue;replace:旧文字/新文字FalseTrue;all:旧文字/新文字FalseTrue;", calls);
                 Assert.Equal("10392", caption);
             }
-        }
-
-        private static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
     }
 }

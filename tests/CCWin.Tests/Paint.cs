@@ -46,6 +46,12 @@ namespace CCWin.Tests
             return Math.Abs(a.R - b.R) <= tolerance && Math.Abs(a.G - b.G) <= tolerance && Math.Abs(a.B - b.B) <= tolerance;
         }
 
+        /// <summary>A control's private field, as its own code sees it.</summary>
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
         public static MouseEventArgs Mouse(MouseButtons button, Point p)
         {
             return new MouseEventArgs(button, 1, p.X, p.Y, 0);

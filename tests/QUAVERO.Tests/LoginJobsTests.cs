@@ -80,7 +80,7 @@ namespace QUAVERO.Tests
         }
 
         /// <summary>A mouse click as the control hears it.</summary>
-        private static void Click(Control control)
+        internal static void Click(Control control)
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }

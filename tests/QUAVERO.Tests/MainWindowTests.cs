@@ -33,7 +33,7 @@ namespace QUAVERO.Tests
                     PubStatic.pwdCode = "0"; // the stand-in's policy asks no captcha
                     ((UCTextBoxEx)login.Controls["scbo_account"]).InputText = "admin";
                     ((UCTextBoxEx)login.Controls["stb_password"]).InputText = "123456";
-                    Click(login.Controls["sbtn_login"]);
+                    LoginJobsTests.Click(login.Controls["sbtn_login"]);
                     Assert.True(login.OK);
                 }
             }
@@ -46,11 +46,6 @@ namespace QUAVERO.Tests
             main.Show();
             Application.DoEvents();
             return main;
-        }
-
-        private static void Click(Control control)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }
 
         private static T Field<T>(Form form, string name)
@@ -138,17 +133,17 @@ namespace QUAVERO.Tests
                     clearShown = new[] { dialog.btnClr1.Visible, dialog.btnClr2.Visible, dialog.btnClr3.Visible, dialog.btnClr4.Visible };
                     using (new Dialogs("No"))
                     {
-                        Click(dialog.btnClr1);
+                        LoginJobsTests.Click(dialog.btnClr1);
                     }
                     p1AfterNo = (string)server.Data()["keys"][0]["p1"];
                     using (new Dialogs("Yes"))
                     {
-                        Click(dialog.btnClr1);
+                        LoginJobsTests.Click(dialog.btnClr1);
                     }
-                    Click(Field<Control>(dialog, "BtnModify"));
+                    LoginJobsTests.Click(Field<Control>(dialog, "BtnModify"));
                     openAfterFailure = dialog.Visible;
                     Field<UCTextBoxEx>(dialog, "pass2").InputText = "222222";
-                    Click(Field<Control>(dialog, "BtnModify"));
+                    LoginJobsTests.Click(Field<Control>(dialog, "BtnModify"));
                 });
                 Assert.Equal(new[] { true, false, false, false }, clearShown);
                 Assert.Equal("111111", p1AfterNo);
@@ -173,7 +168,7 @@ namespace QUAVERO.Tests
                 {
                     old = dialog.oDate.CurrentTime;
                     dialog.nDate.CurrentTime = new DateTime(2027, 1, 15, 9, 30, 0);
-                    Click(Field<Control>(dialog, "BtnModify"));
+                    LoginJobsTests.Click(Field<Control>(dialog, "BtnModify"));
                 });
                 Assert.Equal(new DateTime(2026, 6, 30), old);
                 Assert.Equal(new[] { "修改到期日期成功" }, ok.Texts);
@@ -192,9 +187,9 @@ namespace QUAVERO.Tests
                 OpenDialog<FrmModifyString>(main, "工商银行UKey", "btnBankAccount", dialog =>
                 {
                     label = dialog.modify_label.Text;
-                    Click(Field<Control>(dialog, "BtnModify"));
+                    LoginJobsTests.Click(Field<Control>(dialog, "BtnModify"));
                     dialog.modify_edit.InputText = "6222020200007654321";
-                    Click(Field<Control>(dialog, "BtnModify"));
+                    LoginJobsTests.Click(Field<Control>(dialog, "BtnModify"));
                 });
                 Assert.Equal("银行账号", label);
                 Assert.Equal(new[] { "修改银行账号出错：银行账号不能为空", "修改银行账号成功" }, ok.Texts);
@@ -215,7 +210,7 @@ namespace QUAVERO.Tests
                 bool open = false;
                 OpenDialog<FrmModifyDate>(main, "建设银行UKey", "btnDate", dialog =>
                 {
-                    Click(Field<Control>(dialog, "BtnModify"));
+                    LoginJobsTests.Click(Field<Control>(dialog, "BtnModify"));
                     open = dialog.Visible;
                 });
                 Assert.True(open);
