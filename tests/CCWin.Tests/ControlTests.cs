@@ -137,7 +137,7 @@ namespace CCWin.Tests
                     Paint.Call(combo, "OnDrawItem", new DrawItemEventArgs(g, combo.Font, new Rectangle(0, 0, 150, 20), 0, DrawItemState.Selected));
                     Paint.Call(combo, "OnDrawItem", new DrawItemEventArgs(g, combo.Font, new Rectangle(0, 20, 150, 20), 1, DrawItemState.None));
                 }
-                Assert.True(Paint.Near(bitmap.GetPixel(1, 10), combo.ItemBorderColor, 40));
+                Assert.True(Paint.Near(bitmap.GetPixel(1, 2), combo.ItemBorderColor, 40));
                 Assert.True(Paint.Near(bitmap.GetPixel(140, 3), combo.MouseColor));
                 Assert.True(Paint.Near(bitmap.GetPixel(140, 17), combo.MouseGradientColor));
                 Assert.Equal(combo.DropBackColor.ToArgb(), bitmap.GetPixel(140, 30).ToArgb());
