@@ -43,7 +43,7 @@ namespace QUAVERO
 				value.Username = text;
 				if (RemeberPassword.Checked)
 				{
-					value.Password = text2;
+					value.Password = Convert.ToBase64String(System.Security.Cryptography.ProtectedData.Protect(Encoding.UTF8.GetBytes(text2), null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
 				}
 				else
 				{
@@ -73,6 +73,18 @@ namespace QUAVERO
 			login();
 		}
 
+		/// <summary>
+		/// 记住的密码以当前用户的 DPAPI 保护后存入 data.bin；空串表示未记住
+		/// </summary>
+		private static string Unprotect(string password)
+		{
+			if (string.IsNullOrEmpty(password))
+			{
+				return password;
+			}
+			return Encoding.UTF8.GetString(System.Security.Cryptography.ProtectedData.Unprotect(Convert.FromBase64String(password), null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
+		}
+
 		private void login()
 		{
 			try
@@ -94,7 +106,7 @@ namespace QUAVERO
 				{
 					text2 = "";
 				}
-				string text3 = "{\"account\":\"" + scbo_account.InputText + "\",\"password\":\"" + text + "\",\"passwordc\":\"" + text2 + "\",\"cpusn\":\"" + PubStatic.cpusn + "\",\"logid\":\"" + str1 + "\"}";
+				string text3 = "{\"account\":\"" + HttpUtility.JavaScriptStringEncode(scbo_account.InputText) + "\",\"password\":\"" + text + "\",\"passwordc\":\"" + text2 + "\",\"cpusn\":\"" + PubStatic.cpusn + "\",\"logid\":\"" + str1 + "\"}";
 				string text4 = "param=" + HttpUtility.UrlEncode(Base64Util.Base64Encode(text3));
 				PubStatic.account = scbo_account.InputText;
 				string text5 = HttpPost.Post(PubStatic.serverurl + "/api/rfslogin", text4);
@@ -219,7 +231,7 @@ namespace QUAVERO
 					{
 						if (scbo_account.InputText != "" && users.ContainsKey(scbo_account.InputText))
 						{
-							stb_password.InputText = users[scbo_account.InputText].Password;
+							stb_password.InputText = Unprotect(users[scbo_account.InputText].Password);
 							RemeberPassword.Checked = true;
 						}
 					}
@@ -260,35 +272,45 @@ namespace QUAVERO
 		{
 			if (e.KeyChar == '\r')
 			{
-				login();
+				btnLogin_BtnClick(sender, e);
 			}
 		}
 
 		private void scbo_account_SelectedValueChanged(object sender, EventArgs e)
 		{
 			FileStream fileStream = new FileStream("data.bin", FileMode.OpenOrCreate);
-			if (fileStream.Length > 0L)
+			try
 			{
-				StreamReader reader = new StreamReader(fileStream, Encoding.UTF8);
-				users = JsonConvert.DeserializeObject<Dictionary<string, UserInfo>>(reader.ReadToEnd()) ?? new Dictionary<string, UserInfo>();
-				for (int i = 0; i < users.Count; i++)
+				if (fileStream.Length > 0L)
 				{
-					if (scbo_account.InputText != "")
+					StreamReader reader = new StreamReader(fileStream, Encoding.UTF8);
+					users = JsonConvert.DeserializeObject<Dictionary<string, UserInfo>>(reader.ReadToEnd()) ?? new Dictionary<string, UserInfo>();
+					for (int i = 0; i < users.Count; i++)
 					{
-						if (users.ContainsKey(scbo_account.InputText) && users[scbo_account.InputText].Password != "")
+						if (scbo_account.InputText != "")
 						{
-							stb_password.InputText = users[scbo_account.InputText].Password;
-							RemeberPassword.Checked = true;
-						}
-						else
-						{
-							stb_password.InputText = "";
-							RemeberPassword.Checked = false;
+							if (users.ContainsKey(scbo_account.InputText) && users[scbo_account.InputText].Password != "")
+							{
+								stb_password.InputText = Unprotect(users[scbo_account.InputText].Password);
+								RemeberPassword.Checked = true;
+							}
+							else
+							{
+								stb_password.InputText = "";
+								RemeberPassword.Checked = false;
+							}
 						}
 					}
 				}
 			}
-			fileStream.Close();
+			catch (Exception e2)
+			{
+				Console.WriteLine(e2.Message);
+			}
+			finally
+			{
+				fileStream.Close();
+			}
 		}
 
 		private void picBox_Click(object sender, EventArgs e)
@@ -395,7 +417,10 @@ namespace QUAVERO
 					}
 					else
 					{
-						MessageBox.Show(this, "连接服务器失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						Invoke(new Action(delegate
+						{
+							MessageBox.Show(this, "连接服务器失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						}));
 					}
 				}
 				catch (Exception e)
@@ -432,7 +457,10 @@ namespace QUAVERO
 					response.Close();
 					try
 					{
-						pictureBox1.Load(path);
+						Invoke(new Action(delegate
+						{
+							pictureBox1.Load(path);
+						}));
 					}
 					catch
 					{
@@ -442,6 +470,7 @@ namespace QUAVERO
 			catch (WebException we)
 			{
 				response = (System.Net.HttpWebResponse)we.Response;
+				response?.Close();
 			}
 		}
 

@@ -31,7 +31,7 @@ namespace QUAVERO
             {
                 // Inputs are trimmed, so a whitespace-only box is sent as an empty value, which
                 // the prompt text asks for on any slot not being changed.
-                string param = "{\"userid\":\"" + PubStatic.userid + "\",\"ukeyid\":\"" + itemTag.keyid + "\",\"ukeyname\":\"" + itemTag.keyname + "\",\"devid\":\"" + itemTag.devid + "\",\"cpusn\":\"" + PubStatic.cpusn + "\",\"rfsusername\":\"" + PubStatic.rfsusername + "\",\"p1\":\"" + pass1.InputText.Trim() + "\",\"p2\":\"" + pass2.InputText.Trim() + "\",\"p3\":\"" + pass3.InputText.Trim() + "\",\"p4\":\"" + pass4.InputText.Trim() + "\"}";
+                string param = "{\"userid\":\"" + PubStatic.userid + "\",\"ukeyid\":\"" + itemTag.keyid + "\",\"ukeyname\":\"" + itemTag.keyname + "\",\"devid\":\"" + itemTag.devid + "\",\"cpusn\":\"" + PubStatic.cpusn + "\",\"rfsusername\":\"" + PubStatic.rfsusername + "\",\"p1\":\"" + HttpUtility.JavaScriptStringEncode(pass1.InputText.Trim()) + "\",\"p2\":\"" + HttpUtility.JavaScriptStringEncode(pass2.InputText.Trim()) + "\",\"p3\":\"" + HttpUtility.JavaScriptStringEncode(pass3.InputText.Trim()) + "\",\"p4\":\"" + HttpUtility.JavaScriptStringEncode(pass4.InputText.Trim()) + "\"}";
                 // Base64 output can contain '+', '/' and '=', which have meaning in form data, so
                 // it is URL-encoded before being sent as the param field.
                 string promessage = "param=" + HttpUtility.UrlEncode(Base64Util.Base64Encode(param));

@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using HZH_Controls.Controls;
 using Newtonsoft.Json;
@@ -22,7 +25,9 @@ namespace QUAVERO.Tests
             try
             {
                 // What an earlier login with 记住密码 ticked wrote: each account, and the last one under "********".
-                UserInfo last = new UserInfo { Username = "zhang", Password = "pw123" };
+                // The password is kept protected for the current user.
+                string password = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes("pw123"), null, DataProtectionScope.CurrentUser));
+                UserInfo last = new UserInfo { Username = "zhang", Password = password };
                 var users = new Dictionary<string, UserInfo>
                 {
                     { "li", new UserInfo { Username = "li", Password = "" } },

@@ -205,6 +205,7 @@ namespace QUAVERO.Tests
                     Get<UCCheckBox>(form, "RemeberPassword").Checked = true;
                     LogIn(form, "admin", "123456");
                 }
+                Assert.DoesNotContain("123456", File.ReadAllText(Path.Combine(session.Dir, "data.bin")));
                 using (FrmLogin form = session.Start())
                 {
                     Assert.Equal("admin", Get<UCTextBoxEx>(form, "scbo_account").InputText);

@@ -143,6 +143,7 @@ namespace QUAVERO.Tests
                     LoginJobsTests.Click(Field<Control>(dialog, "BtnModify"));
                     openAfterFailure = dialog.Visible;
                     Field<UCTextBoxEx>(dialog, "pass2").InputText = "222222";
+                    Field<UCTextBoxEx>(dialog, "pass3").InputText = "3\"3\\3";
                     LoginJobsTests.Click(Field<Control>(dialog, "BtnModify"));
                 });
                 Assert.Equal(new[] { true, false, false, false }, clearShown);
@@ -151,7 +152,7 @@ namespace QUAVERO.Tests
                 // A question box stays open for a tick or two, so it may be recorded more than once.
                 Assert.Equal(new[] { "确定要清除第一组密码？", "清除预置密码成功", "修改预置密码出错：请至少输入一组预置密码", "修改预置密码成功" }, ok.Texts.Distinct());
                 JToken key = server.Data()["keys"][0];
-                Assert.Equal(new[] { "", "222222", "", "" }, new[] { (string)key["p1"], (string)key["p2"], (string)key["p3"], (string)key["p4"] });
+                Assert.Equal(new[] { "", "222222", "3\"3\\3", "" }, new[] { (string)key["p1"], (string)key["p2"], (string)key["p3"], (string)key["p4"] });
                 Assert.Empty(Application.OpenForms.OfType<FrmModifyKeyPass>());
             }
         }
