@@ -139,7 +139,9 @@ namespace CCWin.SkinControl
                 currentBitmap = (Bitmap)imageProcessBox.GetResultBmp();
                 cursorBitmap = new Bitmap(currentBitmap.Width, currentBitmap.Height);
             }
-            if (imageProcessBox.Cursor != Cursors.Default && dragStartPoint != e.Location)
+            // Without a drawn region (a right click cleared it, or none is chosen yet) there is no
+            // bitmap to take again.
+            if (imageProcessBox.IsDrawed && imageProcessBox.Cursor != Cursors.Default && dragStartPoint != e.Location)
             {
                 currentBitmap.Dispose();
                 currentBitmap = (Bitmap)imageProcessBox.GetResultBmp();
