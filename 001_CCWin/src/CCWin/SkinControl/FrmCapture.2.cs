@@ -78,9 +78,11 @@ namespace CCWin.SkinControl
                 if (copyButton.IsSelected)
                 {
                     graphics.Clear(Color.Transparent);
-                    AdjustableArrowCap arrowCap = new AdjustableArrowCap(5f, 5f, true);
-                    pen.CustomEndCap = arrowCap;
-                    graphics.DrawLine(pen, (Point)((Size)dragStartPoint - (Size)imageProcessBox.SelectedRectangle.Location), (Point)((Size)dragCurrentPoint - (Size)imageProcessBox.SelectedRectangle.Location));
+                    using (AdjustableArrowCap arrowCap = new AdjustableArrowCap(5f, 5f, true))
+                    {
+                        pen.CustomEndCap = arrowCap;
+                        graphics.DrawLine(pen, (Point)((Size)dragStartPoint - (Size)imageProcessBox.SelectedRectangle.Location), (Point)((Size)dragCurrentPoint - (Size)imageProcessBox.SelectedRectangle.Location));
+                    }
                     imageProcessBox.Invalidate();
                 }
                 if (borderVisible.IsSelected)
@@ -118,8 +120,11 @@ namespace CCWin.SkinControl
                 imageProcessBox.ClearDraw();
                 imageProcessBox.CanReset = true;
                 imageProcessBox.IsDrawOperationDot = false;
+                bitmapHistory.ForEach(bitmap => bitmap.Dispose());
                 bitmapHistory.Clear();
+                currentBitmap?.Dispose();
                 currentBitmap = null;
+                cursorBitmap?.Dispose();
                 cursorBitmap = null;
                 ResetFlags();
                 toolPanel.Visible = false;
@@ -227,9 +232,8 @@ namespace CCWin.SkinControl
             {
                 fontSize = 14;
             }
-            // Font.Height is the line height in pixels, not the point size, so these rarely match
-            // and a new Font is usually created.
-            if (pathTextBox.Font.Height != fontSize)
+            // A new Font is made only when the point size changes.
+            if (pathTextBox.Font.Size != fontSize)
             {
                 pathTextBox.Font = new Font(Font.FontFamily, fontSize);
             }
@@ -260,7 +264,9 @@ namespace CCWin.SkinControl
                 optionsPanel.Visible = false;
                 return;
             }
+            bitmapHistory[bitmapHistory.Count - 1].Dispose();
             bitmapHistory.RemoveAt(bitmapHistory.Count - 1);
+            currentBitmap.Dispose();
             if (bitmapHistory.Count > 0)
             {
                 // The previous frame is cloned so further drawing on currentBitmap does not change
