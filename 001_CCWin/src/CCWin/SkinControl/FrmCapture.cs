@@ -85,8 +85,7 @@ namespace CCWin.SkinControl
             {
                 this.cursorBitmap.Dispose();
             }
-            // Clear only drops the references; bitmaps still held in the history are not disposed
-            // here.
+            this.bitmapHistory.ForEach(bitmap => bitmap.Dispose());
             this.bitmapHistory.Clear();
             // Disposes the ImageProcessBox control itself, so the form must not touch
             // imageProcessBox after this runs; call it only when the capture is ending.
