@@ -26,7 +26,10 @@ namespace CCWin.SkinControl
                 case 1:
                     // The image is converted to 24bpp before saving as BMP, so any alpha channel
                     // is dropped.
-                    currentBitmap.Clone(new Rectangle(0, 0, currentBitmap.Width, currentBitmap.Height), PixelFormat.Format24bppRgb).Save(dialog.FileName, ImageFormat.Bmp);
+                    using (Bitmap bitmap = currentBitmap.Clone(new Rectangle(0, 0, currentBitmap.Width, currentBitmap.Height), PixelFormat.Format24bppRgb))
+                    {
+                        bitmap.Save(dialog.FileName, ImageFormat.Bmp);
+                    }
                     Close();
                     break;
                 case 2:
