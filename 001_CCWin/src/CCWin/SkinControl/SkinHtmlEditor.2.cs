@@ -188,7 +188,7 @@ namespace CCWin.SkinControl
             {
                 if (dialog2.ShowDialog() == DialogResult.OK)
                 {
-                    StreamReader reader = new StreamReader(dialog2.FileName, Encoding.Default);
+                    StreamReader reader = new StreamReader(dialog2.FileName, Encoding.UTF8);
                     this.BodyHtml = reader.ReadToEnd();
                     reader.Close();
                 }
