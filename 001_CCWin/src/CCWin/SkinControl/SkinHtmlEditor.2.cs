@@ -49,9 +49,8 @@ namespace CCWin.SkinControl
         public bool AddToobarButtom(ToolStripButton buttom)
         {
             buttom.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            // Add returns the new item's index. The result is therefore false whenever the button
-            // becomes the first item.
-            return (this.toolStrip.Items.Add(buttom) > 0);
+            // Add returns the new item's index, which is 0 for the first item.
+            return (this.toolStrip.Items.Add(buttom) >= 0);
         }
 
         public void Navigate()
