@@ -118,12 +118,13 @@ namespace CCWin.SkinControl
                 currentRange.select();
             }
 
+            eventObj.returnValue = true;
+
+            // A handler that cancels the Enter key stops the browser's own handling of it.
             if (!eventObj.shiftKey)
             {
-                eventObj.returnValue = RaiseEnterKey();
+                eventObj.returnValue = !RaiseEnterKey();
             }
-
-            eventObj.returnValue = true;
         }
 
         private void TableDropDown_TableSizeSelected(object sender, TableSizeEventArgs e)
