@@ -34,19 +34,21 @@ namespace CCWin.SkinControl
             // The whole compressed file is read into memory before decompressing, so the file size
             // bounds memory use, and the decompressed copy is also held whole in stream3 until it
             // is written.
-            MemoryStream stream = new MemoryStream(File.ReadAllBytes(path));
-            GZipStream stream2 = new GZipStream(stream, CompressionMode.Decompress);
             MemoryStream stream3 = new MemoryStream();
-            byte[] buffer = new byte[0x800];
-            int num;
-            do
+            using (MemoryStream stream = new MemoryStream(File.ReadAllBytes(path)))
+            using (GZipStream stream2 = new GZipStream(stream, CompressionMode.Decompress))
             {
-                // Read returns 0 only at the end of the compressed data; that final zero-length
-                // Write is harmless, so the do/while needs no extra check.
-                num = stream2.Read(buffer, 0, buffer.Length);
-                stream3.Write(buffer, 0, num);
+                byte[] buffer = new byte[0x800];
+                int num;
+                do
+                {
+                    // Read returns 0 only at the end of the compressed data; that final zero-length
+                    // Write is harmless, so the do/while needs no extra check.
+                    num = stream2.Read(buffer, 0, buffer.Length);
+                    stream3.Write(buffer, 0, num);
+                }
+                while (num > 0);
             }
-            while (num > 0);
             // The output file is written next to the source, its name built from the source's
             // directory, a fixed separator, the source's base name and one of two extensions
             // picked by the source's extension. For "C:\t\image1.emz" the new file is that
