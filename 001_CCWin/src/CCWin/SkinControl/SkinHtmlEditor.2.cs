@@ -49,9 +49,8 @@ namespace CCWin.SkinControl
         public bool AddToobarButtom(ToolStripButton buttom)
         {
             buttom.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            // Add returns the new item's index. The result is therefore false whenever the button
-            // becomes the first item.
-            return (this.toolStrip.Items.Add(buttom) > 0);
+            // Add returns the new item's index, which is 0 for the first item.
+            return (this.toolStrip.Items.Add(buttom) >= 0);
         }
 
         public void Navigate()
@@ -188,7 +187,7 @@ namespace CCWin.SkinControl
             {
                 if (dialog2.ShowDialog() == DialogResult.OK)
                 {
-                    StreamReader reader = new StreamReader(dialog2.FileName, Encoding.Default);
+                    StreamReader reader = new StreamReader(dialog2.FileName, Encoding.UTF8);
                     this.BodyHtml = reader.ReadToEnd();
                     reader.Close();
                 }
