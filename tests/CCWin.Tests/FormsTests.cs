@@ -136,8 +136,25 @@ namespace CCWin.Tests
             main.Location = new Point(300, 300);
             Assert.Equal(new Point(300, 300), main.skin.Location);
 
+            // 不可移动时，左键按下不交给系统拖动（拖动结束时补发 MouseUp）。
+            main.SkinMobile = false;
+            int ups = 0;
+            main.MouseUp += delegate { ups++; };
+            Paint.Call(main, "OnMouseDown", Paint.Mouse(MouseButtons.Left, new Point(25, 25)));
+            Assert.Equal(0, ups);
+
+            // 去掉图像后，绘图层也不再有图像。
+            main.SkinBack = null;
+            Assert.Null(main.skin.BackgroundImage);
+
             main.Close();
             Assert.True(main.skin.IsDisposed);
+
+            // 没有图像也能显示，绘图层照样建起来。
+            SkinMain plain = new SkinMain { StartPosition = FormStartPosition.Manual, Location = new Point(200, 200) };
+            plain.Show();
+            Assert.NotNull(plain.skin);
+            plain.Close();
         }
 
         [Fact]

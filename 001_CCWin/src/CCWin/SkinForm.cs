@@ -54,7 +54,7 @@ namespace CCWin
         protected override void OnMouseDown(MouseEventArgs e)
         {
             // 透明色处的点击落到这一层，同 SkinMain 一样交给系统拖动。
-            if (e.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left && main.SkinMobile)
             {
                 NativeMethods.ReleaseCapture();
                 NativeMethods.SendMessage(Handle, 274, 61457, 0);

@@ -83,12 +83,21 @@ namespace CCWin
                 // it then.
                 if (value != null && _isShown && !DesignMode)
                 {
-                    SkinTools.CreateControlRegion(this, TrankBack(), 255);
+                    using (Bitmap back = TrankBack())
+                    {
+                        SkinTools.CreateControlRegion(this, back, 255);
+                    }
                 }
                 Invalidate();
                 if (skin != null)
                 {
+                    // The layer's previous copy is no longer drawn anywhere.
+                    Image old = skin.BackgroundImage;
                     skin.BackgroundImage = TrankBack();
+                    if (old != null)
+                    {
+                        old.Dispose();
+                    }
                 }
             }
         }
@@ -107,10 +116,23 @@ namespace CCWin
                 if (_skinTrankColor != value)
                 {
                     _skinTrankColor = value;
+                    // Once shown, the window's outline is recut for the new key colour, as SkinBack does.
+                    if (_isShown)
+                    {
+                        using (Bitmap back = TrankBack())
+                        {
+                            SkinTools.CreateControlRegion(this, back, 255);
+                        }
+                    }
                     Invalidate();
                     if (skin != null)
                     {
+                        Image old = skin.BackgroundImage;
                         skin.BackgroundImage = TrankBack();
+                        if (old != null)
+                        {
+                            old.Dispose();
+                        }
                     }
                 }
             }
@@ -154,16 +176,23 @@ namespace CCWin
 
         public Bitmap TrankBack()
         {
-            Bitmap bitmap = new Bitmap(SkinBack);
-            // Transparent means no colour is keyed out. Any other colour becomes fully
-            // see-through, and CreateControlRegion leaves those pixels out of the window's shape.
-            if (SkinTrankColor != Color.Transparent)
+            // Without a picture there is nothing to copy; CreateControlRegion and the layer take null.
+            if (SkinBack == null)
             {
-                bitmap.MakeTransparent(SkinTrankColor);
+                return null;
             }
-            // Scales the keyed copy to the form's current size, so the region and the layer always
-            // match the window's bounds.
-            return new Bitmap(bitmap, Size);
+            using (Bitmap bitmap = new Bitmap(SkinBack))
+            {
+                // Transparent means no colour is keyed out. Any other colour becomes fully
+                // see-through, and CreateControlRegion leaves those pixels out of the window's shape.
+                if (SkinTrankColor != Color.Transparent)
+                {
+                    bitmap.MakeTransparent(SkinTrankColor);
+                }
+                // Scales the keyed copy to the form's current size, so the region and the layer always
+                // match the window's bounds.
+                return new Bitmap(bitmap, Size);
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -173,7 +202,10 @@ namespace CCWin
             // designer.
             if (SkinBack != null && DesignMode)
             {
-                graphics.DrawImage(TrankBack(), 0, 0);
+                using (Bitmap back = TrankBack())
+                {
+                    graphics.DrawImage(back, 0, 0);
+                }
             }
             base.OnPaint(e);
         }
@@ -197,9 +229,11 @@ namespace CCWin
                 else
                 {
                     // The first time the form becomes visible, the region is cut from the picture
-                    // and the layer is created. This needs SkinBack set, since TrankBack copies
-                    // it.
-                    SkinTools.CreateControlRegion(this, TrankBack(), 255);
+                    // (if SkinBack is set) and the layer is created.
+                    using (Bitmap back = TrankBack())
+                    {
+                        SkinTools.CreateControlRegion(this, back, 255);
+                    }
                     // This is set before the layer exists, so size and image changes made from now
                     // on also reshape the region and resize the layer.
                     _isShown = true;
@@ -216,7 +250,10 @@ namespace CCWin
             // missing layer.
             if (SkinBack != null && _isShown)
             {
-                SkinTools.CreateControlRegion(this, TrankBack(), 255);
+                using (Bitmap back = TrankBack())
+                {
+                    SkinTools.CreateControlRegion(this, back, 255);
+                }
                 skin.Size = Size;
             }
             base.OnSizeChanged(e);
@@ -224,7 +261,7 @@ namespace CCWin
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left && SkinMobile)
             {
                 NativeMethods.ReleaseCapture();
                 // 274 is WM_SYSCOMMAND and 61457 is SC_MOVE plus HTCAPTION, so the layer window
