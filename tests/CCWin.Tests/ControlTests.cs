@@ -175,6 +175,8 @@ namespace CCWin.Tests
             tip.ColorTable.Border = Color.Red;
             tip.ColorTable.TitleFore = Color.Black;
             tip.ColorTable.TipFore = Color.Black;
+            Assert.Throws<ArgumentNullException>(() => tip.TitleFont = null);
+            tip.TitleFont = tip.TitleFont;
             Bitmap bitmap = new Bitmap(200, 80);
             using (Graphics g = Graphics.FromImage(bitmap))
             using (Label owner = new Label())

@@ -91,11 +91,11 @@ namespace CCWin
             }
             set
             {
-                if (m_TitleFont == null)
+                if (value == null)
                 {
                     throw new ArgumentNullException("value 值不能为空!");
                 }
-                if (m_TitleFont != null)
+                if (m_TitleFont != null && m_TitleFont != value)
                 {
                     if (!m_TitleFont.IsSystemFont)
                     {
@@ -206,8 +206,7 @@ namespace CCWin
             }
             set
             {
-                // Only values above 1 are rejected here.
-                if (value > 1)
+                if (value < 0 || value > 1)
                 {
                     throw new ArgumentOutOfRangeException("透明度输入范围0～1");
                 }
@@ -379,6 +378,7 @@ namespace CCWin
                     g.DrawString(base.ToolTipTitle, m_TitleFont, titleBrush, (RectangleF)titlerect, titleSf);
                 }
             }
+            titleSf.Dispose();
             //绘制气球文本
             if (!string.IsNullOrEmpty(e.ToolTipText))
             {
