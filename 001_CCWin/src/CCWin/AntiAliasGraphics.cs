@@ -38,7 +38,10 @@ namespace CCWin
         public void Dispose()
         {
             // Set the previous smoothing mode.
-            _diagram.SmoothingMode = _previousMode;
+            if (_diagram != null)
+            {
+                _diagram.SmoothingMode = _previousMode;
+            }
         }
     }
 }

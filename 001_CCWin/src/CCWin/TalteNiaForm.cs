@@ -290,6 +290,9 @@ namespace CCWin
                 }
                 NativeMethods.ReleaseDC(IntPtr.Zero, screenDc);
                 NativeMethods.DeleteDC(memDc);
+                // The window was updated from the GDI copy adBmp, so the bitmap and its Graphics are done.
+                gp.Dispose();
+                shadowBmp.Dispose();
             }
         }
 
