@@ -81,6 +81,8 @@ namespace CCWin.Tests
                 box.SetSelectedFontName(FontFamily.Families[0].Name);
                 Assert.Equal(FontFamily.Families[0].Name, box.GetSelectedFontName());
                 Assert.Equal(2, changes);
+                using (Font font = box.GetSelectedFont())
+                    Assert.Equal(FontFamily.Families[0].Name, font.Name);
             }
         }
 

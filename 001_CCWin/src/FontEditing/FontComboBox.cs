@@ -302,9 +302,8 @@ namespace FontEditing
 		{
 			if (this.SelectedIndex > -1)
 			{
-				// Items hold family-name strings, so this cast throws unless a Font object was
-				// added to Items.
-				return (Font)this.SelectedItem;
+				// Items hold family names: the caller gets its own copy of the font the item is drawn in.
+				return (Font)this.GetItemFont(GetItemName(this.SelectedItem)).Clone();
 			}
 			return null;
 		}
