@@ -36,6 +36,12 @@ namespace CCWin.Tests
                 Paint.Call(grid, "OnMouseDown", Paint.Mouse(MouseButtons.Left, cell));
                 Paint.Call(grid, "OnMouseUp", Paint.Mouse(MouseButtons.Left, cell));
                 Assert.Equal(new Size(3, 2), reported);
+
+                // Escape dismisses the grid and reports a cancel.
+                int cancels = 0;
+                grid.SelectionChanged += (s, e) => cancels++;
+                Assert.True((bool)Paint.Call(grid, "ProcessDialogKey", Keys.Escape));
+                Assert.Equal(1, cancels);
             }
         }
 

@@ -244,9 +244,9 @@ namespace TableControls {
             bool handled = true;
             System.Drawing.Size size = SelectionSize();
             switch (keyData) {
-                // Cancel reports through SelectionChanged and returns before UpdateSelection, so
+                // Escape reports through SelectionChanged and returns before UpdateSelection, so
                 // the selection is left unchanged.
-                case System.Windows.Forms.Keys.Cancel:
+                case System.Windows.Forms.Keys.Escape:
                     OnSelectionChanged(new System.EventArgs());
                     return true;
                 case System.Windows.Forms.Keys.Return:
