@@ -165,6 +165,15 @@ namespace CCWin.Tests
                 Assert.Equal(Color.Red.ToArgb(), Paint.Of(animator, Color.Black).GetPixel(5, 5).ToArgb());
                 animator.Dispose();
             }
+
+            // With the animation off, the frame chosen is shown, and Stretch fills the control with it.
+            using (SkinAnimatorImg still = new SkinAnimatorImg { Image = strip, FrameNumber = 3, AnimatorStart = false, Size = new Size(20, 20) })
+            {
+                still.OneFrame = 2;
+                Assert.Equal(Color.Lime.ToArgb(), Paint.Of(still, Color.Black).GetPixel(5, 5).ToArgb());
+                still.Stretch = true;
+                Assert.True(Paint.Near(Paint.Of(still, Color.Black).GetPixel(15, 15), Color.Lime));
+            }
         }
 
         [Fact]

@@ -48,9 +48,9 @@ namespace CCWin.SkinControl
             get { return currentFrame + 1; }
             set
             {
-                // Clamps to a 0-based index, but a value below 1 stores index 1, so OneFrame then
-                // reads 2. With FrameNumber 4: setting 9 stores 3, and setting 0 stores 1.
-                currentFrame = value > FrameNumber ? FrameNumber - 1 : value < 1 ? 1 : value - 1;
+                // Clamps to a 0-based index. With FrameNumber 4: setting 9 stores 3, and setting 0
+                // stores 0.
+                currentFrame = value > FrameNumber ? FrameNumber - 1 : value < 1 ? 0 : value - 1;
                 Invalidate();             
             }
 
@@ -147,36 +147,31 @@ namespace CCWin.SkinControl
             // 100-pixel frames and the last 2 columns are never drawn.
             int Width = YAxis ? myImage.Width : myImage.Width / FrameNumber;
             int Height = YAxis ? myImage.Height / FrameNumber : myImage.Height;
-            // The buffer keeps frame size even when Stretch is on, so a stretched draw wider than
-            // one frame is clipped to the frame's size.
-            Bitmap backgroundImage = new Bitmap(Width,Height);
+            // With Stretch on, the buffer takes the control's size so the frame can fill it.
+            int With = Stretch ? this.Width : Width;
+            int Height1 = Stretch ? this.Height : Height;
+            Bitmap backgroundImage = new Bitmap(With,Height1);
             Graphics backGroundG = Graphics.FromImage(backgroundImage);
             backGroundG.InterpolationMode = InterpolationMode.High;
             backGroundG.SmoothingMode = SmoothingMode.HighQuality;
             backGroundG.Clear(Color.Transparent);
-            // Until the first frame tick, frame 0 is drawn whatever OneFrame holds. With a
-            // 400-wide strip of 4 frames, frame 2 starts at X 200.
-            int Src_X = YAxis ? 0 : (frameStarted ? currentFrame : 0) * Width;
-            int Src_Y = YAxis ? (frameStarted ? currentFrame : 0) * Height : 0;
-
-            int With = Stretch ? this.Width : Width;
-            int Height1 = Stretch ? this.Height : Height;
+            // With a 400-wide strip of 4 frames, frame 2 starts at X 200.
+            int Src_X = YAxis ? 0 : currentFrame * Width;
+            int Src_Y = YAxis ? currentFrame * Height : 0;
             backGroundG.DrawImage(myImage, new Rectangle(0, 0, With, Height1), new Rectangle(Src_X, Src_Y, Width, Height), GraphicsUnit.Pixel);
             g.DrawImage(backgroundImage, 0,0);
             backGroundG.Dispose();//释放掉 backGroundG
             backgroundImage.Dispose();
         }
-        private bool frameStarted;
         private void FrameTimer_Tick(object sender, EventArgs e)
         {
             // Stops the pause timer so that a cycle runs without StartTime ticks restarting
             // frameTimer partway through.
             startTimer.Stop();
-            frameStarted = true;
             currentFrame++;
             // After the last frame the index wraps to 0 and frameTimer stops. The next cycle
             // begins only after a StartTime pause, and only while AnimatorStart is true.
-            if (currentFrame == FrameNumber)
+            if (currentFrame >= FrameNumber)
             {
                 currentFrame = 0;
                 this.frameTimer.Stop();
