@@ -76,7 +76,7 @@ namespace CCWin.SkinControl
             }
         }
         private Color colorBlur = Color.White;
-        [DefaultValue(typeof(Color),"80, 0, 0, 0"),Category("Skin"),Browsable(true)]
+        [DefaultValue(typeof(Color),"White"),Category("Skin"),Browsable(true)]
         [Description("样式效果颜色")]
         public Color BorderColor
         {
@@ -184,10 +184,12 @@ namespace CCWin.SkinControl
             using (Brush disFore = new SolidBrush(this.ForeColor))
             {
                 Rectangle rc = new Rectangle(new Point(Convert.ToInt32(p.X), Convert.ToInt32(p.Y)), this.ClientRectangle.Size);
-                Image img = (Image)SkinTools.ImageLightEffect(this.Text, Font, ForeColor, BackColor, BorderSize, rc, !this.AutoSize);
-                // The image is pulled up and left by half of BorderSize, and BorderSize / 2 is
-                // integer division. With BorderSize 5 the shift is 2, not 2.5.
-                g.DrawImage(img, p.X - BorderSize / 2, p.Y - BorderSize / 2);
+                using (Image img = (Image)SkinTools.ImageLightEffect(this.Text, Font, ForeColor, BackColor, BorderSize, rc, !this.AutoSize))
+                {
+                    // The image is pulled up and left by half of BorderSize, and BorderSize / 2 is
+                    // integer division. With BorderSize 5 the shift is 2, not 2.5.
+                    g.DrawImage(img, p.X - BorderSize / 2, p.Y - BorderSize / 2);
+                }
             }
         }
         /// <summary>
@@ -216,6 +218,7 @@ namespace CCWin.SkinControl
             {
                 g.DrawString(Text, Font, foreBrush, rec, format);
             }
+            format.Dispose();
         }
         /// <summary>
         /// 描绘边框文本
@@ -244,6 +247,7 @@ namespace CCWin.SkinControl
             {
                 g.DrawString(Text, Font, disFore, rec, textFormat);
             }
+            textFormat.Dispose();
         }
         /// <summary>
         /// 描绘浮雕文本
@@ -267,6 +271,7 @@ namespace CCWin.SkinControl
             {
                 g.DrawString(Text, Font, disFore, rec, textFormat);
             }
+            textFormat.Dispose();
         }
         /// <summary>
         /// 返回水印的绘图起始坐标
