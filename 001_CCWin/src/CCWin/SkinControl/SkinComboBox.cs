@@ -282,23 +282,28 @@ namespace CCWin.SkinControl
 
                 if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                 {
-                    LinearGradientBrush lg = null;
-                    lg = new LinearGradientBrush(e.Bounds, this.MouseColor, this._mouseGradientColor, LinearGradientMode.Vertical);
-
                     // The highlight is inset by one pixel so its border lies inside the item
                     // bounds and does not touch the neighbouring items.
                     Rectangle r = new Rectangle(1,
                                           e.Bounds.Y + 1,
                                           e.Bounds.Width - 2,
                                           e.Bounds.Height - 2);
-                    graphics.FillRectangle(lg, r);
+                    using (LinearGradientBrush lg = new LinearGradientBrush(e.Bounds, this.MouseColor, this._mouseGradientColor, LinearGradientMode.Vertical))
+                    {
+                        graphics.FillRectangle(lg, r);
+                    }
 
-                    Pen p = new Pen(ItemBorderColor);
-                    graphics.DrawRectangle(p, r);
+                    using (Pen p = new Pen(ItemBorderColor))
+                    {
+                        graphics.DrawRectangle(p, r);
+                    }
                 }
                 else
                 {
-                    graphics.FillRectangle(new SolidBrush(DropBackColor), e.Bounds);
+                    using (SolidBrush back = new SolidBrush(DropBackColor))
+                    {
+                        graphics.FillRectangle(back, e.Bounds);
+                    }
                 }
 
                 string text = GetItemText(Items[e.Index]);
@@ -307,9 +312,12 @@ namespace CCWin.SkinControl
                 Color c = ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                     ? ItemHoverForeColor : ForeColor;
 
-                StringFormat sf = new StringFormat();
-                sf.LineAlignment = StringAlignment.Center;
-                graphics.DrawString(text, Font, new SolidBrush(c), (RectangleF)e.Bounds, sf);
+                using (StringFormat sf = new StringFormat())
+                using (SolidBrush textBrush = new SolidBrush(c))
+                {
+                    sf.LineAlignment = StringAlignment.Center;
+                    graphics.DrawString(text, Font, textBrush, (RectangleF)e.Bounds, sf);
+                }
             }
         }
 
@@ -755,15 +763,18 @@ namespace CCWin.SkinControl
                                     {
                                         flags |= (TextFormatFlags.RightToLeft | TextFormatFlags.Right);
                                     }
-                                    TextRenderer.DrawText
-                                        (
-                                        g,
-                                        _owner.WaterText,
-                                        new Font("Tahoma", 8.5f),
-                                        new Rectangle(0, 0, _owner.GetTextBounds().Width, _owner.GetTextBounds().Height),
-                                        _owner.WaterColor,
-                                        flags
-                                        );
+                                    using (Font font = new Font("Tahoma", 8.5f))
+                                    {
+                                        TextRenderer.DrawText
+                                            (
+                                            g,
+                                            _owner.WaterText,
+                                            font,
+                                            new Rectangle(0, 0, _owner.GetTextBounds().Width, _owner.GetTextBounds().Height),
+                                            _owner.WaterColor,
+                                            flags
+                                            );
+                                    }
                                 }
                             }
                             finally
