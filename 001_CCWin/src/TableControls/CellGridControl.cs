@@ -231,11 +231,12 @@ namespace TableControls {
                 textBounds.Y = GetGridBounds().
                     Bottom + Margin();
                 textBounds.Height = Font.Height;
-                System.Drawing.StringFormat format = new System.Drawing.StringFormat();
-                format.LineAlignment = System.Drawing.StringAlignment.Center;
-                format.Alignment = System.Drawing.StringAlignment.Center;
-                e.Graphics.DrawString(caption, Font,
-                    textBrush, (System.Drawing.RectangleF)textBounds, format);
+                using (System.Drawing.StringFormat format = new System.Drawing.StringFormat()) {
+                    format.LineAlignment = System.Drawing.StringAlignment.Center;
+                    format.Alignment = System.Drawing.StringAlignment.Center;
+                    e.Graphics.DrawString(caption, Font,
+                        textBrush, (System.Drawing.RectangleF)textBounds, format);
+                }
             }
         }
 

@@ -184,7 +184,10 @@ namespace CCWin.SkinControl
             Graphics helpGraphics = e.Graphics;
             helpGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             helpGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
-            helpGraphics.FillRectangle(new SolidBrush(this.BackColor), this.ClientRectangle);
+            using (SolidBrush back = new SolidBrush(this.BackColor))
+            {
+                helpGraphics.FillRectangle(back, this.ClientRectangle);
+            }
             // The frame starts half a text height down so the title badge sits across its top
             // edge. With a 14-pixel-high font the frame starts at y = 1 + 7 = 8 and is Height - 2
             // - 7 pixels tall.
@@ -217,7 +220,10 @@ namespace CCWin.SkinControl
                 }
                 // Text is measured with TextRenderer but drawn with Graphics.DrawString, and the
                 // two can give different widths, so the text may not fill the badge exactly.
-                helpGraphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), new PointF(7,1));
+                using (SolidBrush fore = new SolidBrush(this.ForeColor))
+                {
+                    helpGraphics.DrawString(this.Text, this.Font, fore, new PointF(7,1));
+                }
             }
         }
 

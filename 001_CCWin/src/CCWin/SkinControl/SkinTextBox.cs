@@ -229,6 +229,16 @@ namespace CCWin.SkinControl
             {
                 DrawHelper.RendererBackground(g, this.ClientRectangle, bck, true);
             }
+            // Each resource access builds a new bitmap, so the ones built here are released; a
+            // bitmap the caller set is left alone.
+            if (mouseBack == null && back != null)
+            {
+                back.Dispose();
+            }
+            if (normlBack == null && normal != null)
+            {
+                normal.Dispose();
+            }
 
             Rectangle rect = IconRect;
             if (iconMouseState == ControlState.Pressed)
