@@ -344,7 +344,7 @@ namespace CCWin
 
         bool ICollection.IsSynchronized
         {
-            get { return true; }
+            get { return false; }
         }
 
         object ICollection.SyncRoot

@@ -300,7 +300,7 @@ namespace CCWin.SkinControl
 
         bool ICollection.IsSynchronized
         {
-            get { return true; }
+            get { return false; }
         }
 
         object ICollection.SyncRoot
