@@ -105,6 +105,8 @@ namespace ColorPicker
 		{
 			// Moves the frame off-screen so nothing stays highlighted after the cursor leaves.
 			hoverRect.X = (hoverRect.Y = -100);
+			// Forgetting the colour lets the next move onto the same swatch frame it again.
+			hoverColor = Color.Empty;
 			this.Invalidate();
 			base.OnMouseLeave(e);
 		}
