@@ -36,6 +36,12 @@ namespace CCWin.Tests
                 Paint.Call(grid, "OnMouseDown", Paint.Mouse(MouseButtons.Left, cell));
                 Paint.Call(grid, "OnMouseUp", Paint.Mouse(MouseButtons.Left, cell));
                 Assert.Equal(new Size(3, 2), reported);
+
+                // Escape dismisses the grid and reports a cancel.
+                int cancels = 0;
+                grid.SelectionChanged += (s, e) => cancels++;
+                Assert.True((bool)Paint.Call(grid, "ProcessDialogKey", Keys.Escape));
+                Assert.Equal(1, cancels);
             }
         }
 
@@ -81,6 +87,8 @@ namespace CCWin.Tests
                 box.SetSelectedFontName(FontFamily.Families[0].Name);
                 Assert.Equal(FontFamily.Families[0].Name, box.GetSelectedFontName());
                 Assert.Equal(2, changes);
+                using (Font font = box.GetSelectedFont())
+                    Assert.Equal(FontFamily.Families[0].Name, font.Name);
             }
         }
 

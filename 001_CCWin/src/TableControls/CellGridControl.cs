@@ -231,11 +231,12 @@ namespace TableControls {
                 textBounds.Y = GetGridBounds().
                     Bottom + Margin();
                 textBounds.Height = Font.Height;
-                System.Drawing.StringFormat format = new System.Drawing.StringFormat();
-                format.LineAlignment = System.Drawing.StringAlignment.Center;
-                format.Alignment = System.Drawing.StringAlignment.Center;
-                e.Graphics.DrawString(caption, Font,
-                    textBrush, (System.Drawing.RectangleF)textBounds, format);
+                using (System.Drawing.StringFormat format = new System.Drawing.StringFormat()) {
+                    format.LineAlignment = System.Drawing.StringAlignment.Center;
+                    format.Alignment = System.Drawing.StringAlignment.Center;
+                    e.Graphics.DrawString(caption, Font,
+                        textBrush, (System.Drawing.RectangleF)textBounds, format);
+                }
             }
         }
 
@@ -244,9 +245,9 @@ namespace TableControls {
             bool handled = true;
             System.Drawing.Size size = SelectionSize();
             switch (keyData) {
-                // Cancel reports through SelectionChanged and returns before UpdateSelection, so
+                // Escape reports through SelectionChanged and returns before UpdateSelection, so
                 // the selection is left unchanged.
-                case System.Windows.Forms.Keys.Cancel:
+                case System.Windows.Forms.Keys.Escape:
                     OnSelectionChanged(new System.EventArgs());
                     return true;
                 case System.Windows.Forms.Keys.Return:
