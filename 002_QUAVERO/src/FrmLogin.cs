@@ -36,14 +36,14 @@ namespace QUAVERO
 		{
 			try
 			{
-				string text = scbo_account.InputText.Trim();
-				string text2 = stb_password.InputText.Trim();
+				string loginAccount = scbo_account.InputText.Trim();
+				string loginPassword = stb_password.InputText.Trim();
 				UserInfo value = new UserInfo();
 				FileStream fileStream = new FileStream("data.bin", FileMode.Create);
-				value.Username = text;
+				value.Username = loginAccount;
 				if (RemeberPassword.Checked)
 				{
-					value.Password = Convert.ToBase64String(System.Security.Cryptography.ProtectedData.Protect(Encoding.UTF8.GetBytes(text2), null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
+					value.Password = Convert.ToBase64String(System.Security.Cryptography.ProtectedData.Protect(Encoding.UTF8.GetBytes(loginPassword), null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
 				}
 				else
 				{
@@ -99,22 +99,22 @@ namespace QUAVERO
 					MessageBox.Show(this, "密码不能为空", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return;
 				}
-				string text = MD5.Encrypt(stb_password.InputText);
-				string str1 = System.Guid.NewGuid().ToString("N");
-				string text2 = Base64Util.Base64Encode(stb_password.InputText);
+				string md5Password = MD5.Encrypt(stb_password.InputText);
+				string logid = System.Guid.NewGuid().ToString("N");
+				string passwordc = Base64Util.Base64Encode(stb_password.InputText);
 				if (scbo_account.InputText.IndexOf("@") < 0)
 				{
-					text2 = "";
+					passwordc = "";
 				}
-				string text3 = "{\"account\":\"" + HttpUtility.JavaScriptStringEncode(scbo_account.InputText) + "\",\"password\":\"" + text + "\",\"passwordc\":\"" + text2 + "\",\"cpusn\":\"" + PubStatic.cpusn + "\",\"logid\":\"" + str1 + "\"}";
-				string text4 = "param=" + HttpUtility.UrlEncode(Base64Util.Base64Encode(text3));
+				string jsondata = "{\"account\":\"" + HttpUtility.JavaScriptStringEncode(scbo_account.InputText) + "\",\"password\":\"" + md5Password + "\",\"passwordc\":\"" + passwordc + "\",\"cpusn\":\"" + PubStatic.cpusn + "\",\"logid\":\"" + logid + "\"}";
+				string postStr = "param=" + HttpUtility.UrlEncode(Base64Util.Base64Encode(jsondata));
 				PubStatic.account = scbo_account.InputText;
-				string text5 = HttpPost.Post(PubStatic.serverurl + "/api/rfslogin", text4);
-				LogUtility.Log("recv login str:" + text5);
-				Dictionary<string, object> retJsonDict = JsonNewtonsoft.DeserializeJsonToDict(text5);
+				string retstr = HttpPost.Post(PubStatic.serverurl + "/api/rfslogin", postStr);
+				LogUtility.Log("recv login str:" + retstr);
+				Dictionary<string, object> retJsonDict = JsonNewtonsoft.DeserializeJsonToDict(retstr);
 				if (retJsonDict.ContainsKey("status"))
 				{
-					string str = retJsonDict["msg"].ToString().Trim();
+					string msg = retJsonDict["msg"].ToString().Trim();
 					if (retJsonDict["status"].ToString().Trim().Equals("0"))
 					{
 						this.account = scbo_account.InputText.Trim();
@@ -133,32 +133,32 @@ namespace QUAVERO
 						{
 							retJsonDict.Add("loginlist", "");
 						}
-						string text10 = retJsonDict["loginlist"].ToString().Trim();
-						list_login = JsonNewtonsoft.DeserializeJsonToList<Dictionary<String, Object>>(text10);
+						string loginlist = retJsonDict["loginlist"].ToString().Trim();
+						list_login = JsonNewtonsoft.DeserializeJsonToList<Dictionary<String, Object>>(loginlist);
 						Program.listusb = new List<Dictionary<String, Object>>();
 						Program.listikey = new List<Dictionary<String, Object>>();
-						string  text11 = "[]";
-						string text12 = "[]";
-						bool flag1 = false;
+						string  rolelistJson = "[]";
+						string ikeyRightsJson = "[]";
+						bool hasKeyLists = false;
 						if (retJsonDict.ContainsKey("rolelist") && retJsonDict["rolelist"] != null)
 						{
-							text11 = retJsonDict["rolelist"].ToString().Trim();
-							flag1 = true;
+							rolelistJson = retJsonDict["rolelist"].ToString().Trim();
+							hasKeyLists = true;
 						}
 						if (retJsonDict.ContainsKey("ikeyRightsList") && retJsonDict["ikeyRightsList"] != null)
 						{
-							text12 = retJsonDict["ikeyRightsList"].ToString().Trim();
-							flag1 = true;
+							ikeyRightsJson = retJsonDict["ikeyRightsList"].ToString().Trim();
+							hasKeyLists = true;
 						}
-						if (!flag1)
+						if (!hasKeyLists)
 						{
-							text11 = "";
+							rolelistJson = "";
 							picBox.LoadAsync(PubStatic.serverurl + "/api/rfsoper/getCode?codeid=" + PubStatic.cid);
 							MessageBox.Show(this, "该用户未分配UKey信息", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 							return;
 						}
-						var rolelist = JsonNewtonsoft.DeserializeJsonToList<Dictionary<String, Object>>(text11);
-						var ikeyrightlist = JsonNewtonsoft.DeserializeJsonToList<Dictionary<String, Object>>(text12);
+						var rolelist = JsonNewtonsoft.DeserializeJsonToList<Dictionary<String, Object>>(rolelistJson);
+						var ikeyrightlist = JsonNewtonsoft.DeserializeJsonToList<Dictionary<String, Object>>(ikeyRightsJson);
 						foreach (var lst in rolelist)
 						{
 							Program.listusb.Add(lst);
@@ -173,13 +173,13 @@ namespace QUAVERO
 					else
 					{
 						picBox.LoadAsync(PubStatic.serverurl + "/api/rfsoper/getCode?codeid=" + PubStatic.cid);
-						MessageBox.Show(this, "登录失败：" + str, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						MessageBox.Show(this, "登录失败：" + msg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
 				}
 				else
 				{
 					picBox.LoadAsync(PubStatic.serverurl + "/api/rfsoper/getCode?codeid=" + PubStatic.cid);
-					MessageBox.Show(this, "连接服务器失败,未返回正确的状态信息。返回内容：" + text5, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					MessageBox.Show(this, "连接服务器失败,未返回正确的状态信息。返回内容：" + retstr, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 			}
 			catch (Exception e)
@@ -207,7 +207,7 @@ namespace QUAVERO
 			try
 			{
 				FileStream fileStream = new FileStream("data.bin", FileMode.OpenOrCreate);
-				string text = "";
+				string lastAccount = "";
 				if (fileStream.Length > 0L)
 				{
 					StreamReader reader = new StreamReader(fileStream, Encoding.UTF8);
@@ -218,14 +218,14 @@ namespace QUAVERO
 					{
 						if (user.Key == "********")
 						{
-							text = user.Value.Username;
-							scbo_account.InputText = text;
+							lastAccount = user.Value.Username;
+							scbo_account.InputText = lastAccount;
 							break;
 						}
 					}
-					if (!"".Equals(text))
+					if (!"".Equals(lastAccount))
 					{
-						scbo_account.InputText = text;
+						scbo_account.InputText = lastAccount;
 					}
 					for (int i = 0; i < users.Count; i++)
 					{
@@ -369,13 +369,13 @@ namespace QUAVERO
 			{
 				try
 				{
-					string text = "{}";
-					string text2 = "param=" + HttpUtility.UrlEncode(Base64Util.Base64Encode(text));
+					string jsondata = "{}";
+					string postStr = "param=" + HttpUtility.UrlEncode(Base64Util.Base64Encode(jsondata));
 					string url = PubStatic.serverurl + "/api/rfsoper/getPwdStrong";
 					string retstr;
 					try
 					{
-						retstr = HttpPost.Post(url, text2);
+						retstr = HttpPost.Post(url, postStr);
 					}
 					catch (Exception ee)
 					{
@@ -478,13 +478,13 @@ namespace QUAVERO
 		{
 			try
 			{
-				string text2 = "{'}";
-				string text3 = "param=" + HttpUtility.UrlEncode(Base64Util.Base64Encode(text2));
+				string jsondata = "{'}";
+				string postStr = "param=" + HttpUtility.UrlEncode(Base64Util.Base64Encode(jsondata));
 				string url = PubStatic.serverurl + "/api/rfsoper/validateCode?code=" + code + "&codeid="+PubStatic.cid;
 				string retstr;
 				try
 				{
-					retstr = HttpPost.Post(url, text3);
+					retstr = HttpPost.Post(url, postStr);
 				}
 				catch (Exception ee)
 				{
