@@ -15,7 +15,7 @@ HANDLE LoadLibrary(const void *name) { (void)name; return 0; }
 
 /* user32 */
 
-/* GetDC, GetWindowDC and ReleaseDC: in the issue-6 block at the end (device contexts on X windows). */
+/* GetDC, GetWindowDC and ReleaseDC: in the device-context block at the end (device contexts on X windows). */
 
 /* ---- CCWin (001_CCWin/src/CCWin/Win32/NativeMethods.cs) ---- */
 #include <string.h>
@@ -145,7 +145,7 @@ int SetWindowLong(HANDLE hwnd, int index, int value)
     return 0;
 }
 
-/* Nothing holds the mouse capture. (SendMessage is in the issue-7 block at the end.) */
+/* Nothing holds the mouse capture. (SendMessage is in the window-state block near the end.) */
 int ReleaseCapture(void) { return 0; }
 
 /* gdi32: with no device contexts, copying, creating and selecting fail. */
@@ -156,7 +156,7 @@ int DeleteDC(HANDLE hdc) { (void)hdc; return 0; }
 int DeleteObject(HANDLE obj) { (void)obj; return 0; }
 HANDLE SelectObject(HANDLE hdc, HANDLE obj) { (void)hdc; (void)obj; return 0; }
 
-/* ---- issue 8: FrmCapture's low-level mouse hook (MouseHook) and the window under the pointer ---- */
+/* ---- FrmCapture's low-level mouse hook (MouseHook) and the window under the pointer ---- */
 #include <pthread.h>
 #include <stdlib.h>
 #include <sys/select.h>
@@ -376,7 +376,7 @@ intptr_t CallNextHookEx(HANDLE hhk, int code, intptr_t wparam, void *lparam)
     return next ? next(code, wparam, lparam) : 0;
 }
 
-/* ---- issue 7: CCWin forms (TalteNiaMain, SkinMain) ---- */
+/* ---- window states: CCWin forms (TalteNiaMain, SkinMain) ---- */
 #include <unistd.h>
 
 /* With no window manager, the stand-in moves, minimises, maximises and restores windows itself, on the top-level X
@@ -487,7 +487,7 @@ int IsZoomed(HANDLE hwnd)
     return i >= 0 && window_states[i].zoomed;
 }
 
-/* ---- issue 6, job 5: device contexts (SkinComboBox's watermark, RichTextTransparent's line) ---- */
+/* ---- device contexts (SkinComboBox's watermark, RichTextTransparent's line) ---- */
 #include <dlfcn.h>
 
 /* A device context here is a libgdiplus Graphics drawing on the X window, which Graphics.FromHdc takes as it is

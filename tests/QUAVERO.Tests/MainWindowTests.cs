@@ -33,7 +33,7 @@ namespace QUAVERO.Tests
                     PubStatic.pwdCode = "0"; // the stand-in's policy asks no captcha
                     ((UCTextBoxEx)login.Controls["scbo_account"]).InputText = "admin";
                     ((UCTextBoxEx)login.Controls["stb_password"]).InputText = "123456";
-                    LoginJobsTests.Click(login.Controls["sbtn_login"]);
+                    LoginServerTests.Click(login.Controls["sbtn_login"]);
                     Assert.True(login.OK);
                 }
             }
@@ -133,18 +133,18 @@ namespace QUAVERO.Tests
                     clearShown = new[] { dialog.btnClr1.Visible, dialog.btnClr2.Visible, dialog.btnClr3.Visible, dialog.btnClr4.Visible };
                     using (new Dialogs("No"))
                     {
-                        LoginJobsTests.Click(dialog.btnClr1);
+                        LoginServerTests.Click(dialog.btnClr1);
                     }
                     p1AfterNo = (string)server.Data()["keys"][0]["p1"];
                     using (new Dialogs("Yes"))
                     {
-                        LoginJobsTests.Click(dialog.btnClr1);
+                        LoginServerTests.Click(dialog.btnClr1);
                     }
-                    LoginJobsTests.Click(Field<Control>(dialog, "BtnModify"));
+                    LoginServerTests.Click(Field<Control>(dialog, "BtnModify"));
                     openAfterFailure = dialog.Visible;
                     Field<UCTextBoxEx>(dialog, "pass2").InputText = "222222";
                     Field<UCTextBoxEx>(dialog, "pass3").InputText = "3\"3\\3";
-                    LoginJobsTests.Click(Field<Control>(dialog, "BtnModify"));
+                    LoginServerTests.Click(Field<Control>(dialog, "BtnModify"));
                 });
                 Assert.Equal(new[] { true, false, false, false }, clearShown);
                 Assert.Equal("111111", p1AfterNo);
@@ -169,7 +169,7 @@ namespace QUAVERO.Tests
                 {
                     old = dialog.oDate.CurrentTime;
                     dialog.nDate.CurrentTime = new DateTime(2027, 1, 15, 9, 30, 0);
-                    LoginJobsTests.Click(Field<Control>(dialog, "BtnModify"));
+                    LoginServerTests.Click(Field<Control>(dialog, "BtnModify"));
                 });
                 Assert.Equal(new DateTime(2026, 6, 30), old);
                 Assert.Equal(new[] { "修改到期日期成功" }, ok.Texts);
@@ -188,9 +188,9 @@ namespace QUAVERO.Tests
                 OpenDialog<FrmModifyString>(main, "工商银行UKey", "btnBankAccount", dialog =>
                 {
                     label = dialog.modify_label.Text;
-                    LoginJobsTests.Click(Field<Control>(dialog, "BtnModify"));
+                    LoginServerTests.Click(Field<Control>(dialog, "BtnModify"));
                     dialog.modify_edit.InputText = "6222020200007654321";
-                    LoginJobsTests.Click(Field<Control>(dialog, "BtnModify"));
+                    LoginServerTests.Click(Field<Control>(dialog, "BtnModify"));
                 });
                 Assert.Equal("银行账号", label);
                 Assert.Equal(new[] { "修改银行账号出错：银行账号不能为空", "修改银行账号成功" }, ok.Texts);
@@ -211,7 +211,7 @@ namespace QUAVERO.Tests
                 bool open = false;
                 OpenDialog<FrmModifyDate>(main, "建设银行UKey", "btnDate", dialog =>
                 {
-                    LoginJobsTests.Click(Field<Control>(dialog, "BtnModify"));
+                    LoginServerTests.Click(Field<Control>(dialog, "BtnModify"));
                     open = dialog.Visible;
                 });
                 Assert.True(open);

@@ -16,9 +16,9 @@ using Xunit;
 namespace QUAVERO.Tests
 {
     /// <summary>
-    /// The login window's jobs against the server stand-in, each from a new FrmLogin as the program starts it.
+    /// Tests of the login window against the server stand-in, each from a new FrmLogin as the program starts it.
     /// </summary>
-    public class LoginJobsTests
+    public class LoginServerTests
     {
         /// <summary>
         /// A server stand-in, the config's SERVERURL pointing at it (as 设 置 saves it) and an empty current folder
