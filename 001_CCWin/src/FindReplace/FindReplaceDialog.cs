@@ -67,7 +67,6 @@ namespace FindReplace
 			// The field starts true whatever findOnly is, and is synced only when the tab
 			// selection raises SelectedIndexChanged.
 			isFindOnly = true;
-			InitializeDialog(this);
 			InitializeComponent();
 			SetFindOnlyMode(findOnly);
 			// optionsVisible is still false here, so the dialog always opens with the options
@@ -88,10 +87,6 @@ namespace FindReplace
 			replaceAllCallback = replaceAll;
 			// A non-empty initial text enables Find Next through the TextChanged handler.
 			SetControlText(findTextBox, text);
-		}
-
-		private static void InitializeDialog(FindReplaceDialog d)
-		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -113,10 +113,5 @@ namespace CCWin.SkinControl
         {
             ((Control)control).ResumeLayout(value);
         }
-
-        internal static void RunStaticInitializer()
-        {
-            BootstrapHost.StaticInitializer.kLjw4iIsCLsZtxc4lksN0j();
-        }
     }
 }
