@@ -10,7 +10,7 @@ namespace CCWin.SkinControl
         /// document. The handlers differ only in name. The type of the sender cast decides which
         /// kind of item each one may be wired to.
         /// </summary>
-        private void HandleButtonClickAlpha(object sender, EventArgs e)
+        private void NewButton_Click(object sender, EventArgs e)
         {
             // This direct cast throws InvalidCastException if the handler is attached to anything
             // other than a ToolStripButton, such as a menu item. Rewire only to buttons, or change
@@ -26,122 +26,122 @@ namespace CCWin.SkinControl
         }
 
         /// <summary>
-        /// The same casting rules as the Alpha handler apply: sender must be a ToolStripButton and
+        /// The same casting rules as NewButton_Click apply: sender must be a ToolStripButton and
         /// its tag a string.
         /// </summary>
-        private void HandleButtonClickBravo(object sender, EventArgs e)
+        private void OpenButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickCharlie(object sender, EventArgs e)
+        private void SaveButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickDelta(object sender, EventArgs e)
+        private void PrintButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickEcho(object sender, EventArgs e)
+        private void PreviewButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickFoxtrot(object sender, EventArgs e)
+        private void ShowHTMLButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickGolf(object sender, EventArgs e)
+        private void CutButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickHotel(object sender, EventArgs e)
+        private void CopyButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickIndia(object sender, EventArgs e)
+        private void PasteButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickJuliet(object sender, EventArgs e)
+        private void FindButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickKilo(object sender, EventArgs e)
+        private void UndoButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickLima(object sender, EventArgs e)
+        private void RedoButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickMike(object sender, EventArgs e)
+        private void DeleteButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickNovember(object sender, EventArgs e)
+        private void RemoveFormatButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickOscar(object sender, EventArgs e)
+        private void JustifyCenterButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickPapa(object sender, EventArgs e)
+        private void JustifyFullButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickQuebec(object sender, EventArgs e)
+        private void JustifyLeftButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickRomeo(object sender, EventArgs e)
+        private void JustifyRightButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
@@ -153,7 +153,7 @@ namespace CCWin.SkinControl
         /// with the button handlers, and they cannot serve menu items, because each cast throws on
         /// the other item type.
         /// </summary>
-        private void HandleMenuItemClickSierra(object sender, EventArgs e)
+        private void EditMenuItem_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem item = (ToolStripMenuItem)sender;
             // Menu items follow the same rule as buttons: the tag must hold the command as a
@@ -163,66 +163,66 @@ namespace CCWin.SkinControl
         }
 
         /// <summary>
-        /// This handler and those below are bound by the same rules as the Alpha handler: a
+        /// This handler and those below are bound by the same rules as NewButton_Click: a
         /// ToolStripButton sender and a string tag.
         /// </summary>
-        private void HandleButtonClickTango(object sender, EventArgs e)
+        private void UnderlineButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickUniform(object sender, EventArgs e)
+        private void ItalicButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickVictor(object sender, EventArgs e)
+        private void BoldButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickWhiskey(object sender, EventArgs e)
+        private void StrikeThroughButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickXray(object sender, EventArgs e)
+        private void CreateLinkButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickYankee(object sender, EventArgs e)
+        private void UnlinkButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickZulu(object sender, EventArgs e)
+        private void InsertImageButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickAmber(object sender, EventArgs e)
+        private void InsertLineButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);
             ExecuteCommand(command);
         }
 
-        private void HandleButtonClickBronze(object sender, EventArgs e)
+        private void OutdentButton_Click(object sender, EventArgs e)
         {
             ToolStripButton button = (ToolStripButton)sender;
             string command = (string)GetItemTag(button);

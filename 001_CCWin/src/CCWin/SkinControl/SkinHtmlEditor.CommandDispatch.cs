@@ -93,7 +93,7 @@ namespace CCWin.SkinControl
                     case "FormatFontColor":
                         // Each colour command reads its picker's current colour at the moment it
                         // is run, not when the picker item was created.
-                        FormatFontColor(editorPanelRight.Color);
+                        FormatFontColor(fontColorPicker.Color);
                         break;
                     case "FormatBackColor":
                         FormatBackColor(backColorPicker.Color);
@@ -242,7 +242,7 @@ namespace CCWin.SkinControl
             {
                 document = (mshtml.HTMLDocument) htmlDocument.DomDocument;
                 document2 = (mshtml.IHTMLDocument2) htmlDocument.DomDocument;
-                htmlDocument.MouseDown += html_Click;
+                htmlDocument.MouseDown += Document_MouseDown;
                 htmlDocument.ContextMenuShowing += Document_ContextMenuShowing;
                 htmlDocument.AttachEventHandler("onkeydown", Document_KeyDown);
             }
@@ -306,7 +306,7 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnMenuItemClick(object sender, EventArgs e)
+        private void TableMenuItem_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem) sender;
             // Menu items must carry their command name in Tag. A missing or unmatched Tag ends up
@@ -316,7 +316,7 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnColorItemClick(object sender, EventArgs e)
+        private void FontColorPicker_Click(object sender, EventArgs e)
         {
             ColorControls.ColorPickerItem item = (ColorControls.ColorPickerItem) sender;
             string text = (string) item.Tag;
@@ -324,7 +324,7 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnFontSizeItemClick(object sender, EventArgs e)
+        private void BackColorPicker_Click(object sender, EventArgs e)
         {
             ColorControls.ColorPickerItem item = (ColorControls.ColorPickerItem) sender;
             string text = (string) item.Tag;

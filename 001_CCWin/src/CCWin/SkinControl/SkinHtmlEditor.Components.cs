@@ -21,38 +21,38 @@ namespace CCWin.SkinControl
             this.toolStripContainer = new ToolStripContainer();
             this.browser = new WebBrowser();
             this.contextMenu = new SkinContextMenuStrip(this.components);
-            this.contextMenuItem01 = new ToolStripMenuItem();
-            this.contextMenuItem02 = new ToolStripMenuItem();
-            this.contextMenuItem03 = new ToolStripMenuItem();
-            this.contextMenuItem04 = new ToolStripMenuItem();
-            this.contextMenuItem05 = new ToolStripMenuItem();
-            this.contextMenuItem06 = new ToolStripMenuItem();
-            this.contextMenuItem07 = new ToolStripMenuItem();
+            this.copyMenuItem = new ToolStripMenuItem();
+            this.cutMenuItem = new ToolStripMenuItem();
+            this.pasteMenuItem = new ToolStripMenuItem();
+            this.deleteMenuItem = new ToolStripMenuItem();
+            this.findMenuItem = new ToolStripMenuItem();
+            this.removeFormatMenuItem = new ToolStripMenuItem();
+            this.selectAllMenuItem = new ToolStripMenuItem();
             this.menuSeparator = new ToolStripSeparator();
-            this.contextMenuItem08 = new ToolStripMenuItem();
+            this.insertTableMenuItem = new ToolStripMenuItem();
             this.TableMenu = new ToolStripMenuItem();
-            this.contextMenuItem10 = new ToolStripMenuItem();
-            this.contextMenuItem11 = new ToolStripMenuItem();
-            this.contextMenuItem12 = new ToolStripMenuItem();
+            this.modifyTableMenuItem = new ToolStripMenuItem();
+            this.insertRowMenuItem = new ToolStripMenuItem();
+            this.deleteRowMenuItem = new ToolStripMenuItem();
             this.statusStrip = new StatusStrip();
             this.statusLabel = new ToolStripStatusLabel();
             this.toolStrip = new SkinToolStrip();
-            this.fontNameSource = new FontEditing.FontComboBox();
+            this.fontNameBox = new FontEditing.FontComboBox();
             this.fontSizeBox = new ToolStripComboBox();
-            this.toolButton01 = new ToolStripButton();
-            this.toolButton02 = new ToolStripButton();
-            this.toolButton03 = new ToolStripButton();
-            this.toolButton04 = new ToolStripButton();
+            this.NewButton = new ToolStripButton();
+            this.OpenButton = new ToolStripButton();
+            this.SaveButton = new ToolStripButton();
+            this.PrintButton = new ToolStripButton();
             this.previewButton = new ToolStripButton();
-            this.toolButton06 = new ToolStripButton();
-            this.toolButton07 = new ToolStripButton();
-            this.toolButton08 = new ToolStripButton();
-            this.toolButton09 = new ToolStripButton();
-            this.toolButton10 = new ToolStripButton();
+            this.ShowHTMLButton = new ToolStripButton();
+            this.CutButton = new ToolStripButton();
+            this.CopyButton = new ToolStripButton();
+            this.PasteButton = new ToolStripButton();
+            this.FindButton = new ToolStripButton();
             this.UndoButton = new ToolStripButton();
             this.RedoButton = new ToolStripButton();
-            this.toolButton13 = new ToolStripButton();
-            this.toolButton14 = new ToolStripButton();
+            this.DeleteButton = new ToolStripButton();
+            this.RemoveFormatButton = new ToolStripButton();
             this.JustifyCenterButton = new ToolStripButton();
             this.JustifyFullButton = new ToolStripButton();
             this.JustifyLeftButton = new ToolStripButton();
@@ -61,29 +61,29 @@ namespace CCWin.SkinControl
             this.ItalicButton = new ToolStripButton();
             this.BoldButton = new ToolStripButton();
             this.backColorPicker = new ColorPickerItem();
-            this.editorPanelRight = new ColorPickerItem();
+            this.fontColorPicker = new ColorPickerItem();
             this.StrikeThroughButton = new ToolStripButton();
-            this.toolButton23 = new ToolStripButton();
+            this.CreateLinkButton = new ToolStripButton();
             this.UnlinkButton = new ToolStripButton();
             this.TableDropDown = new ToolStripDropDownButton();
-            this.toolButton25 = new ToolStripButton();
-            this.toolButton26 = new ToolStripButton();
-            this.toolButton27 = new ToolStripButton();
-            this.toolButton28 = new ToolStripButton();
+            this.InsertImageButton = new ToolStripButton();
+            this.InsertLineButton = new ToolStripButton();
+            this.OutdentButton = new ToolStripButton();
+            this.IndentButton = new ToolStripButton();
             this.UnorderedListButton = new ToolStripButton();
             this.OrderedListButton = new ToolStripButton();
             this.SuperscriptButton = new ToolStripButton();
             this.SubscriptButton = new ToolStripButton();
-            this.toolButton33 = new ToolStripButton();
-            this.toolButton34 = new ToolStripButton();
-            this.toolButton35 = new ToolStripButton();
-            this.toolButton36 = new ToolStripButton();
-            this.toolButton37 = new ToolStripButton();
-            this.toolLabel1 = new ToolStripLabel();
-            this.toolLabel2 = new ToolStripLabel();
-            this.toolLabel3 = new ToolStripLabel();
-            this.toolLabel4 = new ToolStripLabel();
-            this.toolButton38 = new ToolStripButton();
+            this.WordCountButton = new ToolStripButton();
+            this.DateNowButton = new ToolStripButton();
+            this.TimeNowButton = new ToolStripButton();
+            this.ResetButton = new ToolStripButton();
+            this.AutoLayoutButton = new ToolStripButton();
+            this.fontLabel = new ToolStripLabel();
+            this.fontSizeLabel = new ToolStripLabel();
+            this.colorLabel = new ToolStripLabel();
+            this.insertLabel = new ToolStripLabel();
+            this.ClearButton = new ToolStripButton();
             this.toolStripContainer.ContentPanel.SuspendLayout();
             this.toolStripContainer.BottomToolStripPanel.SuspendLayout();
             this.toolStripContainer.SuspendLayout();
@@ -122,25 +122,25 @@ namespace CCWin.SkinControl
             SetContextMenuTitleRadiusStyle(this.contextMenu, RoundStyle.All);
             this.contextMenu.Name = "contextMenu";
             this.contextMenu.Items.AddRange(new ToolStripItem[] {
-                this.contextMenuItem01, this.contextMenuItem02, this.contextMenuItem03, this.contextMenuItem04,
-                this.contextMenuItem05, this.contextMenuItem06, this.contextMenuItem07, this.menuSeparator,
-                this.contextMenuItem08, this.TableMenu });
-            SetupMenuItem(this.contextMenuItem01, "Copy", "复制", GetCopyImage(), this.HandleMenuItemClickSierra);
-            SetupMenuItem(this.contextMenuItem02, "Cut", "剪切", GetCutImage(), this.HandleMenuItemClickSierra);
-            SetupMenuItem(this.contextMenuItem03, "Paste", "粘贴", GetPasteImage(), this.HandleMenuItemClickSierra);
-            SetupMenuItem(this.contextMenuItem04, "Delete", "删除", GetDeleteImage(), this.HandleMenuItemClickSierra);
-            SetupMenuItem(this.contextMenuItem05, "Find", "查找", GetFindImage(), this.HandleMenuItemClickSierra);
-            SetupMenuItem(this.contextMenuItem06, "RemoveFormat", "清除格式", GetRemoveFormatImage(), this.HandleMenuItemClickSierra);
-            SetupMenuItem(this.contextMenuItem07, "SelectAll", "全选", GetComputedResourceImage(), this.HandleMenuItemClickSierra);
+                this.copyMenuItem, this.cutMenuItem, this.pasteMenuItem, this.deleteMenuItem,
+                this.findMenuItem, this.removeFormatMenuItem, this.selectAllMenuItem, this.menuSeparator,
+                this.insertTableMenuItem, this.TableMenu });
+            SetupMenuItem(this.copyMenuItem, "Copy", "复制", GetCopyImage(), this.EditMenuItem_Click);
+            SetupMenuItem(this.cutMenuItem, "Cut", "剪切", GetCutImage(), this.EditMenuItem_Click);
+            SetupMenuItem(this.pasteMenuItem, "Paste", "粘贴", GetPasteImage(), this.EditMenuItem_Click);
+            SetupMenuItem(this.deleteMenuItem, "Delete", "删除", GetDeleteImage(), this.EditMenuItem_Click);
+            SetupMenuItem(this.findMenuItem, "Find", "查找", GetFindImage(), this.EditMenuItem_Click);
+            SetupMenuItem(this.removeFormatMenuItem, "RemoveFormat", "清除格式", GetRemoveFormatImage(), this.EditMenuItem_Click);
+            SetupMenuItem(this.selectAllMenuItem, "SelectAll", "全选", GetComputedResourceImage(), this.EditMenuItem_Click);
             this.menuSeparator.Name = "menuSeparator";
-            SetupMenuItem(this.contextMenuItem08, "TableInsertPrompt", "插入表格", null, this.OnMenuItemClick);
+            SetupMenuItem(this.insertTableMenuItem, "TableInsertPrompt", "插入表格", null, this.TableMenuItem_Click);
             // The table items act on a selected table; Document_ContextMenuShowing enables them only then.
             this.TableMenu.Name = "TableMenu";
             this.TableMenu.Text = "表格";
-            this.TableMenu.DropDownItems.AddRange(new ToolStripItem[] { this.contextMenuItem10, this.contextMenuItem11, this.contextMenuItem12 });
-            SetupMenuItem(this.contextMenuItem10, "TableModifyPrompt", "修改表格", null, this.OnMenuItemClick);
-            SetupMenuItem(this.contextMenuItem11, "TableInsertRow", "插入行", null, this.OnMenuItemClick);
-            SetupMenuItem(this.contextMenuItem12, "TableDeleteRow", "删除行", null, this.OnMenuItemClick);
+            this.TableMenu.DropDownItems.AddRange(new ToolStripItem[] { this.modifyTableMenuItem, this.insertRowMenuItem, this.deleteRowMenuItem });
+            SetupMenuItem(this.modifyTableMenuItem, "TableModifyPrompt", "修改表格", null, this.TableMenuItem_Click);
+            SetupMenuItem(this.insertRowMenuItem, "TableInsertRow", "插入行", null, this.TableMenuItem_Click);
+            SetupMenuItem(this.deleteRowMenuItem, "TableDeleteRow", "删除行", null, this.TableMenuItem_Click);
 
             // 工具栏
             SetToolStripArrowColor(this.toolStrip, GetBlackColor());
@@ -180,99 +180,99 @@ namespace CCWin.SkinControl
             this.toolStrip.Name = "toolStrip";
             this.toolStrip.LayoutStyle = ToolStripLayoutStyle.Flow;
             this.toolStrip.Items.AddRange(new ToolStripItem[] {
-                this.toolButton01, this.toolButton02, this.toolButton03, this.toolButton04, this.previewButton, this.toolButton06,
-                this.toolButton07, this.toolButton08, this.toolButton09, this.toolButton13, this.toolButton10,
-                this.UndoButton, this.RedoButton, this.toolButton14,
-                this.toolLabel1, this.fontNameSource, this.toolLabel2, this.fontSizeBox,
+                this.NewButton, this.OpenButton, this.SaveButton, this.PrintButton, this.previewButton, this.ShowHTMLButton,
+                this.CutButton, this.CopyButton, this.PasteButton, this.DeleteButton, this.FindButton,
+                this.UndoButton, this.RedoButton, this.RemoveFormatButton,
+                this.fontLabel, this.fontNameBox, this.fontSizeLabel, this.fontSizeBox,
                 this.BoldButton, this.ItalicButton, this.UnderlineButton, this.StrikeThroughButton, this.SuperscriptButton, this.SubscriptButton,
-                this.toolLabel3, this.editorPanelRight, this.backColorPicker,
+                this.colorLabel, this.fontColorPicker, this.backColorPicker,
                 this.JustifyLeftButton, this.JustifyCenterButton, this.JustifyRightButton, this.JustifyFullButton,
-                this.OrderedListButton, this.UnorderedListButton, this.toolButton27, this.toolButton28,
-                this.toolLabel4, this.toolButton23, this.UnlinkButton, this.toolButton25, this.toolButton26, this.TableDropDown,
-                this.toolButton33, this.toolButton34, this.toolButton35, this.toolButton36, this.toolButton37, this.toolButton38 });
+                this.OrderedListButton, this.UnorderedListButton, this.OutdentButton, this.IndentButton,
+                this.insertLabel, this.CreateLinkButton, this.UnlinkButton, this.InsertImageButton, this.InsertLineButton, this.TableDropDown,
+                this.WordCountButton, this.DateNowButton, this.TimeNowButton, this.ResetButton, this.AutoLayoutButton, this.ClearButton });
 
             // 字体和字号：选中字体时 ApplyFontName 应用它；字号框只接受 1 到 7 的数字。
-            this.toolLabel1.Name = "toolLabel1";
-            this.toolLabel1.Text = "字体";
-            this.fontNameSource.Name = "fontNameSource";
-            this.fontNameSource.Tag = "FontName";
-            this.fontNameSource.ToolTipText = "字体";
-            this.fontNameSource.Size = new Size(120, 25);
-            SetComboBoxAutoCompleteMode(this.fontNameSource, AutoCompleteMode.SuggestAppend);
-            SetComboBoxAutoCompleteSource(this.fontNameSource, AutoCompleteSource.ListItems);
-            this.fontNameSource.SelectedIndexChanged += new EventHandler(this.ApplyFontName);
-            this.toolLabel2.Name = "toolLabel2";
-            this.toolLabel2.Text = "字号";
+            this.fontLabel.Name = "fontLabel";
+            this.fontLabel.Text = "字体";
+            this.fontNameBox.Name = "fontNameBox";
+            this.fontNameBox.Tag = "FontName";
+            this.fontNameBox.ToolTipText = "字体";
+            this.fontNameBox.Size = new Size(120, 25);
+            SetComboBoxAutoCompleteMode(this.fontNameBox, AutoCompleteMode.SuggestAppend);
+            SetComboBoxAutoCompleteSource(this.fontNameBox, AutoCompleteSource.ListItems);
+            this.fontNameBox.SelectedIndexChanged += new EventHandler(this.ApplyFontName);
+            this.fontSizeLabel.Name = "fontSizeLabel";
+            this.fontSizeLabel.Text = "字号";
             this.fontSizeBox.Name = "fontSizeBox";
             this.fontSizeBox.Tag = "FontSize";
             this.fontSizeBox.ToolTipText = "字号";
             this.fontSizeBox.Size = new Size(75, 25);
             AddControlHostKeyPressHandler(this.fontSizeBox, new KeyPressEventHandler(this.OnFontSizeKeyPress));
 
-            SetupButton(this.toolButton01, "New", "新建", GetNewImage(), this.HandleButtonClickAlpha);
-            SetupButton(this.toolButton02, "Open", "打开", GetOpenImage(), this.HandleButtonClickBravo);
-            SetupButton(this.toolButton03, "Save", "保存", GetAlternateResourceImage(), this.HandleButtonClickCharlie);
-            SetToolStripItemImageScaling(this.toolButton03, ToolStripItemImageScaling.None);
-            SetupButton(this.toolButton04, "Print", "打印", GetPrintImage(), this.HandleButtonClickDelta);
-            SetupButton(this.previewButton, "Preview", "预览", GetPreviewImage(), this.HandleButtonClickEcho);
-            SetupButton(this.toolButton06, "ShowHTML", "查看源码", GetShowHtmlImage(), this.HandleButtonClickFoxtrot);
-            SetupButton(this.toolButton07, "Cut", "剪切", GetCutImage(), this.HandleButtonClickGolf);
-            SetupButton(this.toolButton08, "Copy", "复制", GetCopyImage(), this.HandleButtonClickHotel);
-            SetupButton(this.toolButton09, "Paste", "粘贴", GetPasteImage(), this.HandleButtonClickIndia);
-            SetupButton(this.toolButton10, "Find", "查找", GetFindImage(), this.HandleButtonClickJuliet);
-            SetupButton(this.UndoButton, "Undo", "撤销", GetUndoImage(), this.HandleButtonClickKilo);
-            SetupButton(this.RedoButton, "Redo", "重做", GetRedoImage(), this.HandleButtonClickLima);
-            SetupButton(this.toolButton13, "Delete", "删除", GetDeleteImage(), this.HandleButtonClickMike);
-            SetupButton(this.toolButton14, "RemoveFormat", "清除格式", GetRemoveFormatImage(), this.HandleButtonClickNovember);
-            SetupButton(this.JustifyCenterButton, "JustifyCenter", "居中", GetJustifyCenterImage(), this.HandleButtonClickOscar);
-            SetupButton(this.JustifyFullButton, "JustifyFull", "两端对齐", GetJustifyFullImage(), this.HandleButtonClickPapa);
-            SetupButton(this.JustifyLeftButton, "JustifyLeft", "左对齐", GetJustifyLeftImage(), this.HandleButtonClickQuebec);
-            SetupButton(this.JustifyRightButton, "JustifyRight", "右对齐", GetJustifyRightImage(), this.HandleButtonClickRomeo);
-            SetupButton(this.UnderlineButton, "Underline", "下划线", GetUnderlineImage(), this.HandleButtonClickTango);
-            SetupButton(this.ItalicButton, "Italic", "斜体", GetItalicImage(), this.HandleButtonClickUniform);
-            SetupButton(this.BoldButton, "Bold", "粗体", GetBoldImage(), this.HandleButtonClickVictor);
+            SetupButton(this.NewButton, "New", "新建", GetNewImage(), this.NewButton_Click);
+            SetupButton(this.OpenButton, "Open", "打开", GetOpenImage(), this.OpenButton_Click);
+            SetupButton(this.SaveButton, "Save", "保存", GetAlternateResourceImage(), this.SaveButton_Click);
+            SetToolStripItemImageScaling(this.SaveButton, ToolStripItemImageScaling.None);
+            SetupButton(this.PrintButton, "Print", "打印", GetPrintImage(), this.PrintButton_Click);
+            SetupButton(this.previewButton, "Preview", "预览", GetPreviewImage(), this.PreviewButton_Click);
+            SetupButton(this.ShowHTMLButton, "ShowHTML", "查看源码", GetShowHtmlImage(), this.ShowHTMLButton_Click);
+            SetupButton(this.CutButton, "Cut", "剪切", GetCutImage(), this.CutButton_Click);
+            SetupButton(this.CopyButton, "Copy", "复制", GetCopyImage(), this.CopyButton_Click);
+            SetupButton(this.PasteButton, "Paste", "粘贴", GetPasteImage(), this.PasteButton_Click);
+            SetupButton(this.FindButton, "Find", "查找", GetFindImage(), this.FindButton_Click);
+            SetupButton(this.UndoButton, "Undo", "撤销", GetUndoImage(), this.UndoButton_Click);
+            SetupButton(this.RedoButton, "Redo", "重做", GetRedoImage(), this.RedoButton_Click);
+            SetupButton(this.DeleteButton, "Delete", "删除", GetDeleteImage(), this.DeleteButton_Click);
+            SetupButton(this.RemoveFormatButton, "RemoveFormat", "清除格式", GetRemoveFormatImage(), this.RemoveFormatButton_Click);
+            SetupButton(this.JustifyCenterButton, "JustifyCenter", "居中", GetJustifyCenterImage(), this.JustifyCenterButton_Click);
+            SetupButton(this.JustifyFullButton, "JustifyFull", "两端对齐", GetJustifyFullImage(), this.JustifyFullButton_Click);
+            SetupButton(this.JustifyLeftButton, "JustifyLeft", "左对齐", GetJustifyLeftImage(), this.JustifyLeftButton_Click);
+            SetupButton(this.JustifyRightButton, "JustifyRight", "右对齐", GetJustifyRightImage(), this.JustifyRightButton_Click);
+            SetupButton(this.UnderlineButton, "Underline", "下划线", GetUnderlineImage(), this.UnderlineButton_Click);
+            SetupButton(this.ItalicButton, "Italic", "斜体", GetItalicImage(), this.ItalicButton_Click);
+            SetupButton(this.BoldButton, "Bold", "粗体", GetBoldImage(), this.BoldButton_Click);
 
             // 文字颜色和背景颜色：按按钮部分应用当前颜色，在下拉调色板中选色则选中即应用。
-            this.toolLabel3.Name = "toolLabel3";
-            this.toolLabel3.Text = "颜色";
-            this.editorPanelRight.Name = "editorPanelRight";
-            this.editorPanelRight.Tag = "FormatFontColor";
-            SetColorPickerDisplayType(this.editorPanelRight, ToolStripColorPickerDisplayType.UnderLineAndCaption);
-            SetColorPickerColor(this.editorPanelRight, GetBlackColor());
-            SetColorPickerText(this.editorPanelRight, "文字颜色");
-            AddColorPickerChangedHandler(this.editorPanelRight, new EventHandler(this.OnColorItemClick));
-            AddSplitButtonClickHandler(this.editorPanelRight, new EventHandler(this.OnColorItemClick));
+            this.colorLabel.Name = "colorLabel";
+            this.colorLabel.Text = "颜色";
+            this.fontColorPicker.Name = "fontColorPicker";
+            this.fontColorPicker.Tag = "FormatFontColor";
+            SetColorPickerDisplayType(this.fontColorPicker, ToolStripColorPickerDisplayType.UnderLineAndCaption);
+            SetColorPickerColor(this.fontColorPicker, GetBlackColor());
+            SetColorPickerText(this.fontColorPicker, "文字颜色");
+            AddColorPickerChangedHandler(this.fontColorPicker, new EventHandler(this.FontColorPicker_Click));
+            AddSplitButtonClickHandler(this.fontColorPicker, new EventHandler(this.FontColorPicker_Click));
             this.backColorPicker.Name = "backColorPicker";
             this.backColorPicker.Tag = "FormatBackColor";
             SetColorPickerDisplayType(this.backColorPicker, ToolStripColorPickerDisplayType.UnderLineAndCaption);
             SetColorPickerColor(this.backColorPicker, CreateColorFromRgb(255, 255, 0));
             SetColorPickerText(this.backColorPicker, "背景颜色");
-            AddColorPickerChangedHandler(this.backColorPicker, new EventHandler(this.OnFontSizeItemClick));
-            AddSplitButtonClickHandler(this.backColorPicker, new EventHandler(this.OnFontSizeItemClick));
+            AddColorPickerChangedHandler(this.backColorPicker, new EventHandler(this.BackColorPicker_Click));
+            AddSplitButtonClickHandler(this.backColorPicker, new EventHandler(this.BackColorPicker_Click));
 
-            SetupButton(this.StrikeThroughButton, "StrikeThrough", "删除线", GetStrikeThroughImage(), this.HandleButtonClickWhiskey);
-            this.toolLabel4.Name = "toolLabel4";
-            this.toolLabel4.Text = "插入";
-            SetupButton(this.toolButton23, "CreateLink", "插入链接", GetCreateLinkImage(), this.HandleButtonClickXray);
-            SetupButton(this.UnlinkButton, "UnLink", "取消链接", GetUnlinkImage(), this.HandleButtonClickYankee);
-            SetupButton(this.toolButton25, "InsertImage", "插入图片", GetInsertPictureImage(), this.HandleButtonClickZulu);
-            SetupButton(this.toolButton26, "InsertLine", "插入水平线", GetInsertHorizontalRuleImage(), this.HandleButtonClickAmber);
-            SetupButton(this.toolButton27, "Outdent", "减少缩进", GetOutdentImage(), this.HandleButtonClickBronze);
-            SetupButton(this.toolButton28, "Indent", "增加缩进", GetIndentImage(), this.sfeEditorButtons_ItemClicked);
-            SetupButton(this.UnorderedListButton, "InsertUnorderedList", "项目符号", GetUnorderedListImage(), this.sfeEditorButtons_ItemClicked);
-            SetupButton(this.OrderedListButton, "InsertOrderedList", "编号", GetOrderedListImage(), this.sfeEditorButtons_ItemClicked);
-            SetupButton(this.SuperscriptButton, "Superscript", "上标", GetSuperscriptImage(), this.sfeEditorButtons_ItemClicked);
-            SetupButton(this.SubscriptButton, "Subscript", "下标", GetSubscriptImage(), this.sfeEditorButtons_ItemClicked);
+            SetupButton(this.StrikeThroughButton, "StrikeThrough", "删除线", GetStrikeThroughImage(), this.StrikeThroughButton_Click);
+            this.insertLabel.Name = "insertLabel";
+            this.insertLabel.Text = "插入";
+            SetupButton(this.CreateLinkButton, "CreateLink", "插入链接", GetCreateLinkImage(), this.CreateLinkButton_Click);
+            SetupButton(this.UnlinkButton, "UnLink", "取消链接", GetUnlinkImage(), this.UnlinkButton_Click);
+            SetupButton(this.InsertImageButton, "InsertImage", "插入图片", GetInsertPictureImage(), this.InsertImageButton_Click);
+            SetupButton(this.InsertLineButton, "InsertLine", "插入水平线", GetInsertHorizontalRuleImage(), this.InsertLineButton_Click);
+            SetupButton(this.OutdentButton, "Outdent", "减少缩进", GetOutdentImage(), this.OutdentButton_Click);
+            SetupButton(this.IndentButton, "Indent", "增加缩进", GetIndentImage(), this.EditorButton_Click);
+            SetupButton(this.UnorderedListButton, "InsertUnorderedList", "项目符号", GetUnorderedListImage(), this.EditorButton_Click);
+            SetupButton(this.OrderedListButton, "InsertOrderedList", "编号", GetOrderedListImage(), this.EditorButton_Click);
+            SetupButton(this.SuperscriptButton, "Superscript", "上标", GetSuperscriptImage(), this.EditorButton_Click);
+            SetupButton(this.SubscriptButton, "Subscript", "下标", GetSubscriptImage(), this.EditorButton_Click);
             // The table button opens the size grid that InitializeTools hangs on it when the editor loads.
             this.TableDropDown.Name = "TableDropDown";
             this.TableDropDown.Tag = "TableInsertPrompt";
             this.TableDropDown.Text = "表格";
-            SetupButton(this.toolButton33, "WordCount", "字数统计", GetFirstResource(), this.sfeEditorButtons_ItemClicked);
-            SetupButton(this.toolButton34, "DateNow", "插入日期", GetSecondResource(), this.sfeEditorButtons_ItemClicked);
-            SetupButton(this.toolButton35, "TimeNow", "插入时间", GetThirdResource(), this.sfeEditorButtons_ItemClicked);
-            SetupButton(this.toolButton36, "Reset", "清除 Word 格式", GetFourthResource(), this.sfeEditorButtons_ItemClicked);
-            SetupButton(this.toolButton37, "AutoLayout", "自动排版", GetAutoLayoutResource(), this.sfeEditorButtons_ItemClicked);
-            SetupButton(this.toolButton38, "Clear", "清除内容", null, this.sfeEditorButtons_ItemClicked);
+            SetupButton(this.WordCountButton, "WordCount", "字数统计", GetFirstResource(), this.EditorButton_Click);
+            SetupButton(this.DateNowButton, "DateNow", "插入日期", GetSecondResource(), this.EditorButton_Click);
+            SetupButton(this.TimeNowButton, "TimeNow", "插入时间", GetThirdResource(), this.EditorButton_Click);
+            SetupButton(this.ResetButton, "Reset", "清除 Word 格式", GetFourthResource(), this.EditorButton_Click);
+            SetupButton(this.AutoLayoutButton, "AutoLayout", "自动排版", GetAutoLayoutResource(), this.EditorButton_Click);
+            SetupButton(this.ClearButton, "Clear", "清除内容", null, this.EditorButton_Click);
 
             // 状态栏：字数统计显示在这里。
             this.statusStrip.Name = "statusStrip";

@@ -14,7 +14,7 @@ namespace CCWin.SkinControl
     public sealed partial class SkinHtmlEditor : UserControl
     {
         #region Events
-        private void sfeEditorButtons_ItemClicked(object sender, EventArgs e)
+        private void EditorButton_Click(object sender, EventArgs e)
         {
             // The sender must be a ToolStripButton whose Tag holds the command name; any other
             // sender or a non-string Tag makes the cast throw.
@@ -40,15 +40,15 @@ namespace CCWin.SkinControl
             e.BubbleEvent = false;
         }
 
-        private void html_Click(object sender, EventArgs e)
+        private void Document_MouseDown(object sender, EventArgs e)
         {
             if (!initialized)
             {
-                syncToolStrip();
+                SyncToolStrip();
             }
         }
 
-        private void syncToolStrip()
+        private void SyncToolStrip()
         {
             // Button states are only refreshed while the browser has focus, so clicks elsewhere do
             // not change the toolbar.

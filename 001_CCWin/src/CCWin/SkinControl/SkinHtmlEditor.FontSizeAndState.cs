@@ -86,14 +86,14 @@ namespace CCWin.SkinControl
             FontFamily fontFamily;
             try
             {
-                fontFamily = new FontFamily(fontNameSource.Text);
+                fontFamily = new FontFamily(fontNameBox.Text);
             }
             catch (Exception)
             {
                 // Setting the flag stops ApplyFontName from re-entering when the text is replaced
                 // with the fallback name; it is cleared again so later user edits still apply.
                 fontNameFailed = true;
-                fontNameSource.Text = FontName.GetName(0);
+                fontNameBox.Text = FontName.GetName(0);
                 fontNameFailed = false;
                 return;
             }
@@ -120,7 +120,7 @@ namespace CCWin.SkinControl
                 MapSizeNameToIndex(sizeName);
             else
                 fontSizeBox.SelectedIndex = Convert.ToInt32(value) - 1;
-            fontNameSource.Text = fontName;
+            fontNameBox.Text = fontName;
         }
 
         private void MapSizeNameToIndex(string sizeName)
@@ -299,18 +299,18 @@ namespace CCWin.SkinControl
         private void UpdateFontNameSelection()
         {
             // Skipped while the user is typing a name, and when no font name can be read.
-            if (fontNameSource.Focused)
+            if (fontNameBox.Focused)
                 return;
             FontFamily fontFamily = FontName;
             if (fontFamily == null)
                 return;
             string name = fontFamily.Name;
-            if (name == fontNameSource.Text)
+            if (name == fontNameBox.Text)
                 return;
             // fontNameFailed set to true makes ApplyFontName return early, so writing the current
             // name into the text box does not apply it back as a new font.
             fontNameFailed = true;
-            fontNameSource.Text = name;
+            fontNameBox.Text = name;
             fontNameFailed = false;
         }
     }
