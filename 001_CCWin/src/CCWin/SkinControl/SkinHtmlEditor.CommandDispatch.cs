@@ -265,14 +265,14 @@ namespace CCWin.SkinControl
             // Only an HRESULT of exactly zero counts as success here. Any other value, including
             // positive success codes, sets hasExecError.
             hasExecError = result != 0;
-            // A newly loaded page starts clean and not busy, whatever edits were made to the page
-            // it replaced.
-            isDirty = false;
-            isBusy2 = false;
+            // Once a page has loaded, the editor's own navigation is over: the wait in NavigateTo
+            // ends, and later navigations raise the Navigating event again.
+            isOwnNavigation = false;
+            isNavigating = false;
             string str = e.Url.ToString();
             // A blank page is recorded as an empty string rather than as its URL, so any later
             // test for "no page loaded" has to check for empty.
-            bodyHtml = UrlMatches(str, "about:blank") ? string.Empty : str;
+            documentUrl = UrlMatches(str, "about:blank") ? string.Empty : str;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

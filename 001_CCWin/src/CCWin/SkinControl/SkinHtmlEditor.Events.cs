@@ -25,7 +25,7 @@ namespace CCWin.SkinControl
 
         private void Document_ContextMenuShowing(object sender, HtmlElementEventArgs e)
         {
-            if (initialized)
+            if (readOnly)
             {
                 return;
             }
@@ -42,7 +42,7 @@ namespace CCWin.SkinControl
 
         private void Document_MouseDown(object sender, EventArgs e)
         {
-            if (!initialized)
+            if (!readOnly)
             {
                 SyncToolStrip();
             }

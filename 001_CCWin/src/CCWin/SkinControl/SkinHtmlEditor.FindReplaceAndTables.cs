@@ -16,10 +16,10 @@ namespace CCWin.SkinControl
         [DefaultValue(false)]
         public bool ReadOnly
         {
-            get { return initialized; }
+            get { return readOnly; }
             set
             {
-                initialized = value;
+                readOnly = value;
                 bodyElement.contentEditable = value ? "false" : "true";
                 toolStrip.Enabled = !value;
             }

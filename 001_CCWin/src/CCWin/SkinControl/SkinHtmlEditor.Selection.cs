@@ -117,9 +117,9 @@ namespace CCWin.SkinControl
         {
             var targetUrl = e.Url.ToString();
 
-            // While isDirty is set, navigation proceeds without raising the Navigating event, so
+            // While isOwnNavigation is set, navigation proceeds without raising the Navigating event, so
             // subscribers never see these loads and cannot cancel them.
-            if (isDirty)
+            if (isOwnNavigation)
             {
                 e.Cancel = false;
                 return;

@@ -76,7 +76,7 @@ namespace CCWin.SkinControl
 			}
 		}
 		private object commandOutput;
-		private bool initialized;
+		private bool readOnly;
 		private HtmlFontProperty fontProperty;
 		private System.Drawing.Color fallbackForeColor;
 		private System.Drawing.Color backColor;
@@ -88,8 +88,8 @@ namespace CCWin.SkinControl
 		private readonly System.Drawing.Color defaultBackColor;
 		private readonly HtmlFontProperty defaultFont;
 		private string bodyText;
-		private string bodyHtml2;
 		private string bodyHtml;
+		private string documentUrl;
 		private bool isReady;
 		private bool isPrepared;
 		private bool isHandleReady;
@@ -101,8 +101,8 @@ namespace CCWin.SkinControl
 		/// browser callbacks; without volatile the loop could keep reading a cached value.
 		/// </summary>
 		private volatile bool hasExecError;
-		private volatile bool isBusy2;
-		private volatile bool isDirty;
+		private volatile bool isNavigating;
+		private volatile bool isOwnNavigation;
 		private mshtml.HTMLBody bodyElement;
 		private bool fontNameFailed;
 		private bool isCommandPending;
@@ -155,7 +155,7 @@ namespace CCWin.SkinControl
 			this.isPrepared = true;
 			this.isHandleReady = true;
 			this.bodyText = "";
-			this.bodyHtml2 = "";
+			this.bodyHtml = "";
 			this.fallbackForeColor = this.defaultForeColor;
 			this.backColor = this.defaultBackColor;
 			this.fontProperty = this.defaultFont;
@@ -163,8 +163,8 @@ namespace CCWin.SkinControl
 			// exist before the property setters that follow touch them; moving this call later
 			// would make those setters run against no document.
 			this.NavigateTo(ResourceStrings.ResourceStrings.F5dtRJAvn7(12230));
-			// initialized is still false at this point, so the editor always starts editable.
-			this.ReadOnly = this.initialized;
+			// readOnly is still false at this point, so the editor always starts editable.
+			this.ReadOnly = this.readOnly;
 			this.ScrollBars = this.scrollBarOption;
 			this.InitializeEditor();
 			this.SetFontSizeByName(string.Empty);
@@ -174,15 +174,15 @@ namespace CCWin.SkinControl
 		{
 			// Both flags are raised before Navigate so that a completion handler fired during the
 			// pump below sees the new navigation and not a stale state.
-			this.isDirty = true;
-			this.isBusy2 = true;
+			this.isOwnNavigation = true;
+			this.isNavigating = true;
 			// Navigate returns before the page has loaded; the loop below is what makes this
 			// method synchronous.
 			this.browser.Navigate(url);
-			// Spins the message loop until isBusy2 goes false. Nothing in this method clears it,
+			// Spins the message loop until isNavigating goes false. Nothing in this method clears it,
 			// so some handler reached through DoEvents must do so, or this loop never returns.
 			// Sleep(0) yields the rest of the time slice between pumps.
-			while (this.isBusy2)
+			while (this.isNavigating)
 			{
 				System.Windows.Forms.Application.DoEvents();
 				System.Threading.Thread.Sleep(0);
@@ -234,11 +234,11 @@ namespace CCWin.SkinControl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				// Each read refreshes both cached copies, bodyText and bodyHtml2, from fresh text
+				// Each read refreshes both cached copies, bodyText and bodyHtml, from fresh text
 				// ranges, so the caches match the live body only right after a get or set.
 				this.bodyText = (string)this.bodyElement.createTextRange().text;
-				this.bodyHtml2 = (string)this.bodyElement.createTextRange().htmlText;
-				return this.bodyHtml2;
+				this.bodyHtml = (string)this.bodyElement.createTextRange().htmlText;
+				return this.bodyHtml;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -247,7 +247,7 @@ namespace CCWin.SkinControl
 				{
 					// Writing body content directly clears the value that DocumentUrl reports, so
 					// after this setter DocumentUrl returns the empty string.
-					this.bodyHtml = string.Empty;
+					this.documentUrl = string.Empty;
 					bool flag = string.IsNullOrEmpty(value);
 					if (flag)
 					{
@@ -257,7 +257,7 @@ namespace CCWin.SkinControl
 					// the body instead of passing null into MSHTML.
 					this.bodyElement.innerHTML = value;
 					this.bodyText = (string)this.bodyElement.createTextRange().text;
-					this.bodyHtml2 = (string)this.bodyElement.createTextRange().htmlText;
+					this.bodyHtml = (string)this.bodyElement.createTextRange().htmlText;
 					// Anchor cleanup runs only after the new HTML is in the body, because it walks
 					// the parsed anchor elements.
 					this.CleanAnchorLinks();
@@ -322,7 +322,7 @@ namespace CCWin.SkinControl
 			get
 			{
 				this.bodyText = (string)this.bodyElement.createTextRange().text;
-				this.bodyHtml2 = (string)this.bodyElement.createTextRange().htmlText;
+				this.bodyHtml = (string)this.bodyElement.createTextRange().htmlText;
 				return this.bodyText;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -331,7 +331,7 @@ namespace CCWin.SkinControl
 				try
 				{
 					// As with BodyInnerHTML, setting the text clears what DocumentUrl reports.
-					this.bodyHtml = string.Empty;
+					this.documentUrl = string.Empty;
 					bool flag = string.IsNullOrEmpty(value);
 					if (flag)
 					{
@@ -341,7 +341,7 @@ namespace CCWin.SkinControl
 					// show up as text and are not parsed as tags.
 					this.bodyElement.innerText = value;
 					this.bodyText = (string)this.bodyElement.createTextRange().text;
-					this.bodyHtml2 = (string)this.bodyElement.createTextRange().htmlText;
+					this.bodyHtml = (string)this.bodyElement.createTextRange().htmlText;
 				}
 				catch (System.Exception ex)
 				{
@@ -358,8 +358,8 @@ namespace CCWin.SkinControl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				// This returns bodyHtml, which the body setters reset to the empty string.
-				return this.bodyHtml;
+				// This returns documentUrl, which the body setters reset to the empty string.
+				return this.documentUrl;
 			}
 		}
 		private bool isSuspended;
