@@ -131,7 +131,7 @@ namespace CCWin.SkinControl
             SetupMenuItem(this.deleteMenuItem, "Delete", "删除", GetDeleteImage(), this.EditMenuItem_Click);
             SetupMenuItem(this.findMenuItem, "Find", "查找", GetFindImage(), this.EditMenuItem_Click);
             SetupMenuItem(this.removeFormatMenuItem, "RemoveFormat", "清除格式", GetRemoveFormatImage(), this.EditMenuItem_Click);
-            SetupMenuItem(this.selectAllMenuItem, "SelectAll", "全选", GetComputedResourceImage(), this.EditMenuItem_Click);
+            SetupMenuItem(this.selectAllMenuItem, "SelectAll", "全选", GetSelectAllImage(), this.EditMenuItem_Click);
             this.menuSeparator.Name = "menuSeparator";
             SetupMenuItem(this.insertTableMenuItem, "TableInsertPrompt", "插入表格", null, this.TableMenuItem_Click);
             // The table items act on a selected table; Document_ContextMenuShowing enables them only then.
@@ -144,7 +144,7 @@ namespace CCWin.SkinControl
 
             // 工具栏
             SetToolStripArrowColor(this.toolStrip, GetBlackColor());
-            SetToolStripBackColor2(this.toolStrip, CreateColorFromRgb(236, 244, 250));
+            SetToolStripBackColor(this.toolStrip, CreateColorFromRgb(236, 244, 250));
             SetToolStripBackRadius(this.toolStrip, 4);
             SetToolStripBackRectangle(this.toolStrip, new Rectangle(10, 10, 10, 10));
             SetToolStripBaseColor(this.toolStrip, CreateColorFromRgb(105, 200, 254));
@@ -211,7 +211,7 @@ namespace CCWin.SkinControl
 
             SetupButton(this.NewButton, "New", "新建", GetNewImage(), this.NewButton_Click);
             SetupButton(this.OpenButton, "Open", "打开", GetOpenImage(), this.OpenButton_Click);
-            SetupButton(this.SaveButton, "Save", "保存", GetAlternateResourceImage(), this.SaveButton_Click);
+            SetupButton(this.SaveButton, "Save", "保存", GetSaveImage(), this.SaveButton_Click);
             SetToolStripItemImageScaling(this.SaveButton, ToolStripItemImageScaling.None);
             SetupButton(this.PrintButton, "Print", "打印", GetPrintImage(), this.PrintButton_Click);
             SetupButton(this.previewButton, "Preview", "预览", GetPreviewImage(), this.PreviewButton_Click);
@@ -267,11 +267,11 @@ namespace CCWin.SkinControl
             this.TableDropDown.Name = "TableDropDown";
             this.TableDropDown.Tag = "TableInsertPrompt";
             this.TableDropDown.Text = "表格";
-            SetupButton(this.WordCountButton, "WordCount", "字数统计", GetFirstResource(), this.EditorButton_Click);
-            SetupButton(this.DateNowButton, "DateNow", "插入日期", GetSecondResource(), this.EditorButton_Click);
-            SetupButton(this.TimeNowButton, "TimeNow", "插入时间", GetThirdResource(), this.EditorButton_Click);
-            SetupButton(this.ResetButton, "Reset", "清除 Word 格式", GetFourthResource(), this.EditorButton_Click);
-            SetupButton(this.AutoLayoutButton, "AutoLayout", "自动排版", GetAutoLayoutResource(), this.EditorButton_Click);
+            SetupButton(this.WordCountButton, "WordCount", "字数统计", GetWordCountImage(), this.EditorButton_Click);
+            SetupButton(this.DateNowButton, "DateNow", "插入日期", GetDateNowImage(), this.EditorButton_Click);
+            SetupButton(this.TimeNowButton, "TimeNow", "插入时间", GetTimeNowImage(), this.EditorButton_Click);
+            SetupButton(this.ResetButton, "Reset", "清除 Word 格式", GetResetImage(), this.EditorButton_Click);
+            SetupButton(this.AutoLayoutButton, "AutoLayout", "自动排版", GetAutoLayoutImage(), this.EditorButton_Click);
             SetupButton(this.ClearButton, "Clear", "清除内容", null, this.EditorButton_Click);
 
             // 状态栏：字数统计显示在这里。
@@ -287,10 +287,10 @@ namespace CCWin.SkinControl
             this.toolStripContainer.BottomToolStripPanel.Controls.Add(this.statusStrip);
             SetAutoScaleDimensions(this, new SizeF(6F, 12F));
             SetAutoScaleMode(this, AutoScaleMode.Font);
-            ((Control.ControlCollection)GetControls2(this)).Add(this.toolStripContainer);
-            ((Control.ControlCollection)GetControls2(this)).Add(this.toolStrip);
-            SetControlName2(this, "SkinHtmlEditor");
-            SetControlSize2(this, new Size(600, 400));
+            ((Control.ControlCollection)GetControls(this)).Add(this.toolStripContainer);
+            ((Control.ControlCollection)GetControls(this)).Add(this.toolStrip);
+            SetControlName(this, "SkinHtmlEditor");
+            SetControlSize(this, new Size(600, 400));
             AddLoadHandler(this, new EventHandler(this.ArrangeEditorLayout));
             this.toolStripContainer.ContentPanel.ResumeLayout(false);
             this.toolStripContainer.BottomToolStripPanel.ResumeLayout(false);
@@ -300,9 +300,9 @@ namespace CCWin.SkinControl
             this.contextMenu.ResumeLayout(false);
             this.statusStrip.ResumeLayout(false);
             this.statusStrip.PerformLayout();
-            ResumeLayoutOnce(this.toolStrip, false);
+            ResumeToolStripLayout(this.toolStrip, false);
             PerformControlLayout(this.toolStrip);
-            ResumeLayoutAlt(this, false);
+            ResumeControlLayout(this, false);
             PerformControlLayout(this);
         }
 

@@ -518,17 +518,17 @@ namespace CCWin.SkinControl
             return ((string)text)[index];
         }
 
-        internal static void SendEditorText(object dialog, object text)
+        internal static void SetEditorContent(object dialog, object text)
         {
             ((TextEditDialog)dialog).Content = (string)text;
         }
 
-        internal static void SetEditorFlag(object dialog, bool value)
+        internal static void SetEditorReadOnly(object dialog, bool value)
         {
             ((TextEditDialog)dialog).IsReadOnly = value;
         }
 
-        internal static void SetEditorContent(object dialog, object title)
+        internal static void SetEditorTitle(object dialog, object title)
         {
             ((TextEditDialog)dialog).SetTitle((string)title);
         }

@@ -25,27 +25,27 @@ namespace CCWin.SkinControl
                 set { cancelRequested = value; }
             }
         }
-        internal static object GetFirstResource()
+        internal static object GetWordCountImage()
         {
             return CCWin.Properties.Resources.cheRQ1bir0();
         }
 
-        internal static object GetSecondResource()
+        internal static object GetDateNowImage()
         {
             return CCWin.Properties.Resources.VtdKeuDgtp();
         }
 
-        internal static object GetThirdResource()
+        internal static object GetTimeNowImage()
         {
             return CCWin.Properties.Resources.WudeoCD8yp();
         }
 
-        internal static object GetFourthResource()
+        internal static object GetResetImage()
         {
             return CCWin.Properties.Resources.gg5RE1g9QG();
         }
 
-        internal static object GetAutoLayoutResource()
+        internal static object GetAutoLayoutImage()
         {
             return CCWin.Properties.Resources.AutoLayout;
         }
@@ -73,7 +73,7 @@ namespace CCWin.SkinControl
         /// Returns the control's own live collection, so adding or removing items changes the
         /// control.
         /// </summary>
-        internal static object GetControls2(object control)
+        internal static object GetControls(object control)
         {
             return ((Control)control).Controls;
         }
@@ -81,12 +81,12 @@ namespace CCWin.SkinControl
         /// <summary>
         /// A null value casts to a null name. Any value that is not a string throws.
         /// </summary>
-        internal static void SetControlName2(object control, object value)
+        internal static void SetControlName(object control, object value)
         {
             ((Control)control).Name = (string)value;
         }
 
-        internal static void SetControlSize2(object control, Size value)
+        internal static void SetControlSize(object control, Size value)
         {
             ((Control)control).Size = value;
         }
@@ -99,7 +99,7 @@ namespace CCWin.SkinControl
         /// <summary>
         /// Passing true lays out pending changes at once. Passing false only lifts the suspension.
         /// </summary>
-        internal static void ResumeLayoutOnce(object control, bool value)
+        internal static void ResumeToolStripLayout(object control, bool value)
         {
             ((Control)control).ResumeLayout(value);
         }
@@ -109,7 +109,7 @@ namespace CCWin.SkinControl
             ((Control)control).PerformLayout();
         }
 
-        internal static void ResumeLayoutAlt(object control, bool value)
+        internal static void ResumeControlLayout(object control, bool value)
         {
             ((Control)control).ResumeLayout(value);
         }

@@ -102,11 +102,11 @@ namespace CCWin.SkinControl
         /// Unlike its neighbours, this calls a method instead of reading a named resource property.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetComputedResourceImage() { return global::CCWin.Properties.Resources.GetComputedImage(); }
+        internal static object GetSelectAllImage() { return global::CCWin.Properties.Resources.GetComputedImage(); }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetToolStripArrowColor(object a, Color value) { ((SkinToolStrip)a).Arrow = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBackColor2(object a, Color value) { ((SkinToolStrip)a).Back = value; }
+        internal static void SetToolStripBackColor(object a, Color value) { ((SkinToolStrip)a).Back = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetToolStripBackRadius(object a, int value) { ((SkinToolStrip)a).BackRadius = value; }
         /// <summary>
@@ -206,14 +206,14 @@ namespace CCWin.SkinControl
         /// SetUpdatingSelection.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ApplyHostedFlag(object a, bool b) { ((FontComboBox)a).SetUpdatingSelection(b); }
+        internal static void SetFontBoxUpdatingSelection(object a, bool b) { ((FontComboBox)a).SetUpdatingSelection(b); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ApplyHostedFont(object a, object b) { ((FontComboBox)a).SetSelectedFont((Font)b); }
+        internal static void SetFontBoxSelectedFont(object a, object b) { ((FontComboBox)a).SetSelectedFont((Font)b); }
         /// <summary>
         /// The value must be a string or null. Any other type throws InvalidCastException.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ApplyHostedText(object a, object b) { ((FontComboBox)a).SetSelectedFontName((string)b); }
+        internal static void SetFontBoxSelectedFontName(object a, object b) { ((FontComboBox)a).SetSelectedFontName((string)b); }
         /// <summary>
         /// The handler is attached to the host item, not to the hosted control.
         /// </summary>
@@ -253,7 +253,7 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetToolStripItemAutoSize(object a, bool b) { ((ToolStripItem)a).AutoSize = b; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetAlternateResourceImage() { return global::CCWin.Properties.Resources.GetAlternateImage(); }
+        internal static object GetSaveImage() { return global::CCWin.Properties.Resources.GetAlternateImage(); }
         /// <summary>
         /// ToolStripItemImageScaling.None draws the image at its native size. SizeToFit scales it
         /// to the strip's ImageScalingSize.
