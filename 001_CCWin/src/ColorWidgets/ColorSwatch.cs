@@ -13,20 +13,20 @@ namespace ColorWidgets {
         public Color GetColor() {
             return this.color;
         }
-        public void SetColor(Color a) {
-            this.color = a;
+        public void SetColor(Color color) {
+            this.color = color;
         }
         public Boolean GetSelected() {
             return this.selected;
         }
-        public void SetSelected(Boolean a) {
-            this.selected = a;
+        public void SetSelected(Boolean selected) {
+            this.selected = selected;
         }
         public Boolean GetHighlighted() {
             return this.highlighted;
         }
-        public void SetHighlighted(Boolean a) {
-            this.highlighted = a;
+        public void SetHighlighted(Boolean highlighted) {
+            this.highlighted = highlighted;
         }
         /// <summary>
         /// Only the colour is set here; selected and highlighted stay false.

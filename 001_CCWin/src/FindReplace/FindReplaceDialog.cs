@@ -168,10 +168,10 @@ namespace FindReplace
 		private void ReplaceAllButton_Click(object sender, EventArgs e)
 		{
 			// The count the host returns is shown even when it is zero.
-			int num = ReplaceAllText(replaceAllCallback, findText, replaceText, IsChecked(matchWholeWordCheckBox), IsChecked(matchCaseCheckBox));
+			int count = ReplaceAllText(replaceAllCallback, findText, replaceText, IsChecked(matchWholeWordCheckBox), IsChecked(matchCaseCheckBox));
 			// The resource string is used as a string.Format pattern with the count as argument 0,
 			// so it must contain only {0}-style placeholders or Format throws.
-			ShowMessage(FormatMessage(ResourceStrings.ResourceStrings.GetString(10368), num), ResourceStrings.ResourceStrings.GetString(10392));
+			ShowMessage(FormatMessage(ResourceStrings.ResourceStrings.GetString(10368), count), ResourceStrings.ResourceStrings.GetString(10392));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

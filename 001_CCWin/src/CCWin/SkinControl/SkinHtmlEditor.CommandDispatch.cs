@@ -149,8 +149,8 @@ namespace CCWin.SkinControl
                     case "WordCount":
                         // The count is shown in the status label rather than inserted into the
                         // document.
-                        int num = WordCount();
-                        statusLabel.Text = "字数: " + num;
+                        int count = WordCount();
+                        statusLabel.Text = "字数: " + count;
                         break;
                     case "DateNow":
                         // The date and time use the current culture's long formats, so the
@@ -269,10 +269,10 @@ namespace CCWin.SkinControl
             // ends, and later navigations raise the Navigating event again.
             isOwnNavigation = false;
             isNavigating = false;
-            string str = e.Url.ToString();
+            string url = e.Url.ToString();
             // A blank page is recorded as an empty string rather than as its URL, so any later
             // test for "no page loaded" has to check for empty.
-            documentUrl = UrlMatches(str, "about:blank") ? string.Empty : str;
+            documentUrl = UrlMatches(url, "about:blank") ? string.Empty : url;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -13,23 +13,23 @@ namespace CCWin.SkinControl
     {
         public int FindReplaceAll(string findText, string replaceText, bool matchWhole, bool matchCase)
         {
-            int num = 0;
+            int count = 0;
             // Each pass replaces one hit and searches again past it. The return value is the
             // number of replacements made, and 0 when findText never occurs.
             for (IHTMLTxtRange range = this.FindTextRange(findText, matchWhole, matchCase); range != null; range = this.FindTextRange(findText, matchWhole, matchCase))
             {
                 range.text = replaceText;
-                num++;
+                count++;
             }
-            return num;
+            return count;
         }
 
-        private IHTMLTxtRange FindTextRange(string str, bool wholeWord, bool matchCase)
+        private IHTMLTxtRange FindTextRange(string findText, bool wholeWord, bool matchCase)
         {
-            int num3 = (wholeWord ? 2 : 0) + (matchCase ? 4 : 0);
+            int flags = (wholeWord ? 2 : 0) + (matchCase ? 4 : 0);
             // Flags for findText: 2 asks for whole words and 4 for matching case, so both give 6.
             // The search runs forward from the start of textRange across its whole length.
-            if ((this.textRange.text != null) && this.textRange.findText(str, this.textRange.text.Length, num3))
+            if ((this.textRange.text != null) && this.textRange.findText(findText, this.textRange.text.Length, flags))
             {
                 this.textRange.select();
                 IHTMLTxtRange selectionRange = (IHTMLTxtRange) this.document.selection.createRange();
@@ -88,25 +88,25 @@ namespace CCWin.SkinControl
             }
             // Splitting on single whitespace characters yields empty pieces between runs of
             // spaces. Those pieces add nothing to the count.
-            string[] strArray = Regex.Split(this.browser.Document.Body.InnerText, "\\s");
-            int num = 0;
-            foreach (string str in strArray)
+            string[] pieces = Regex.Split(this.browser.Document.Body.InnerText, "\\s");
+            int count = 0;
+            foreach (string piece in pieces)
             {
                 // Each ASCII letter or digit run counts as one word, and every character above
                 // U+00FF counts as a word of its own. For example, "abc,12" counts 2, and a piece
                 // holding three such characters adds 3.
-                int num3 = Regex.Matches(str, "[a-zA-Z0-9]+").Count;
-                for (int i = 0; i < str.Length; i++)
+                int pieceWords = Regex.Matches(piece, "[a-zA-Z0-9]+").Count;
+                for (int i = 0; i < piece.Length; i++)
                 {
-                    char ch = str[i];
+                    char ch = piece[i];
                     if (ch > '\x00ff')
                     {
-                        num3++;
+                        pieceWords++;
                     }
                 }
-                num += num3;
+                count += pieceWords;
             }
-            return num;
+            return count;
         }
 
         public void ShowHTML()

@@ -189,9 +189,9 @@ namespace CCWin.SkinControl
         {
             // A null list is treated as empty. Entries are split on commas only and are not
             // trimmed, so "Bold, Italic" keeps a leading space on the second name.
-            String levels = RemoveButtons == null ? "" : RemoveButtons;
-            String[] levelsList = levels.Split(new char[] { ',' });
-            List<object> removeList = new List<object>(levelsList);
+            String names = RemoveButtons == null ? "" : RemoveButtons;
+            String[] nameList = names.Split(new char[] { ',' });
+            List<object> removeList = new List<object>(nameList);
             foreach (object toolStripItem in toolStrip.Items)
             {
                 if (toolStripItem is ToolStripButton)
@@ -251,9 +251,9 @@ namespace CCWin.SkinControl
         {
             // Follows the same rules as the toolbar list: a null value counts as empty, entries
             // are not trimmed, and only top-level ToolStripMenuItem entries are checked.
-            String levels = RemoveMenu == null ? "" : RemoveMenu;
-            String[] levelsList = levels.Split(new char[] { ',' });
-            List<object> removeList = new List<object>(levelsList);
+            String names = RemoveMenu == null ? "" : RemoveMenu;
+            String[] nameList = names.Split(new char[] { ',' });
+            List<object> removeList = new List<object>(nameList);
             foreach (object toolStripItem in contextMenu.Items)
             {
                 if (toolStripItem is ToolStripMenuItem)

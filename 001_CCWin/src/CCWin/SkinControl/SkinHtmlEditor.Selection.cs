@@ -324,12 +324,12 @@ namespace CCWin.SkinControl
 
                 if (IsSelectionType(selection.type, "control"))
                 {
-                    var COR = (IHTMLControlRange)selection.createRange();
+                    var controlRange = (IHTMLControlRange)selection.createRange();
                     // Only the first element of a control selection is returned; an empty control
                     // range gives null.
-                    if (COR.length > 0)
+                    if (controlRange.length > 0)
                     {
-                        element = (IHTMLElement)COR.item(0);
+                        element = (IHTMLElement)controlRange.item(0);
                     }
                 }
             }

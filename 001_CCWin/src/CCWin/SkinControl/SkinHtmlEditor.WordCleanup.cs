@@ -32,31 +32,31 @@ namespace CCWin.SkinControl
         {
             string path = (string) data;
             // The whole compressed file is read into memory before decompressing, so the file size
-            // bounds memory use, and the decompressed copy is also held whole in stream3 until it
-            // is written.
-            MemoryStream stream3 = new MemoryStream();
-            using (MemoryStream stream = new MemoryStream(File.ReadAllBytes(path)))
-            using (GZipStream stream2 = new GZipStream(stream, CompressionMode.Decompress))
+            // bounds memory use, and the decompressed copy is also held whole in decompressedStream
+            // until it is written.
+            MemoryStream decompressedStream = new MemoryStream();
+            using (MemoryStream compressedStream = new MemoryStream(File.ReadAllBytes(path)))
+            using (GZipStream gzipStream = new GZipStream(compressedStream, CompressionMode.Decompress))
             {
                 byte[] buffer = new byte[0x800];
-                int num;
+                int bytesRead;
                 do
                 {
                     // Read returns 0 only at the end of the compressed data; that final zero-length
                     // Write is harmless, so the do/while needs no extra check.
-                    num = stream2.Read(buffer, 0, buffer.Length);
-                    stream3.Write(buffer, 0, num);
+                    bytesRead = gzipStream.Read(buffer, 0, buffer.Length);
+                    decompressedStream.Write(buffer, 0, bytesRead);
                 }
-                while (num > 0);
+                while (bytesRead > 0);
             }
             // The output file is written next to the source, its name built from the source's
             // directory, a fixed separator, the source's base name and one of two extensions
             // picked by the source's extension. For "C:\t\image1.emz" the new file is that
             // directory plus the separator plus "image1" plus the chosen extension.
-            string str = string.Concat(Path.GetDirectoryName(path), ResourceStrings.ResourceStrings.GetString(14878), Path.GetFileNameWithoutExtension(path), (Path.GetExtension(path) == ResourceStrings.ResourceStrings.GetString(14884)) ? ResourceStrings.ResourceStrings.GetString(14908) : ResourceStrings.ResourceStrings.GetString(14896));
+            string outputPath = string.Concat(Path.GetDirectoryName(path), ResourceStrings.ResourceStrings.GetString(14878), Path.GetFileNameWithoutExtension(path), (Path.GetExtension(path) == ResourceStrings.ResourceStrings.GetString(14884)) ? ResourceStrings.ResourceStrings.GetString(14908) : ResourceStrings.ResourceStrings.GetString(14896));
             // An existing file at the built path is overwritten without warning.
-            File.WriteAllBytes(str, stream3.ToArray());
-            return str;
+            File.WriteAllBytes(outputPath, decompressedStream.ToArray());
+            return outputPath;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -68,12 +68,12 @@ namespace CCWin.SkinControl
                 // Group 2 of the pattern must capture the file path; GetExtension returns null
                 // only for a null path, and an empty extension falls through both comparisons
                 // below.
-                string str = Path.GetExtension(match.Groups[2].ToString());
-                if (str == null)
+                string extension = Path.GetExtension(match.Groups[2].ToString());
+                if (extension == null)
                 {
                     continue;
                 }
-                if ((str == ResourceStrings.ResourceStrings.GetString(15062)) || (str == ResourceStrings.ResourceStrings.GetString(15074)))
+                if ((extension == ResourceStrings.ResourceStrings.GetString(15062)) || (extension == ResourceStrings.ResourceStrings.GetString(15074)))
                 {
                     string fileName = match.Groups[2].ToString();
                     // When the path starts with the checked prefix, the first 8 characters are
