@@ -281,7 +281,7 @@ namespace FontEditing
 			}
 			finally
 			{
-				IDisposable disposable = (object)enumerator as IDisposable;
+				IDisposable disposable = enumerator as IDisposable;
 				if (disposable != null)
 				{
 					disposable.Dispose();
@@ -331,7 +331,7 @@ namespace FontEditing
 			}
 			finally
 			{
-				IDisposable disposable = (object)enumerator as IDisposable;
+				IDisposable disposable = enumerator as IDisposable;
 				if (disposable != null)
 				{
 					disposable.Dispose();
