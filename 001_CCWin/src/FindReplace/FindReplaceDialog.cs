@@ -158,7 +158,7 @@ namespace FindReplace
 		{
 			// The replace callback returns false when nothing is found, and only then is a message
 			// shown.
-			if (!FindText(replaceCallback, findText, replaceText, IsChecked(matchWholeWordCheckBox), IsChecked(matchCaseCheckBox)))
+			if (!ReplaceNextText(replaceCallback, findText, replaceText, IsChecked(matchWholeWordCheckBox), IsChecked(matchCaseCheckBox)))
 			{
 				ShowMessage(ResourceStrings.ResourceStrings.GetString(10328), ResourceStrings.ResourceStrings.GetString(10354));
 			}
@@ -470,7 +470,7 @@ namespace FindReplace
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool FindText(object callback, object find, object replace, bool matchWhole, bool matchCase)
+		internal static bool ReplaceNextText(object callback, object find, object replace, bool matchWhole, bool matchCase)
 		{
 			return ((FindReplaceCallback)callback)((string)find, (string)replace, matchWhole, matchCase);
 		}

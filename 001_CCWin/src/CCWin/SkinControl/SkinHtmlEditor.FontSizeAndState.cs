@@ -81,7 +81,7 @@ namespace CCWin.SkinControl
 
         private void ApplyFontName(object sender, EventArgs e)
         {
-            if (fontNameFailed)
+            if (isSettingFontName)
                 return;
             FontFamily fontFamily;
             try
@@ -92,9 +92,9 @@ namespace CCWin.SkinControl
             {
                 // Setting the flag stops ApplyFontName from re-entering when the text is replaced
                 // with the fallback name; it is cleared again so later user edits still apply.
-                fontNameFailed = true;
+                isSettingFontName = true;
                 fontNameBox.Text = FontName.GetName(0);
-                fontNameFailed = false;
+                isSettingFontName = false;
                 return;
             }
             FontName = fontFamily;
@@ -307,11 +307,11 @@ namespace CCWin.SkinControl
             string name = fontFamily.Name;
             if (name == fontNameBox.Text)
                 return;
-            // fontNameFailed set to true makes ApplyFontName return early, so writing the current
+            // isSettingFontName set to true makes ApplyFontName return early, so writing the current
             // name into the text box does not apply it back as a new font.
-            fontNameFailed = true;
+            isSettingFontName = true;
             fontNameBox.Text = name;
-            fontNameFailed = false;
+            isSettingFontName = false;
         }
     }
 }

@@ -104,7 +104,7 @@ namespace CCWin.SkinControl
 		private volatile bool isNavigating;
 		private volatile bool isOwnNavigation;
 		private mshtml.HTMLBody bodyElement;
-		private bool fontNameFailed;
+		private bool isSettingFontName;
 		private bool isCommandPending;
 		private System.EventHandler<SkinHtmlEditor.EnterKeyEventArgs> enterKeyHandler;
 		public event System.EventHandler<SkinHtmlEditor.EnterKeyEventArgs> EnterKeyEvent
