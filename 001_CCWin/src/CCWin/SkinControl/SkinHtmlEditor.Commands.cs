@@ -158,17 +158,16 @@ namespace CCWin.SkinControl
         public void Save()
         {
             StreamWriter writer;
-            SaveFileDialog dialog = new SaveFileDialog
+            using (SaveFileDialog dialog = new SaveFileDialog
             {
                 FileName = "",
                 InitialDirectory = Application.StartupPath,
                 Filter = "Text files(*.html)|*.html"
-            };
-            using (SaveFileDialog dialog2 = dialog)
+            })
             {
-                if (dialog2.ShowDialog() == DialogResult.OK)
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    writer = new StreamWriter(dialog2.FileName);
+                    writer = new StreamWriter(dialog.FileName);
                     writer.Write(this.BodyHtml);
                     writer.Close();
                 }
@@ -177,17 +176,16 @@ namespace CCWin.SkinControl
 
         public void Open()
         {
-            OpenFileDialog dialog = new OpenFileDialog
+            using (OpenFileDialog dialog = new OpenFileDialog
             {
                 FileName = "",
                 InitialDirectory = Application.StartupPath,
                 Filter = "Text files(*.html)|*.html"
-            };
-            using (OpenFileDialog dialog2 = dialog)
+            })
             {
-                if (dialog2.ShowDialog() == DialogResult.OK)
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    StreamReader reader = new StreamReader(dialog2.FileName, Encoding.UTF8);
+                    StreamReader reader = new StreamReader(dialog.FileName, Encoding.UTF8);
                     this.BodyHtml = reader.ReadToEnd();
                     reader.Close();
                 }
