@@ -18,8 +18,8 @@ namespace CCWin.SkinControl
         {
             // The sender must be a ToolStripButton whose Tag holds the command name; any other
             // sender or a non-string Tag makes the cast throw.
-            ToolStripButton tsb = (ToolStripButton)sender;
-            String command = (String)tsb.Tag;
+            ToolStripButton button = (ToolStripButton)sender;
+            String command = (String)button.Tag;
             ExecuteCommand(command);
         }
 
