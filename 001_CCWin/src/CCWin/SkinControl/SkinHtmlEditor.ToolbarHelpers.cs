@@ -23,66 +23,66 @@ namespace CCWin.SkinControl
         /// delegate adds nothing.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddWebBrowserNavigatingHandler(object a, object b) { ((WebBrowser)a).Navigating += ((WebBrowserNavigatingEventHandler)b); }
+        internal static void AddWebBrowserNavigatingHandler(object browser, object handler) { ((WebBrowser)browser).Navigating += ((WebBrowserNavigatingEventHandler)handler); }
         /// <summary>
         /// This only sets the flag. Drop events still need their own handlers to do anything.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlAllowDrop(object a, bool b) { ((Control)a).AllowDrop = b; }
+        internal static void SetControlAllowDrop(object control, bool value) { ((Control)control).AllowDrop = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuArrowColor(object a, Color value) { ((SkinContextMenuStrip)a).Arrow = value; }
+        internal static void SetContextMenuArrowColor(object menu, Color value) { ((SkinContextMenuStrip)menu).Arrow = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuBackColor(object a, Color value) { ((SkinContextMenuStrip)a).Back = value; }
+        internal static void SetContextMenuBackColor(object menu, Color value) { ((SkinContextMenuStrip)menu).Back = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuBackRadius(object a, int value) { ((SkinContextMenuStrip)a).BackRadius = value; }
+        internal static void SetContextMenuBackRadius(object menu, int value) { ((SkinContextMenuStrip)menu).BackRadius = value; }
         /// <summary>
         /// Alpha is always 255, so the result is fully opaque. Each of the three components must
         /// lie in 0..255, or Color.FromArgb throws ArgumentException. For example, (255, 0, 0)
         /// gives opaque red and (256, 0, 0) throws.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Color CreateColorFromRgb(int a, int b, int c) { return Color.FromArgb(a, b, c); }
+        internal static Color CreateColorFromRgb(int red, int green, int blue) { return Color.FromArgb(red, green, blue); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuBaseColor(object a, Color value) { ((SkinContextMenuStrip)a).Base = value; }
+        internal static void SetContextMenuBaseColor(object menu, Color value) { ((SkinContextMenuStrip)menu).Base = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuDropDownImageSeparatorColor(object a, Color value) { ((SkinContextMenuStrip)a).DropDownImageSeparator = value; }
+        internal static void SetContextMenuDropDownImageSeparatorColor(object menu, Color value) { ((SkinContextMenuStrip)menu).DropDownImageSeparator = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuForeColor(object a, Color value) { ((SkinContextMenuStrip)a).Fore = value; }
+        internal static void SetContextMenuForeColor(object menu, Color value) { ((SkinContextMenuStrip)menu).Fore = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuHoverForeColor(object a, Color value) { ((SkinContextMenuStrip)a).HoverFore = value; }
+        internal static void SetContextMenuHoverForeColor(object menu, Color value) { ((SkinContextMenuStrip)menu).HoverFore = value; }
         /// <summary>
         /// The value is forwarded to the context menu's ItemAnamorphosis property unchanged.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuItemAnamorphosis(object a, bool value) { ((SkinContextMenuStrip)a).ItemAnamorphosis = value; }
+        internal static void SetContextMenuItemAnamorphosis(object menu, bool value) { ((SkinContextMenuStrip)menu).ItemAnamorphosis = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuItemBorderColor(object a, Color value) { ((SkinContextMenuStrip)a).ItemBorder = value; }
+        internal static void SetContextMenuItemBorderColor(object menu, Color value) { ((SkinContextMenuStrip)menu).ItemBorder = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuItemBorderVisible(object a, bool value) { ((SkinContextMenuStrip)a).ItemBorderShow = value; }
+        internal static void SetContextMenuItemBorderVisible(object menu, bool value) { ((SkinContextMenuStrip)menu).ItemBorderShow = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuItemHoverColor(object a, Color value) { ((SkinContextMenuStrip)a).ItemHover = value; }
+        internal static void SetContextMenuItemHoverColor(object menu, Color value) { ((SkinContextMenuStrip)menu).ItemHover = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuItemPressedColor(object a, Color value) { ((SkinContextMenuStrip)a).ItemPressed = value; }
+        internal static void SetContextMenuItemPressedColor(object menu, Color value) { ((SkinContextMenuStrip)menu).ItemPressed = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuItemRadius(object a, int value) { ((SkinContextMenuStrip)a).ItemRadius = value; }
+        internal static void SetContextMenuItemRadius(object menu, int value) { ((SkinContextMenuStrip)menu).ItemRadius = value; }
         /// <summary>
         /// RoundStyle chooses which corners ItemRadius rounds. A radius with no rounded corners has
         /// no visible effect.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuItemRadiusStyle(object a, RoundStyle value) { ((SkinContextMenuStrip)a).ItemRadiusStyle = value; }
+        internal static void SetContextMenuItemRadiusStyle(object menu, RoundStyle value) { ((SkinContextMenuStrip)menu).ItemRadiusStyle = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuItemSplitterColor(object a, Color value) { ((SkinContextMenuStrip)a).ItemSplitter = value; }
+        internal static void SetContextMenuItemSplitterColor(object menu, Color value) { ((SkinContextMenuStrip)menu).ItemSplitter = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuRadiusStyle(object a, RoundStyle value) { ((SkinContextMenuStrip)a).RadiusStyle = value; }
+        internal static void SetContextMenuRadiusStyle(object menu, RoundStyle value) { ((SkinContextMenuStrip)menu).RadiusStyle = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuTitleAnamorphosis(object a, bool value) { ((SkinContextMenuStrip)a).TitleAnamorphosis = value; }
+        internal static void SetContextMenuTitleAnamorphosis(object menu, bool value) { ((SkinContextMenuStrip)menu).TitleAnamorphosis = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuTitleColor(object a, Color value) { ((SkinContextMenuStrip)a).TitleColor = value; }
+        internal static void SetContextMenuTitleColor(object menu, Color value) { ((SkinContextMenuStrip)menu).TitleColor = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuTitleRadius(object a, int value) { ((SkinContextMenuStrip)a).TitleRadius = value; }
+        internal static void SetContextMenuTitleRadius(object menu, int value) { ((SkinContextMenuStrip)menu).TitleRadius = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContextMenuTitleRadiusStyle(object a, RoundStyle value) { ((SkinContextMenuStrip)a).TitleRadiusStyle = value; }
+        internal static void SetContextMenuTitleRadiusStyle(object menu, RoundStyle value) { ((SkinContextMenuStrip)menu).TitleRadiusStyle = value; }
         /// <summary>
         /// The object is returned as is. Callers cast it to Image when assigning it to an item.
         /// </summary>
@@ -104,121 +104,121 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetSelectAllImage() { return global::CCWin.Properties.Resources.GetComputedImage(); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripArrowColor(object a, Color value) { ((SkinToolStrip)a).Arrow = value; }
+        internal static void SetToolStripArrowColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).Arrow = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBackColor(object a, Color value) { ((SkinToolStrip)a).Back = value; }
+        internal static void SetToolStripBackColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).Back = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBackRadius(object a, int value) { ((SkinToolStrip)a).BackRadius = value; }
+        internal static void SetToolStripBackRadius(object toolStrip, int value) { ((SkinToolStrip)toolStrip).BackRadius = value; }
         /// <summary>
         /// BackRectangle is passed by value, so later edits to the caller's Rectangle do not reach
         /// the strip.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBackRectangle(object a, Rectangle value) { ((SkinToolStrip)a).BackRectangle = value; }
+        internal static void SetToolStripBackRectangle(object toolStrip, Rectangle value) { ((SkinToolStrip)toolStrip).BackRectangle = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBaseColor(object a, Color value) { ((SkinToolStrip)a).Base = value; }
+        internal static void SetToolStripBaseColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).Base = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBaseForeColor(object a, Color value) { ((SkinToolStrip)a).BaseFore = value; }
+        internal static void SetToolStripBaseForeColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).BaseFore = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBaseForeAnamorphosis(object a, bool value) { ((SkinToolStrip)a).BaseForeAnamorphosis = value; }
+        internal static void SetToolStripBaseForeAnamorphosis(object toolStrip, bool value) { ((SkinToolStrip)toolStrip).BaseForeAnamorphosis = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBaseForeAnamorphosisBorder(object a, int value) { ((SkinToolStrip)a).BaseForeAnamorphosisBorder = value; }
+        internal static void SetToolStripBaseForeAnamorphosisBorder(object toolStrip, int value) { ((SkinToolStrip)toolStrip).BaseForeAnamorphosisBorder = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBaseForeAnamorphosisColor(object a, Color value) { ((SkinToolStrip)a).BaseForeAnamorphosisColor = value; }
+        internal static void SetToolStripBaseForeAnamorphosisColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).BaseForeAnamorphosisColor = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBaseHoverForeColor(object a, Color value) { ((SkinToolStrip)a).BaseHoverFore = value; }
+        internal static void SetToolStripBaseHoverForeColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).BaseHoverFore = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBaseItemAnamorphosis(object a, bool value) { ((SkinToolStrip)a).BaseItemAnamorphosis = value; }
+        internal static void SetToolStripBaseItemAnamorphosis(object toolStrip, bool value) { ((SkinToolStrip)toolStrip).BaseItemAnamorphosis = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBaseItemBorderColor(object a, Color value) { ((SkinToolStrip)a).BaseItemBorder = value; }
+        internal static void SetToolStripBaseItemBorderColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).BaseItemBorder = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBaseItemBorderVisible(object a, bool value) { ((SkinToolStrip)a).BaseItemBorderShow = value; }
+        internal static void SetToolStripBaseItemBorderVisible(object toolStrip, bool value) { ((SkinToolStrip)toolStrip).BaseItemBorderShow = value; }
         /// <summary>
         /// ResourceManager.GetObject returns null when the key is missing, so this returns null
         /// rather than throwing. The key must be a string, or the cast throws. The lookup uses the
         /// current UI culture and falls back to neutral resources.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceObject(object a, object b) { return ((ResourceManager)a).GetObject((string)b); }
+        internal static object GetResourceObject(object resourceManager, object name) { return ((ResourceManager)resourceManager).GetObject((string)name); }
         /// <summary>
         /// The (Image) cast accepts null, so a missing resource from GetResourceObject clears the
         /// image instead of failing.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBaseItemDownImage(object a, object b) { ((SkinToolStrip)a).BaseItemDown = (Image)b; }
+        internal static void SetToolStripBaseItemDownImage(object toolStrip, object image) { ((SkinToolStrip)toolStrip).BaseItemDown = (Image)image; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBaseItemHoverColor(object a, Color value) { ((SkinToolStrip)a).BaseItemHover = value; }
+        internal static void SetToolStripBaseItemHoverColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).BaseItemHover = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBaseItemMouseImage(object a, object b) { ((SkinToolStrip)a).BaseItemMouse = (Image)b; }
+        internal static void SetToolStripBaseItemMouseImage(object toolStrip, object image) { ((SkinToolStrip)toolStrip).BaseItemMouse = (Image)image; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBaseItemPressedColor(object a, Color value) { ((SkinToolStrip)a).BaseItemPressed = value; }
+        internal static void SetToolStripBaseItemPressedColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).BaseItemPressed = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBaseItemRadius(object a, int value) { ((SkinToolStrip)a).BaseItemRadius = value; }
+        internal static void SetToolStripBaseItemRadius(object toolStrip, int value) { ((SkinToolStrip)toolStrip).BaseItemRadius = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBaseItemRadiusStyle(object a, RoundStyle value) { ((SkinToolStrip)a).BaseItemRadiusStyle = value; }
+        internal static void SetToolStripBaseItemRadiusStyle(object toolStrip, RoundStyle value) { ((SkinToolStrip)toolStrip).BaseItemRadiusStyle = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBaseItemSplitterColor(object a, Color value) { ((SkinToolStrip)a).BaseItemSplitter = value; }
+        internal static void SetToolStripBaseItemSplitterColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).BaseItemSplitter = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripDropDownImageSeparatorColor(object a, Color value) { ((SkinToolStrip)a).DropDownImageSeparator = value; }
+        internal static void SetToolStripDropDownImageSeparatorColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).DropDownImageSeparator = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripForeColor(object a, Color value) { ((SkinToolStrip)a).Fore = value; }
+        internal static void SetToolStripForeColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).Fore = value; }
         /// <summary>
         /// This casts to the base ToolStrip, not SkinToolStrip, so it works on any tool strip.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripGripStyle(object a, ToolStripGripStyle b) { ((ToolStrip)a).GripStyle = b; }
+        internal static void SetToolStripGripStyle(object toolStrip, ToolStripGripStyle value) { ((ToolStrip)toolStrip).GripStyle = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripHoverForeColor(object a, Color value) { ((SkinToolStrip)a).HoverFore = value; }
+        internal static void SetToolStripHoverForeColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).HoverFore = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripItemAnamorphosis(object a, bool value) { ((SkinToolStrip)a).ItemAnamorphosis = value; }
+        internal static void SetToolStripItemAnamorphosis(object toolStrip, bool value) { ((SkinToolStrip)toolStrip).ItemAnamorphosis = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripItemBorderColor(object a, Color value) { ((SkinToolStrip)a).ItemBorder = value; }
+        internal static void SetToolStripItemBorderColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).ItemBorder = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripItemBorderVisible(object a, bool value) { ((SkinToolStrip)a).ItemBorderShow = value; }
+        internal static void SetToolStripItemBorderVisible(object toolStrip, bool value) { ((SkinToolStrip)toolStrip).ItemBorderShow = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripItemHoverColor(object a, Color value) { ((SkinToolStrip)a).ItemHover = value; }
+        internal static void SetToolStripItemHoverColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).ItemHover = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripItemPressedColor(object a, Color value) { ((SkinToolStrip)a).ItemPressed = value; }
+        internal static void SetToolStripItemPressedColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).ItemPressed = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripItemRadius(object a, int value) { ((SkinToolStrip)a).ItemRadius = value; }
+        internal static void SetToolStripItemRadius(object toolStrip, int value) { ((SkinToolStrip)toolStrip).ItemRadius = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripItemRadiusStyle(object a, RoundStyle value) { ((SkinToolStrip)a).ItemRadiusStyle = value; }
+        internal static void SetToolStripItemRadiusStyle(object toolStrip, RoundStyle value) { ((SkinToolStrip)toolStrip).ItemRadiusStyle = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripRadiusStyle(object a, RoundStyle value) { ((SkinToolStrip)a).RadiusStyle = value; }
+        internal static void SetToolStripRadiusStyle(object toolStrip, RoundStyle value) { ((SkinToolStrip)toolStrip).RadiusStyle = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripTitleAnamorphosis(object a, bool value) { ((SkinToolStrip)a).TitleAnamorphosis = value; }
+        internal static void SetToolStripTitleAnamorphosis(object toolStrip, bool value) { ((SkinToolStrip)toolStrip).TitleAnamorphosis = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripTitleColor(object a, Color value) { ((SkinToolStrip)a).TitleColor = value; }
+        internal static void SetToolStripTitleColor(object toolStrip, Color value) { ((SkinToolStrip)toolStrip).TitleColor = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripTitleRadius(object a, int value) { ((SkinToolStrip)a).TitleRadius = value; }
+        internal static void SetToolStripTitleRadius(object toolStrip, int value) { ((SkinToolStrip)toolStrip).TitleRadius = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripTitleRadiusStyle(object a, RoundStyle value) { ((SkinToolStrip)a).TitleRadiusStyle = value; }
+        internal static void SetToolStripTitleRadiusStyle(object toolStrip, RoundStyle value) { ((SkinToolStrip)toolStrip).TitleRadiusStyle = value; }
         /// <summary>
         /// The mode only takes effect together with a source other than None. Set it alongside
         /// SetComboBoxAutoCompleteSource.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetComboBoxAutoCompleteMode(object a, AutoCompleteMode b) { ((ToolStripComboBox)a).AutoCompleteMode = b; }
+        internal static void SetComboBoxAutoCompleteMode(object comboBox, AutoCompleteMode value) { ((ToolStripComboBox)comboBox).AutoCompleteMode = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetComboBoxAutoCompleteSource(object a, AutoCompleteSource b) { ((ToolStripComboBox)a).AutoCompleteSource = b; }
+        internal static void SetComboBoxAutoCompleteSource(object comboBox, AutoCompleteSource value) { ((ToolStripComboBox)comboBox).AutoCompleteSource = value; }
         /// <summary>
         /// The target must be a FontComboBox. The flag is forwarded unchanged to
         /// SetUpdatingSelection.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFontBoxUpdatingSelection(object a, bool b) { ((FontComboBox)a).SetUpdatingSelection(b); }
+        internal static void SetFontBoxUpdatingSelection(object fontBox, bool value) { ((FontComboBox)fontBox).SetUpdatingSelection(value); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFontBoxSelectedFont(object a, object b) { ((FontComboBox)a).SetSelectedFont((Font)b); }
+        internal static void SetFontBoxSelectedFont(object fontBox, object font) { ((FontComboBox)fontBox).SetSelectedFont((Font)font); }
         /// <summary>
         /// The value must be a string or null. Any other type throws InvalidCastException.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFontBoxSelectedFontName(object a, object b) { ((FontComboBox)a).SetSelectedFontName((string)b); }
+        internal static void SetFontBoxSelectedFontName(object fontBox, object fontName) { ((FontComboBox)fontBox).SetSelectedFontName((string)fontName); }
         /// <summary>
         /// The handler is attached to the host item, not to the hosted control.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddControlHostKeyPressHandler(object a, object b) { ((ToolStripControlHost)a).KeyPress += ((KeyPressEventHandler)b); }
+        internal static void AddControlHostKeyPressHandler(object host, object handler) { ((ToolStripControlHost)host).KeyPress += ((KeyPressEventHandler)handler); }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetNewImage() { return global::CCWin.Properties.Resources.New; }
         /// <summary>
@@ -232,7 +232,7 @@ namespace CCWin.SkinControl
         /// colour lose those pixels.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripItemImageTransparentColor(object a, Color b) { ((ToolStripItem)a).ImageTransparentColor = b; }
+        internal static void SetToolStripItemImageTransparentColor(object item, Color value) { ((ToolStripItem)item).ImageTransparentColor = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetOpenImage() { return global::CCWin.Properties.Resources.Open; }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -251,7 +251,7 @@ namespace CCWin.SkinControl
         /// image.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripItemAutoSize(object a, bool b) { ((ToolStripItem)a).AutoSize = b; }
+        internal static void SetToolStripItemAutoSize(object item, bool value) { ((ToolStripItem)item).AutoSize = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetSaveImage() { return global::CCWin.Properties.Resources.GetAlternateImage(); }
         /// <summary>
@@ -259,7 +259,7 @@ namespace CCWin.SkinControl
         /// to the strip's ImageScalingSize.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripItemImageScaling(object a, ToolStripItemImageScaling b) { ((ToolStripItem)a).ImageScaling = b; }
+        internal static void SetToolStripItemImageScaling(object item, ToolStripItemImageScaling value) { ((ToolStripItem)item).ImageScaling = value; }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetUndoImage() { return global::CCWin.Properties.Resources.Undo; }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -282,28 +282,28 @@ namespace CCWin.SkinControl
         /// DisplayType decides how the picker item presents its colour swatch and caption.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetColorPickerDisplayType(object a, ToolStripColorPickerDisplayType b) { ((ColorPickerItem)a).DisplayType = b; }
+        internal static void SetColorPickerDisplayType(object picker, ToolStripColorPickerDisplayType value) { ((ColorPickerItem)picker).DisplayType = value; }
         /// <summary>
         /// This sets the colour directly. Whether ColorChanged fires for it depends on
         /// ColorPickerItem.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetColorPickerColor(object a, Color b) { ((ColorPickerItem)a).Color = b; }
+        internal static void SetColorPickerColor(object picker, Color value) { ((ColorPickerItem)picker).Color = value; }
         /// <summary>
         /// The value is written to Caption, not to Text. It must be a string or null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetColorPickerText(object a, object b) { ((ColorPickerItem)a).Caption = (string)b; }
+        internal static void SetColorPickerText(object picker, object value) { ((ColorPickerItem)picker).Caption = (string)value; }
         /// <summary>
         /// The handler must be an EventHandler. Any other delegate type throws on the cast.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddColorPickerChangedHandler(object a, object b) { ((ColorPickerItem)a).ColorChanged += ((EventHandler)b); }
+        internal static void AddColorPickerChangedHandler(object picker, object handler) { ((ColorPickerItem)picker).ColorChanged += ((EventHandler)handler); }
         /// <summary>
         /// ButtonClick fires only for the main button part, not for the drop-down arrow.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddSplitButtonClickHandler(object a, object b) { ((ToolStripSplitButton)a).ButtonClick += ((EventHandler)b); }
+        internal static void AddSplitButtonClickHandler(object button, object handler) { ((ToolStripSplitButton)button).ButtonClick += ((EventHandler)handler); }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetStrikeThroughImage() { return global::CCWin.Properties.Resources.StrikeThrough; }
         [MethodImpl(MethodImplOptions.NoInlining)]
