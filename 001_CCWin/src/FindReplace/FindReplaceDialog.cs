@@ -67,7 +67,6 @@ namespace FindReplace
 			// The field starts true whatever findOnly is, and is synced only when the tab
 			// selection raises SelectedIndexChanged.
 			isFindOnly = true;
-			InitializeDialog(this);
 			InitializeComponent();
 			SetFindOnlyMode(findOnly);
 			// optionsVisible is still false here, so the dialog always opens with the options
@@ -88,10 +87,6 @@ namespace FindReplace
 			replaceAllCallback = replaceAll;
 			// A non-empty initial text enables Find Next through the TextChanged handler.
 			SetControlText(findTextBox, text);
-		}
-
-		private static void InitializeDialog(FindReplaceDialog d)
-		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -163,7 +158,7 @@ namespace FindReplace
 		{
 			// The replace callback returns false when nothing is found, and only then is a message
 			// shown.
-			if (!FindText(replaceCallback, findText, replaceText, IsChecked(matchWholeWordCheckBox), IsChecked(matchCaseCheckBox)))
+			if (!ReplaceNextText(replaceCallback, findText, replaceText, IsChecked(matchWholeWordCheckBox), IsChecked(matchCaseCheckBox)))
 			{
 				ShowMessage(ResourceStrings.ResourceStrings.GetString(10328), ResourceStrings.ResourceStrings.GetString(10354));
 			}
@@ -173,10 +168,10 @@ namespace FindReplace
 		private void ReplaceAllButton_Click(object sender, EventArgs e)
 		{
 			// The count the host returns is shown even when it is zero.
-			int num = ReplaceAllText(replaceAllCallback, findText, replaceText, IsChecked(matchWholeWordCheckBox), IsChecked(matchCaseCheckBox));
+			int count = ReplaceAllText(replaceAllCallback, findText, replaceText, IsChecked(matchWholeWordCheckBox), IsChecked(matchCaseCheckBox));
 			// The resource string is used as a string.Format pattern with the count as argument 0,
 			// so it must contain only {0}-style placeholders or Format throws.
-			ShowMessage(FormatMessage(ResourceStrings.ResourceStrings.GetString(10368), num), ResourceStrings.ResourceStrings.GetString(10392));
+			ShowMessage(FormatMessage(ResourceStrings.ResourceStrings.GetString(10368), count), ResourceStrings.ResourceStrings.GetString(10392));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -475,7 +470,7 @@ namespace FindReplace
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool FindText(object callback, object find, object replace, bool matchWhole, bool matchCase)
+		internal static bool ReplaceNextText(object callback, object find, object replace, bool matchWhole, bool matchCase)
 		{
 			return ((FindReplaceCallback)callback)((string)find, (string)replace, matchWhole, matchCase);
 		}

@@ -14,18 +14,18 @@ namespace CCWin.SkinControl
     public sealed partial class SkinHtmlEditor : UserControl
     {
         #region Events
-        private void sfeEditorButtons_ItemClicked(object sender, EventArgs e)
+        private void EditorButton_Click(object sender, EventArgs e)
         {
             // The sender must be a ToolStripButton whose Tag holds the command name; any other
             // sender or a non-string Tag makes the cast throw.
-            ToolStripButton tsb = (ToolStripButton)sender;
-            String command = (String)tsb.Tag;
+            ToolStripButton button = (ToolStripButton)sender;
+            String command = (String)button.Tag;
             ExecuteCommand(command);
         }
 
         private void Document_ContextMenuShowing(object sender, HtmlElementEventArgs e)
         {
-            if (initialized)
+            if (readOnly)
             {
                 return;
             }
@@ -40,15 +40,15 @@ namespace CCWin.SkinControl
             e.BubbleEvent = false;
         }
 
-        private void html_Click(object sender, EventArgs e)
+        private void Document_MouseDown(object sender, EventArgs e)
         {
-            if (!initialized)
+            if (!readOnly)
             {
-                syncToolStrip();
+                SyncToolStrip();
             }
         }
 
-        private void syncToolStrip()
+        private void SyncToolStrip()
         {
             // Button states are only refreshed while the browser has focus, so clicks elsewhere do
             // not change the toolbar.
@@ -189,9 +189,9 @@ namespace CCWin.SkinControl
         {
             // A null list is treated as empty. Entries are split on commas only and are not
             // trimmed, so "Bold, Italic" keeps a leading space on the second name.
-            String levels = RemoveButtons == null ? "" : RemoveButtons;
-            String[] levelsList = levels.Split(new char[] { ',' });
-            List<object> removeList = new List<object>(levelsList);
+            String names = RemoveButtons == null ? "" : RemoveButtons;
+            String[] nameList = names.Split(new char[] { ',' });
+            List<object> removeList = new List<object>(nameList);
             foreach (object toolStripItem in toolStrip.Items)
             {
                 if (toolStripItem is ToolStripButton)
@@ -251,9 +251,9 @@ namespace CCWin.SkinControl
         {
             // Follows the same rules as the toolbar list: a null value counts as empty, entries
             // are not trimmed, and only top-level ToolStripMenuItem entries are checked.
-            String levels = RemoveMenu == null ? "" : RemoveMenu;
-            String[] levelsList = levels.Split(new char[] { ',' });
-            List<object> removeList = new List<object>(levelsList);
+            String names = RemoveMenu == null ? "" : RemoveMenu;
+            String[] nameList = names.Split(new char[] { ',' });
+            List<object> removeList = new List<object>(nameList);
             foreach (object toolStripItem in contextMenu.Items)
             {
                 if (toolStripItem is ToolStripMenuItem)

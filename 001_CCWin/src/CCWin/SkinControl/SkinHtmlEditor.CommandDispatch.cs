@@ -93,7 +93,7 @@ namespace CCWin.SkinControl
                     case "FormatFontColor":
                         // Each colour command reads its picker's current colour at the moment it
                         // is run, not when the picker item was created.
-                        FormatFontColor(editorPanelRight.Color);
+                        FormatFontColor(fontColorPicker.Color);
                         break;
                     case "FormatBackColor":
                         FormatBackColor(backColorPicker.Color);
@@ -149,8 +149,8 @@ namespace CCWin.SkinControl
                     case "WordCount":
                         // The count is shown in the status label rather than inserted into the
                         // document.
-                        int num = WordCount();
-                        statusLabel.Text = "字数: " + num;
+                        int count = WordCount();
+                        statusLabel.Text = "字数: " + count;
                         break;
                     case "DateNow":
                         // The date and time use the current culture's long formats, so the
@@ -242,7 +242,7 @@ namespace CCWin.SkinControl
             {
                 document = (mshtml.HTMLDocument) htmlDocument.DomDocument;
                 document2 = (mshtml.IHTMLDocument2) htmlDocument.DomDocument;
-                htmlDocument.MouseDown += html_Click;
+                htmlDocument.MouseDown += Document_MouseDown;
                 htmlDocument.ContextMenuShowing += Document_ContextMenuShowing;
                 htmlDocument.AttachEventHandler("onkeydown", Document_KeyDown);
             }
@@ -265,14 +265,14 @@ namespace CCWin.SkinControl
             // Only an HRESULT of exactly zero counts as success here. Any other value, including
             // positive success codes, sets hasExecError.
             hasExecError = result != 0;
-            // A newly loaded page starts clean and not busy, whatever edits were made to the page
-            // it replaced.
-            isDirty = false;
-            isBusy2 = false;
-            string str = e.Url.ToString();
+            // Once a page has loaded, the editor's own navigation is over: the wait in NavigateTo
+            // ends, and later navigations raise the Navigating event again.
+            isOwnNavigation = false;
+            isNavigating = false;
+            string url = e.Url.ToString();
             // A blank page is recorded as an empty string rather than as its URL, so any later
             // test for "no page loaded" has to check for empty.
-            bodyHtml = UrlMatches(str, "about:blank") ? string.Empty : str;
+            documentUrl = UrlMatches(url, "about:blank") ? string.Empty : url;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -306,7 +306,7 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnMenuItemClick(object sender, EventArgs e)
+        private void TableMenuItem_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem) sender;
             // Menu items must carry their command name in Tag. A missing or unmatched Tag ends up
@@ -316,7 +316,7 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnColorItemClick(object sender, EventArgs e)
+        private void FontColorPicker_Click(object sender, EventArgs e)
         {
             ColorControls.ColorPickerItem item = (ColorControls.ColorPickerItem) sender;
             string text = (string) item.Tag;
@@ -324,7 +324,7 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnFontSizeItemClick(object sender, EventArgs e)
+        private void BackColorPicker_Click(object sender, EventArgs e)
         {
             ColorControls.ColorPickerItem item = (ColorControls.ColorPickerItem) sender;
             string text = (string) item.Tag;
