@@ -1,6 +1,4 @@
 using ColorPicker;
-using oPnpM6uX0wdToJiBtXo;
-using peF5b9u8FSgJwnvbRL8;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
