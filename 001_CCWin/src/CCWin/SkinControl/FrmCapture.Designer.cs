@@ -74,11 +74,6 @@ namespace CCWin.SkinControl
         {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void InitializeResources()
-        {
-            global::Startup.StartupInitializer.Noop();
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetFormBorderStyle(object a, FormBorderStyle b)
         {
             ((Form)a).FormBorderStyle = b;
