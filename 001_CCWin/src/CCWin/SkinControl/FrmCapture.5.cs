@@ -493,7 +493,7 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ApplyPreviewFlag(object a, bool b)
         {
-            ((SkinButton2)a).VWVMuUKQuY(b);
+            ((SkinButton2)a).SetIsSingleSelectedButton(b);
         }
 
         /// <summary>
@@ -674,7 +674,7 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetPreviewImage(object a, object b)
         {
-            ((SkinButton2)a).EAXBPOJVNl((Image)b);
+            ((SkinButton2)a).SetImage((Image)b);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -686,7 +686,7 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetPreviewActive(object a, bool b)
         {
-            ((SkinButton2)a).gopMARFIMu(b);
+            ((SkinButton2)a).SetIsSelectButton(b);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

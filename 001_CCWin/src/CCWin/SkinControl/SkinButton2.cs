@@ -43,7 +43,7 @@ namespace CCWin.SkinControl
         /// <summary>
         /// 设置图标。
         /// </summary>
-        public void EAXBPOJVNl(Image img)
+        public void SetImage(Image img)
         {
             image = img;
             Invalidate();
@@ -52,17 +52,17 @@ namespace CCWin.SkinControl
         /// <summary>
         /// 设置是否为开关按钮。
         /// </summary>
-        public void gopMARFIMu(bool b)
+        public void SetIsSelectButton(bool value)
         {
-            isSelectButton = b;
+            isSelectButton = value;
         }
 
         /// <summary>
         /// 设置选中后再次单击是否保持选中。
         /// </summary>
-        public void VWVMuUKQuY(bool b)
+        public void SetIsSingleSelectedButton(bool value)
         {
-            isSingleSelectedButton = b;
+            isSingleSelectedButton = value;
         }
 
         protected override void OnClick(EventArgs e)
