@@ -63,7 +63,7 @@ namespace CCWin.SkinControl
             // 
             // thumbnailBox
             // 
-            SetPictureImage(this.thumbnailBox, GetDefaultResource());
+            SetPictureImage(this.thumbnailBox, GetSeparatorImage());
             this.thumbnailBox.Location = new System.Drawing.Point(226, 5);
             this.thumbnailBox.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24542);
             this.thumbnailBox.Size = new System.Drawing.Size(1, 17);
@@ -73,7 +73,7 @@ namespace CCWin.SkinControl
             // 
             // previewBox
             // 
-            SetPictureImage(this.previewBox, GetDefaultResource());
+            SetPictureImage(this.previewBox, GetSeparatorImage());
             this.previewBox.Location = new System.Drawing.Point(138, 6);
             this.previewBox.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24568);
             this.previewBox.Size = new System.Drawing.Size(1, 17);
@@ -109,10 +109,10 @@ namespace CCWin.SkinControl
             // 
             // undoButton
             // 
-            SetPreviewImage(this.undoButton, GetSmallResource());
-            SetPreviewEnabled(this.undoButton, true);
-            SetPreviewActive(this.undoButton, true);
-            ApplyPreviewFlag(this.undoButton, true);
+            SetButtonImage(this.undoButton, GetSmallResource());
+            SetButtonSelected(this.undoButton, true);
+            SetIsSelectButton(this.undoButton, true);
+            SetIsSingleSelectedButton(this.undoButton, true);
             this.undoButton.Location = new System.Drawing.Point(3, 6);
             this.undoButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24630);
             this.undoButton.Size = new System.Drawing.Size(21, 21);
@@ -120,10 +120,10 @@ namespace CCWin.SkinControl
             // 
             // redoButton
             // 
-            SetPreviewImage(this.redoButton, GetLargeResource());
-            SetPreviewEnabled(this.redoButton, false);
-            SetPreviewActive(this.redoButton, true);
-            ApplyPreviewFlag(this.redoButton, true);
+            SetButtonImage(this.redoButton, GetLargeResource());
+            SetButtonSelected(this.redoButton, false);
+            SetIsSelectButton(this.redoButton, true);
+            SetIsSingleSelectedButton(this.redoButton, true);
             this.redoButton.Location = new System.Drawing.Point(57, 6);
             this.redoButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24656);
             this.redoButton.Size = new System.Drawing.Size(21, 21);
@@ -131,10 +131,10 @@ namespace CCWin.SkinControl
             // 
             // arrowToggle
             // 
-            SetPreviewImage(this.arrowToggle, GetPanelImage());
-            SetPreviewEnabled(this.arrowToggle, false);
-            SetPreviewActive(this.arrowToggle, true);
-            ApplyPreviewFlag(this.arrowToggle, true);
+            SetButtonImage(this.arrowToggle, GetMediumSizeImage());
+            SetButtonSelected(this.arrowToggle, false);
+            SetIsSelectButton(this.arrowToggle, true);
+            SetIsSingleSelectedButton(this.arrowToggle, true);
             this.arrowToggle.Location = new System.Drawing.Point(30, 6);
             this.arrowToggle.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24682);
             this.arrowToggle.Size = new System.Drawing.Size(21, 21);
@@ -150,10 +150,10 @@ namespace CCWin.SkinControl
             // 
             // hintButton
             // 
-            SetPreviewImage(this.hintButton, GetButtonImage());
-            SetPreviewEnabled(this.hintButton, false);
-            SetPreviewActive(this.hintButton, false);
-            ApplyPreviewFlag(this.hintButton, false);
+            SetButtonImage(this.hintButton, GetOutImage());
+            SetButtonSelected(this.hintButton, false);
+            SetIsSelectButton(this.hintButton, false);
+            SetIsSingleSelectedButton(this.hintButton, false);
             this.hintButton.Location = new System.Drawing.Point(172, 3);
             this.hintButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24752);
             this.hintButton.Size = new System.Drawing.Size(21, 21);
@@ -162,10 +162,10 @@ namespace CCWin.SkinControl
             // 
             // sizeLabel
             // 
-            SetPreviewImage(this.sizeLabel, GetHoverImage());
-            SetPreviewEnabled(this.sizeLabel, false);
-            SetPreviewActive(this.sizeLabel, false);
-            ApplyPreviewFlag(this.sizeLabel, false);
+            SetButtonImage(this.sizeLabel, GetFinishImage());
+            SetButtonSelected(this.sizeLabel, false);
+            SetIsSelectButton(this.sizeLabel, false);
+            SetIsSingleSelectedButton(this.sizeLabel, false);
             this.sizeLabel.Location = new System.Drawing.Point(260, 3);
             this.sizeLabel.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24772);
             this.sizeLabel.Size = new System.Drawing.Size(68, 21);
@@ -175,10 +175,10 @@ namespace CCWin.SkinControl
             // 
             // zoomButton
             // 
-            SetPreviewImage(this.zoomButton, GetPressImage());
-            SetPreviewEnabled(this.zoomButton, false);
-            SetPreviewActive(this.zoomButton, false);
-            ApplyPreviewFlag(this.zoomButton, false);
+            SetButtonImage(this.zoomButton, GetCloseImage());
+            SetButtonSelected(this.zoomButton, false);
+            SetIsSelectButton(this.zoomButton, false);
+            SetIsSingleSelectedButton(this.zoomButton, false);
             this.zoomButton.Location = new System.Drawing.Point(233, 3);
             this.zoomButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24816);
             this.zoomButton.Size = new System.Drawing.Size(21, 21);
@@ -186,10 +186,10 @@ namespace CCWin.SkinControl
             // 
             // rotateButton
             // 
-            SetPreviewImage(this.rotateButton, GetNormalImage());
-            SetPreviewEnabled(this.rotateButton, false);
-            SetPreviewActive(this.rotateButton, false);
-            ApplyPreviewFlag(this.rotateButton, false);
+            SetButtonImage(this.rotateButton, GetSaveImage());
+            SetButtonSelected(this.rotateButton, false);
+            SetIsSelectButton(this.rotateButton, false);
+            SetIsSingleSelectedButton(this.rotateButton, false);
             this.rotateButton.Location = new System.Drawing.Point(199, 3);
             this.rotateButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24840);
             this.rotateButton.Size = new System.Drawing.Size(21, 21);
@@ -198,10 +198,10 @@ namespace CCWin.SkinControl
             // 
             // flipButton
             // 
-            SetPreviewImage(this.flipButton, GetDisabledImage());
-            SetPreviewEnabled(this.flipButton, false);
-            SetPreviewActive(this.flipButton, false);
-            ApplyPreviewFlag(this.flipButton, false);
+            SetButtonImage(this.flipButton, GetUndoImage());
+            SetButtonSelected(this.flipButton, false);
+            SetIsSelectButton(this.flipButton, false);
+            SetIsSingleSelectedButton(this.flipButton, false);
             this.flipButton.Location = new System.Drawing.Point(145, 3);
             this.flipButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24862);
             this.flipButton.Size = new System.Drawing.Size(21, 21);
@@ -210,10 +210,10 @@ namespace CCWin.SkinControl
             // 
             // captionVisible
             // 
-            SetPreviewImage(this.captionVisible, GetTextResource());
-            SetPreviewEnabled(this.captionVisible, false);
-            SetPreviewActive(this.captionVisible, true);
-            ApplyPreviewFlag(this.captionVisible, false);
+            SetButtonImage(this.captionVisible, GetTextResource());
+            SetButtonSelected(this.captionVisible, false);
+            SetIsSelectButton(this.captionVisible, true);
+            SetIsSingleSelectedButton(this.captionVisible, false);
             this.captionVisible.Location = new System.Drawing.Point(111, 3);
             this.captionVisible.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24888);
             this.captionVisible.Size = new System.Drawing.Size(21, 21);
@@ -221,10 +221,10 @@ namespace CCWin.SkinControl
             // 
             // borderVisible
             // 
-            SetPreviewImage(this.borderVisible, GetBorderImage());
-            SetPreviewEnabled(this.borderVisible, false);
-            SetPreviewActive(this.borderVisible, true);
-            ApplyPreviewFlag(this.borderVisible, false);
+            SetButtonImage(this.borderVisible, GetBrushImage());
+            SetButtonSelected(this.borderVisible, false);
+            SetIsSelectButton(this.borderVisible, true);
+            SetIsSingleSelectedButton(this.borderVisible, false);
             this.borderVisible.Location = new System.Drawing.Point(84, 3);
             this.borderVisible.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24910);
             this.borderVisible.Size = new System.Drawing.Size(21, 21);
@@ -232,10 +232,10 @@ namespace CCWin.SkinControl
             // 
             // copyButton
             // 
-            SetPreviewImage(this.copyButton, GetShadowImage());
-            SetPreviewEnabled(this.copyButton, false);
-            SetPreviewActive(this.copyButton, true);
-            ApplyPreviewFlag(this.copyButton, false);
+            SetButtonImage(this.copyButton, GetArrowImage());
+            SetButtonSelected(this.copyButton, false);
+            SetIsSelectButton(this.copyButton, true);
+            SetIsSingleSelectedButton(this.copyButton, false);
             this.copyButton.Location = new System.Drawing.Point(57, 3);
             this.copyButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24934);
             this.copyButton.Size = new System.Drawing.Size(21, 21);
@@ -243,10 +243,10 @@ namespace CCWin.SkinControl
             // 
             // confirmButton
             // 
-            SetPreviewImage(this.confirmButton, GetArrowImage());
-            SetPreviewEnabled(this.confirmButton, false);
-            SetPreviewActive(this.confirmButton, true);
-            ApplyPreviewFlag(this.confirmButton, false);
+            SetButtonImage(this.confirmButton, GetEllipseImage());
+            SetButtonSelected(this.confirmButton, false);
+            SetIsSelectButton(this.confirmButton, true);
+            SetIsSingleSelectedButton(this.confirmButton, false);
             this.confirmButton.Location = new System.Drawing.Point(30, 3);
             this.confirmButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24958);
             this.confirmButton.Size = new System.Drawing.Size(21, 21);
@@ -254,10 +254,10 @@ namespace CCWin.SkinControl
             // 
             // ellipseToggle
             // 
-            SetPreviewImage(this.ellipseToggle, GetGlyphImage());
-            SetPreviewEnabled(this.ellipseToggle, false);
-            SetPreviewActive(this.ellipseToggle, true);
-            ApplyPreviewFlag(this.ellipseToggle, false);
+            SetButtonImage(this.ellipseToggle, GetRectangleImage());
+            SetButtonSelected(this.ellipseToggle, false);
+            SetIsSelectButton(this.ellipseToggle, true);
+            SetIsSingleSelectedButton(this.ellipseToggle, false);
             this.ellipseToggle.Location = new System.Drawing.Point(3, 3);
             this.ellipseToggle.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24986);
             this.ellipseToggle.Size = new System.Drawing.Size(21, 21);
@@ -266,11 +266,11 @@ namespace CCWin.SkinControl
             // imageProcessBox
             // 
             SetBackColor(this.imageProcessBox, GetBlackColor());
-            SetImage(this.imageProcessBox, null);
-            SetIsActive(this.imageProcessBox, true);
-            SetBorderColor(this.imageProcessBox, GetWhiteColor());
+            SetBaseImage(this.imageProcessBox, null);
+            SetShowSplitInfo(this.imageProcessBox, true);
+            SetDotColor(this.imageProcessBox, GetWhiteColor());
             this.imageProcessBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            SetFillColor(this.imageProcessBox, GetRedColor());
+            SetLineColor(this.imageProcessBox, GetRedColor());
             this.imageProcessBox.Location = new System.Drawing.Point(0, 0);
             this.imageProcessBox.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(25008);
             this.imageProcessBox.Size = new System.Drawing.Size(363, 247);

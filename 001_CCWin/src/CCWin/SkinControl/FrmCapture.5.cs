@@ -40,13 +40,13 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RunCaptureStep(object a)
+        internal static void ClearDraw(object a)
         {
             ((ImageProcessBox)a).ClearDraw();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetCaptureState(object a)
+        internal static object GetResultBmp(object a)
         {
             return ((ImageProcessBox)a).GetResultBmp();
         }
@@ -361,7 +361,7 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Rectangle GetCurrentScreenRect()
+        internal static Rectangle DrawCursorOnScreen()
         {
             return DrawCurToScreen();
         }
@@ -491,7 +491,7 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ApplyPreviewFlag(object a, bool b)
+        internal static void SetIsSingleSelectedButton(object a, bool b)
         {
             ((SkinButton2)a).SetIsSingleSelectedButton(b);
         }
@@ -589,7 +589,7 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDefaultResource()
+        internal static object GetSeparatorImage()
         {
             return global::CCWin.Properties.Resources.DB3ejjYJlt();
         }
@@ -672,19 +672,19 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetPreviewImage(object a, object b)
+        internal static void SetButtonImage(object a, object b)
         {
             ((SkinButton2)a).SetImage((Image)b);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetPreviewEnabled(object a, bool b)
+        internal static void SetButtonSelected(object a, bool b)
         {
             ((SkinButton2)a).IsSelected = b;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetPreviewActive(object a, bool b)
+        internal static void SetIsSelectButton(object a, bool b)
         {
             ((SkinButton2)a).SetIsSelectButton(b);
         }
@@ -696,37 +696,37 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetPanelImage()
+        internal static object GetMediumSizeImage()
         {
             return global::CCWin.Properties.Resources.D7Iu98bFRt();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetButtonImage()
+        internal static object GetOutImage()
         {
             return global::CCWin.Properties.Resources.ILh848OXRD();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetHoverImage()
+        internal static object GetFinishImage()
         {
             return global::CCWin.Properties.Resources.Wr5ufAC4O0();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetPressImage()
+        internal static object GetCloseImage()
         {
             return global::CCWin.Properties.Resources.QA483XP8Qr();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetNormalImage()
+        internal static object GetSaveImage()
         {
             return global::CCWin.Properties.Resources.Rt0euHVxRk();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDisabledImage()
+        internal static object GetUndoImage()
         {
             return global::CCWin.Properties.Resources.N1B8FmODOt();
         }
@@ -738,25 +738,25 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetBorderImage()
+        internal static object GetBrushImage()
         {
             return global::CCWin.Properties.Resources.Pk68l9dubY();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetShadowImage()
+        internal static object GetArrowImage()
         {
             return global::CCWin.Properties.Resources.yio8fCMENR();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetArrowImage()
+        internal static object GetEllipseImage()
         {
             return global::CCWin.Properties.Resources.CxoKjw02ap();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetGlyphImage()
+        internal static object GetRectangleImage()
         {
             return global::CCWin.Properties.Resources.yVveUkSYYy();
         }

@@ -139,7 +139,7 @@ namespace CCWin.SkinControl
             ((List<Bitmap>)a).Clear();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ReleaseCapture(object a)
+        internal static void DisposeImageProcessBox(object a)
         {
             ((ImageProcessBox)a).Dispose();
         }
@@ -149,52 +149,52 @@ namespace CCWin.SkinControl
             GC.Collect();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool GetIsActive(object a)
+        internal static bool GetShowSplitInfo(object a)
         {
             return ((ImageProcessBox)a).ShowSplitInfo;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetIsActive(object a, bool b)
+        internal static void SetShowSplitInfo(object a, bool b)
         {
             ((ImageProcessBox)a).ShowSplitInfo = b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Color GetBorderColor(object a)
+        internal static Color GetDotColor(object a)
         {
             return ((ImageProcessBox)a).DotColor;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetBorderColor(object a, Color b)
+        internal static void SetDotColor(object a, Color b)
         {
             ((ImageProcessBox)a).DotColor = b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Color GetFillColor(object a)
+        internal static Color GetLineColor(object a)
         {
             return ((ImageProcessBox)a).LineColor;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFillColor(object a, Color b)
+        internal static void SetLineColor(object a, Color b)
         {
             ((ImageProcessBox)a).LineColor = b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Size GetFrameSize(object a)
+        internal static Size GetMagnifySize(object a)
         {
             return ((ImageProcessBox)a).MagnifySize;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFrameSize(object a, Size b)
+        internal static void SetMagnifySize(object a, Size b)
         {
             ((ImageProcessBox)a).MagnifySize = b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetThickness(object a)
+        internal static int GetMagnifyTimes(object a)
         {
             return ((ImageProcessBox)a).MagnifyTimes;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetThickness(object a, int b)
+        internal static void SetMagnifyTimes(object a, int b)
         {
             ((ImageProcessBox)a).MagnifyTimes = b;
         }
@@ -269,12 +269,12 @@ namespace CCWin.SkinControl
             ((ColorBox)a).ColorChanged += (ColorBox.ColorChangedHandler)b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object CombineBooleans(bool a, bool b)
+        internal static object GetScreenBitmap(bool a, bool b)
         {
             return CaptureScreenBitmap(a, b);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetImage(object a, object b)
+        internal static void SetBaseImage(object a, object b)
         {
             ((ImageProcessBox)a).BaseImage = (Image)b;
         }
@@ -289,7 +289,7 @@ namespace CCWin.SkinControl
             ((MouseHook)a).MHookEvent += (MouseHook.MHookEventHandler)b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetIsDrawing(object a, bool b)
+        internal static void SetIsDrawOperationDot(object a, bool b)
         {
             ((ImageProcessBox)a).IsDrawOperationDot = b;
         }
@@ -319,7 +319,7 @@ namespace CCWin.SkinControl
             return Control.MousePosition;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void MoveSelection(object a, int b, int c)
+        internal static void SetInfoPoint(object a, int b, int c)
         {
             ((ImageProcessBox)a).SetInfoPoint(b, c);
         }
@@ -334,12 +334,12 @@ namespace CCWin.SkinControl
             ((Control)a).Enabled = b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool GetIsTracking(object a)
+        internal static bool GetIsDrawed(object a)
         {
             return ((ImageProcessBox)a).IsDrawed;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsCaptureActive(object a)
+        internal static bool IsButtonSelected(object a)
         {
             return ((SkinButton2)a).IsSelected;
         }
@@ -349,7 +349,7 @@ namespace CCWin.SkinControl
             return ((Control)a).Visible;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetIsCapturing(object a, bool b)
+        internal static void SetCanReset(object a, bool b)
         {
             ((ImageProcessBox)a).CanReset = b;
         }
@@ -384,7 +384,7 @@ namespace CCWin.SkinControl
             return ((MouseEventArgs)a).Button;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Rectangle GetBounds(object a)
+        internal static Rectangle GetSelectedRectangle(object a)
         {
             return ((ImageProcessBox)a).SelectedRectangle;
         }
@@ -419,12 +419,12 @@ namespace CCWin.SkinControl
             ((Control)a).Cursor = (Cursor)b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool GetIsHooked(object a)
+        internal static bool GetIsMoving(object a)
         {
             return ((ImageProcessBox)a).IsMoving;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object CreateGraphics(object a)
+        internal static object GraphicsFromImage(object a)
         {
             return Graphics.FromImage((Image)a);
         }
