@@ -61,7 +61,7 @@ namespace CCWin.Tests
             Hook(capture, WM_LBUTTONDOWN);
             Drag(box, MouseButtons.Left, 100, 100, 300, 250);
 
-            Click(capture, "redoButton");
+            Click(capture, "largeSizeButton");
             ColorBox colors = Paint.Field<ColorBox>(capture, "colorSelector");
             // The palette resource is a blank placeholder: put a swatch colour where the click lands.
             Bitmap palette = new Bitmap(165, 35);
@@ -77,13 +77,13 @@ namespace CCWin.Tests
             Assert.True(colors.Right <= colors.Parent.Width, "the options panel shows the whole colour selector");
 
             List<Bitmap> history = Paint.Field<List<Bitmap>>(capture, "bitmapHistory");
-            Click(capture, "ellipseToggle");
+            Click(capture, "rectangleButton");
             Drag(box, MouseButtons.Left, 120, 120, 180, 160);
             Bitmap drawn = Paint.Field<Bitmap>(capture, "currentBitmap");
             Assert.Equal(pen.ToArgb(), drawn.GetPixel(18, 40).ToArgb());
             Assert.Equal(pen.ToArgb(), drawn.GetPixel(22, 40).ToArgb());
             Assert.Equal(Color.Gray.ToArgb(), drawn.GetPixel(25, 40).ToArgb());
-            foreach (string tool in new[] { "confirmButton", "copyButton", "borderVisible" })
+            foreach (string tool in new[] { "ellipseButton", "arrowButton", "brushButton" })
             {
                 int before = Count(drawn, pen);
                 Click(capture, tool);
@@ -92,9 +92,9 @@ namespace CCWin.Tests
             }
             Assert.Equal(4, history.Count);
 
-            Click(capture, "captionVisible");
+            Click(capture, "textButton");
             Paint.Call(box, "OnMouseDown", Paint.Mouse(MouseButtons.Left, new Point(110, 200)));
-            TextBox text = Paint.Field<TextBox>(capture, "pathTextBox");
+            TextBox text = Paint.Field<TextBox>(capture, "textBox");
             Assert.True(text.Visible);
             text.Text = "截图";
             int withoutText = Count(drawn, pen);
@@ -102,7 +102,7 @@ namespace CCWin.Tests
             Assert.Equal(5, history.Count);
             Assert.True(Count(drawn, pen) > withoutText);
 
-            Click(capture, "flipButton");
+            Click(capture, "undoButton");
             Assert.Equal(4, history.Count);
             Assert.Equal(withoutText, Count(Paint.Field<Bitmap>(capture, "currentBitmap"), pen));
             capture.Close();
@@ -113,12 +113,12 @@ namespace CCWin.Tests
         {
             FrmCapture capture = Select(new FrmCapture(new RtfRichTextBox()));
             Clipboard.Clear();
-            Click(capture, "sizeLabel");
+            Click(capture, "finishButton");
             Assert.True(capture.IsDisposed);
             Assert.True(Clipboard.ContainsImage());
 
             capture = Select(new FrmCapture());
-            Click(capture, "hintButton");
+            Click(capture, "outButton");
             Assert.True(capture.IsDisposed);
             FrmOut result = Application.OpenForms.OfType<FrmOut>().Single();
             Assert.Equal(new Size(200, 150), result.BackgroundImage.Size);

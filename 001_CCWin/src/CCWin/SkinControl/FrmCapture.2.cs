@@ -42,17 +42,17 @@ namespace CCWin.SkinControl
                 // Sizes are checked in order, so if both toggles are selected the later one wins
                 // and the width is 5.
                 int penWidth = 1;
-                if (arrowToggle.IsSelected)
+                if (mediumSizeButton.IsSelected)
                 {
                     penWidth = 3;
                 }
-                if (redoButton.IsSelected)
+                if (largeSizeButton.IsSelected)
                 {
                     penWidth = 5;
                 }
                 Pen pen = new Pen(colorSelector.SelectedColor, penWidth);
                 graphics.SmoothingMode = SmoothingMode.HighQuality;
-                if (ellipseToggle.IsSelected)
+                if (rectangleButton.IsSelected)
                 {
                     // Normalises the corner so a drag up or left still gives a positive width and
                     // height, e.g. start (100,80) to (60,50) gives corner (60,50), size 40x30.
@@ -66,7 +66,7 @@ namespace CCWin.SkinControl
                     graphics.DrawRectangle(pen, left - imageProcessBox.SelectedRectangle.Left, top - imageProcessBox.SelectedRectangle.Top, Math.Abs(e.X - dragStartPoint.X), Math.Abs(e.Y - dragStartPoint.Y));
                     imageProcessBox.Invalidate();
                 }
-                if (confirmButton.IsSelected)
+                if (ellipseButton.IsSelected)
                 {
                     graphics.FillRectangle(Brushes.Transparent, 0, 0, 200, 200);
                     graphics.Clear(Color.Transparent);
@@ -75,7 +75,7 @@ namespace CCWin.SkinControl
                     graphics.DrawEllipse(pen, dragStartPoint.X - imageProcessBox.SelectedRectangle.Left, dragStartPoint.Y - imageProcessBox.SelectedRectangle.Top, e.X - dragStartPoint.X, e.Y - dragStartPoint.Y);
                     imageProcessBox.Invalidate();
                 }
-                if (copyButton.IsSelected)
+                if (arrowButton.IsSelected)
                 {
                     graphics.Clear(Color.Transparent);
                     using (AdjustableArrowCap arrowCap = new AdjustableArrowCap(5f, 5f, true))
@@ -85,7 +85,7 @@ namespace CCWin.SkinControl
                     }
                     imageProcessBox.Invalidate();
                 }
-                if (borderVisible.IsSelected)
+                if (brushButton.IsSelected)
                 {
                     Point lineStart = (Point)((Size)dragStartPoint - (Size)imageProcessBox.SelectedRectangle.Location);
                     pen.LineJoin = LineJoin.Round;
@@ -158,7 +158,7 @@ namespace CCWin.SkinControl
             Cursor.Clip = Rectangle.Empty;
             isDragging = false;
             // A plain click without movement commits nothing, except in freehand mode.
-            if (e.Location != dragStartPoint || borderVisible.IsSelected)
+            if (e.Location != dragStartPoint || brushButton.IsSelected)
             {
                 CaptureFrames();
             }
@@ -184,19 +184,19 @@ namespace CCWin.SkinControl
 
         private void AdjustTextBoxSize(object sender, EventArgs e)
         {
-            Size size = TextRenderer.MeasureText(pathTextBox.Text, pathTextBox.Font);
+            Size size = TextRenderer.MeasureText(textBox.Text, textBox.Font);
             // Empty text measures as zero size; this keeps the box wide enough to click and type
             // into.
-            pathTextBox.Size = size.IsEmpty ? new Size(50, pathTextBox.Font.Height) : size;
+            textBox.Size = size.IsEmpty ? new Size(50, textBox.Font.Height) : size;
         }
 
         private void DrawTextOverlay(object sender, CancelEventArgs e)
         {
-            pathTextBox.Visible = false;
+            textBox.Visible = false;
             // Whitespace-only input is discarded rather than drawn or added to the history.
-            if (string.IsNullOrEmpty(pathTextBox.Text.Trim()))
+            if (string.IsNullOrEmpty(textBox.Text.Trim()))
             {
-                pathTextBox.Text = "";
+                textBox.Text = "";
                 return;
             }
             Graphics graphics = Graphics.FromImage(currentBitmap);
@@ -206,9 +206,9 @@ namespace CCWin.SkinControl
                 SolidBrush brush = new SolidBrush(colorSelector.SelectedColor);
                 // Text is burned into currentBitmap at the text box position, converted to
                 // selection-relative coordinates.
-                graphics.DrawString(pathTextBox.Text, pathTextBox.Font, brush, pathTextBox.Left - imageProcessBox.SelectedRectangle.Left, pathTextBox.Top - imageProcessBox.SelectedRectangle.Top);
+                graphics.DrawString(textBox.Text, textBox.Font, brush, textBox.Left - imageProcessBox.SelectedRectangle.Left, textBox.Top - imageProcessBox.SelectedRectangle.Top);
                 brush.Dispose();
-                pathTextBox.Text = "";
+                textBox.Text = "";
                 CaptureFrames();
                 imageProcessBox.Invalidate();
             }
@@ -224,18 +224,18 @@ namespace CCWin.SkinControl
         private void UpdateTextFont(object sender, EventArgs e)
         {
             int fontSize = 10;
-            if (arrowToggle.IsSelected)
+            if (mediumSizeButton.IsSelected)
             {
                 fontSize = 12;
             }
-            if (redoButton.IsSelected)
+            if (largeSizeButton.IsSelected)
             {
                 fontSize = 14;
             }
             // A new Font is made only when the point size changes.
-            if (pathTextBox.Font.Size != fontSize)
+            if (textBox.Font.Size != fontSize)
             {
-                pathTextBox.Font = new Font(Font.FontFamily, fontSize);
+                textBox.Font = new Font(Font.FontFamily, fontSize);
             }
         }
 

@@ -228,20 +228,20 @@ namespace CCWin.SkinControl
 
         private bool AnyFlagSet()
         {
-            return ellipseToggle.IsSelected
-                || confirmButton.IsSelected
-                || copyButton.IsSelected
-                || borderVisible.IsSelected
-                || captionVisible.IsSelected;
+            return rectangleButton.IsSelected
+                || ellipseButton.IsSelected
+                || arrowButton.IsSelected
+                || brushButton.IsSelected
+                || textButton.IsSelected;
         }
 
         private void ResetFlags()
         {
-            captionVisible.IsSelected = false;
-            borderVisible.IsSelected = false;
-            copyButton.IsSelected = false;
-            confirmButton.IsSelected = false;
-            ellipseToggle.IsSelected = false;
+            textButton.IsSelected = false;
+            brushButton.IsSelected = false;
+            arrowButton.IsSelected = false;
+            ellipseButton.IsSelected = false;
+            rectangleButton.IsSelected = false;
         }
 
         private void CaptureFrames()

@@ -16,129 +16,129 @@ namespace CCWin.SkinControl
         {
             this.components = new System.ComponentModel.Container();
             this.toolPanel = new System.Windows.Forms.Panel();
-            this.thumbnailBox = new System.Windows.Forms.PictureBox();
-            this.previewBox = new System.Windows.Forms.PictureBox();
+            this.rightSeparator = new System.Windows.Forms.PictureBox();
+            this.leftSeparator = new System.Windows.Forms.PictureBox();
             this.optionsPanel = new System.Windows.Forms.Panel();
-            this.pathTextBox = new System.Windows.Forms.TextBox();
+            this.textBox = new System.Windows.Forms.TextBox();
             this.refreshTimer = new System.Windows.Forms.Timer(this.components);
-            this.undoButton = new SkinButton2();
-            this.redoButton = new SkinButton2();
-            this.arrowToggle = new SkinButton2();
+            this.smallSizeButton = new SkinButton2();
+            this.largeSizeButton = new SkinButton2();
+            this.mediumSizeButton = new SkinButton2();
             this.colorSelector = new global::ColorPicker.ColorBox();
-            this.hintButton = new SkinButton2();
-            this.sizeLabel = new SkinButton2();
-            this.zoomButton = new SkinButton2();
-            this.rotateButton = new SkinButton2();
-            this.flipButton = new SkinButton2();
-            this.captionVisible = new SkinButton2();
-            this.borderVisible = new SkinButton2();
-            this.copyButton = new SkinButton2();
-            this.confirmButton = new SkinButton2();
-            this.ellipseToggle = new SkinButton2();
+            this.outButton = new SkinButton2();
+            this.finishButton = new SkinButton2();
+            this.closeButton = new SkinButton2();
+            this.saveButton = new SkinButton2();
+            this.undoButton = new SkinButton2();
+            this.textButton = new SkinButton2();
+            this.brushButton = new SkinButton2();
+            this.arrowButton = new SkinButton2();
+            this.ellipseButton = new SkinButton2();
+            this.rectangleButton = new SkinButton2();
             this.imageProcessBox = new ImageProcessBox();
             this.toolPanel.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.thumbnailBox)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.previewBox)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.rightSeparator)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.leftSeparator)).BeginInit();
             this.optionsPanel.SuspendLayout();
             this.SuspendLayout();
             // 
             // toolPanel
             // 
-            this.toolPanel.Controls.Add(this.hintButton);
-            this.toolPanel.Controls.Add(this.thumbnailBox);
-            this.toolPanel.Controls.Add(this.previewBox);
-            this.toolPanel.Controls.Add(this.sizeLabel);
-            this.toolPanel.Controls.Add(this.zoomButton);
-            this.toolPanel.Controls.Add(this.rotateButton);
-            this.toolPanel.Controls.Add(this.flipButton);
-            this.toolPanel.Controls.Add(this.captionVisible);
-            this.toolPanel.Controls.Add(this.borderVisible);
-            this.toolPanel.Controls.Add(this.copyButton);
-            this.toolPanel.Controls.Add(this.confirmButton);
-            this.toolPanel.Controls.Add(this.ellipseToggle);
+            this.toolPanel.Controls.Add(this.outButton);
+            this.toolPanel.Controls.Add(this.rightSeparator);
+            this.toolPanel.Controls.Add(this.leftSeparator);
+            this.toolPanel.Controls.Add(this.finishButton);
+            this.toolPanel.Controls.Add(this.closeButton);
+            this.toolPanel.Controls.Add(this.saveButton);
+            this.toolPanel.Controls.Add(this.undoButton);
+            this.toolPanel.Controls.Add(this.textButton);
+            this.toolPanel.Controls.Add(this.brushButton);
+            this.toolPanel.Controls.Add(this.arrowButton);
+            this.toolPanel.Controls.Add(this.ellipseButton);
+            this.toolPanel.Controls.Add(this.rectangleButton);
             this.toolPanel.Location = new System.Drawing.Point(12, 83);
             this.toolPanel.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24526);
             this.toolPanel.Size = new System.Drawing.Size(321, 25);
             this.toolPanel.TabIndex = 1;
             // 
-            // thumbnailBox
+            // rightSeparator
             // 
-            SetPictureImage(this.thumbnailBox, GetSeparatorImage());
-            this.thumbnailBox.Location = new System.Drawing.Point(226, 5);
-            this.thumbnailBox.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24542);
-            this.thumbnailBox.Size = new System.Drawing.Size(1, 17);
-            this.thumbnailBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.thumbnailBox.TabIndex = 10;
-            this.thumbnailBox.TabStop = false;
+            SetPictureImage(this.rightSeparator, GetSeparatorImage());
+            this.rightSeparator.Location = new System.Drawing.Point(226, 5);
+            this.rightSeparator.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24542);
+            this.rightSeparator.Size = new System.Drawing.Size(1, 17);
+            this.rightSeparator.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.rightSeparator.TabIndex = 10;
+            this.rightSeparator.TabStop = false;
             // 
-            // previewBox
+            // leftSeparator
             // 
-            SetPictureImage(this.previewBox, GetSeparatorImage());
-            this.previewBox.Location = new System.Drawing.Point(138, 6);
-            this.previewBox.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24568);
-            this.previewBox.Size = new System.Drawing.Size(1, 17);
-            this.previewBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.previewBox.TabIndex = 9;
-            this.previewBox.TabStop = false;
+            SetPictureImage(this.leftSeparator, GetSeparatorImage());
+            this.leftSeparator.Location = new System.Drawing.Point(138, 6);
+            this.leftSeparator.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24568);
+            this.leftSeparator.Size = new System.Drawing.Size(1, 17);
+            this.leftSeparator.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.leftSeparator.TabIndex = 9;
+            this.leftSeparator.TabStop = false;
             // 
             // optionsPanel
             // 
-            this.optionsPanel.Controls.Add(this.undoButton);
-            this.optionsPanel.Controls.Add(this.redoButton);
-            this.optionsPanel.Controls.Add(this.arrowToggle);
+            this.optionsPanel.Controls.Add(this.smallSizeButton);
+            this.optionsPanel.Controls.Add(this.largeSizeButton);
+            this.optionsPanel.Controls.Add(this.mediumSizeButton);
             this.optionsPanel.Controls.Add(this.colorSelector);
             this.optionsPanel.Location = new System.Drawing.Point(12, 114);
             this.optionsPanel.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24594);
             this.optionsPanel.Size = new System.Drawing.Size(250, 32);
             this.optionsPanel.TabIndex = 2;
             // 
-            // pathTextBox
+            // textBox
             // 
-            this.pathTextBox.Location = new System.Drawing.Point(12, 24);
-            this.pathTextBox.Multiline = true;
-            this.pathTextBox.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24610);
-            this.pathTextBox.Size = new System.Drawing.Size(100, 19);
-            this.pathTextBox.TabIndex = 3;
-            AddTextChangedHandler(this.pathTextBox, new System.EventHandler(this.AdjustTextBoxSize));
-            AddResizeHandler(this.pathTextBox, new System.EventHandler(this.UpdateTextFont));
-            this.pathTextBox.Validating += new System.ComponentModel.CancelEventHandler(this.DrawTextOverlay);
+            this.textBox.Location = new System.Drawing.Point(12, 24);
+            this.textBox.Multiline = true;
+            this.textBox.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24610);
+            this.textBox.Size = new System.Drawing.Size(100, 19);
+            this.textBox.TabIndex = 3;
+            AddTextChangedHandler(this.textBox, new System.EventHandler(this.AdjustTextBoxSize));
+            AddResizeHandler(this.textBox, new System.EventHandler(this.UpdateTextFont));
+            this.textBox.Validating += new System.ComponentModel.CancelEventHandler(this.DrawTextOverlay);
             // 
             // refreshTimer
             // 
             this.refreshTimer.Tick += new System.EventHandler(this.UpdateCursorInfo);
             // 
-            // undoButton
+            // smallSizeButton
             // 
-            SetButtonImage(this.undoButton, GetSmallResource());
-            SetButtonSelected(this.undoButton, true);
-            SetIsSelectButton(this.undoButton, true);
-            SetIsSingleSelectedButton(this.undoButton, true);
-            this.undoButton.Location = new System.Drawing.Point(3, 6);
-            this.undoButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24630);
-            this.undoButton.Size = new System.Drawing.Size(21, 21);
-            this.undoButton.TabIndex = 4;
+            SetButtonImage(this.smallSizeButton, GetSmallResource());
+            SetButtonSelected(this.smallSizeButton, true);
+            SetIsSelectButton(this.smallSizeButton, true);
+            SetIsSingleSelectedButton(this.smallSizeButton, true);
+            this.smallSizeButton.Location = new System.Drawing.Point(3, 6);
+            this.smallSizeButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24630);
+            this.smallSizeButton.Size = new System.Drawing.Size(21, 21);
+            this.smallSizeButton.TabIndex = 4;
             // 
-            // redoButton
+            // largeSizeButton
             // 
-            SetButtonImage(this.redoButton, GetLargeResource());
-            SetButtonSelected(this.redoButton, false);
-            SetIsSelectButton(this.redoButton, true);
-            SetIsSingleSelectedButton(this.redoButton, true);
-            this.redoButton.Location = new System.Drawing.Point(57, 6);
-            this.redoButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24656);
-            this.redoButton.Size = new System.Drawing.Size(21, 21);
-            this.redoButton.TabIndex = 3;
+            SetButtonImage(this.largeSizeButton, GetLargeResource());
+            SetButtonSelected(this.largeSizeButton, false);
+            SetIsSelectButton(this.largeSizeButton, true);
+            SetIsSingleSelectedButton(this.largeSizeButton, true);
+            this.largeSizeButton.Location = new System.Drawing.Point(57, 6);
+            this.largeSizeButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24656);
+            this.largeSizeButton.Size = new System.Drawing.Size(21, 21);
+            this.largeSizeButton.TabIndex = 3;
             // 
-            // arrowToggle
+            // mediumSizeButton
             // 
-            SetButtonImage(this.arrowToggle, GetMediumSizeImage());
-            SetButtonSelected(this.arrowToggle, false);
-            SetIsSelectButton(this.arrowToggle, true);
-            SetIsSingleSelectedButton(this.arrowToggle, true);
-            this.arrowToggle.Location = new System.Drawing.Point(30, 6);
-            this.arrowToggle.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24682);
-            this.arrowToggle.Size = new System.Drawing.Size(21, 21);
-            this.arrowToggle.TabIndex = 2;
+            SetButtonImage(this.mediumSizeButton, GetMediumSizeImage());
+            SetButtonSelected(this.mediumSizeButton, false);
+            SetIsSelectButton(this.mediumSizeButton, true);
+            SetIsSingleSelectedButton(this.mediumSizeButton, true);
+            this.mediumSizeButton.Location = new System.Drawing.Point(30, 6);
+            this.mediumSizeButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24682);
+            this.mediumSizeButton.Size = new System.Drawing.Size(21, 21);
+            this.mediumSizeButton.TabIndex = 2;
             // 
             // colorSelector
             // 
@@ -148,120 +148,120 @@ namespace CCWin.SkinControl
             this.colorSelector.TabIndex = 0;
             this.colorSelector.Text = ResourceStrings.ResourceStrings.F5dtRJAvn7(24730);
             // 
-            // hintButton
+            // outButton
             // 
-            SetButtonImage(this.hintButton, GetOutImage());
-            SetButtonSelected(this.hintButton, false);
-            SetIsSelectButton(this.hintButton, false);
-            SetIsSingleSelectedButton(this.hintButton, false);
-            this.hintButton.Location = new System.Drawing.Point(172, 3);
-            this.hintButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24752);
-            this.hintButton.Size = new System.Drawing.Size(21, 21);
-            this.hintButton.TabIndex = 11;
-            this.hintButton.Click += new System.EventHandler(this.ShowResultForm);
+            SetButtonImage(this.outButton, GetOutImage());
+            SetButtonSelected(this.outButton, false);
+            SetIsSelectButton(this.outButton, false);
+            SetIsSingleSelectedButton(this.outButton, false);
+            this.outButton.Location = new System.Drawing.Point(172, 3);
+            this.outButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24752);
+            this.outButton.Size = new System.Drawing.Size(21, 21);
+            this.outButton.TabIndex = 11;
+            this.outButton.Click += new System.EventHandler(this.ShowResultForm);
             // 
-            // sizeLabel
+            // finishButton
             // 
-            SetButtonImage(this.sizeLabel, GetFinishImage());
-            SetButtonSelected(this.sizeLabel, false);
-            SetIsSelectButton(this.sizeLabel, false);
-            SetIsSingleSelectedButton(this.sizeLabel, false);
-            this.sizeLabel.Location = new System.Drawing.Point(260, 3);
-            this.sizeLabel.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24772);
-            this.sizeLabel.Size = new System.Drawing.Size(68, 21);
-            this.sizeLabel.TabIndex = 8;
-            this.sizeLabel.Text = ResourceStrings.ResourceStrings.F5dtRJAvn7(24798);
-            this.sizeLabel.Click += new System.EventHandler(this.UpdateEditor);
+            SetButtonImage(this.finishButton, GetFinishImage());
+            SetButtonSelected(this.finishButton, false);
+            SetIsSelectButton(this.finishButton, false);
+            SetIsSingleSelectedButton(this.finishButton, false);
+            this.finishButton.Location = new System.Drawing.Point(260, 3);
+            this.finishButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24772);
+            this.finishButton.Size = new System.Drawing.Size(68, 21);
+            this.finishButton.TabIndex = 8;
+            this.finishButton.Text = ResourceStrings.ResourceStrings.F5dtRJAvn7(24798);
+            this.finishButton.Click += new System.EventHandler(this.UpdateEditor);
             // 
-            // zoomButton
+            // closeButton
             // 
-            SetButtonImage(this.zoomButton, GetCloseImage());
-            SetButtonSelected(this.zoomButton, false);
-            SetIsSelectButton(this.zoomButton, false);
-            SetIsSingleSelectedButton(this.zoomButton, false);
-            this.zoomButton.Location = new System.Drawing.Point(233, 3);
-            this.zoomButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24816);
-            this.zoomButton.Size = new System.Drawing.Size(21, 21);
-            this.zoomButton.TabIndex = 7;
+            SetButtonImage(this.closeButton, GetCloseImage());
+            SetButtonSelected(this.closeButton, false);
+            SetIsSelectButton(this.closeButton, false);
+            SetIsSingleSelectedButton(this.closeButton, false);
+            this.closeButton.Location = new System.Drawing.Point(233, 3);
+            this.closeButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24816);
+            this.closeButton.Size = new System.Drawing.Size(21, 21);
+            this.closeButton.TabIndex = 7;
             // 
-            // rotateButton
+            // saveButton
             // 
-            SetButtonImage(this.rotateButton, GetSaveImage());
-            SetButtonSelected(this.rotateButton, false);
-            SetIsSelectButton(this.rotateButton, false);
-            SetIsSingleSelectedButton(this.rotateButton, false);
-            this.rotateButton.Location = new System.Drawing.Point(199, 3);
-            this.rotateButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24840);
-            this.rotateButton.Size = new System.Drawing.Size(21, 21);
-            this.rotateButton.TabIndex = 6;
-            this.rotateButton.Click += new System.EventHandler(this.SaveImageClick);
+            SetButtonImage(this.saveButton, GetSaveImage());
+            SetButtonSelected(this.saveButton, false);
+            SetIsSelectButton(this.saveButton, false);
+            SetIsSingleSelectedButton(this.saveButton, false);
+            this.saveButton.Location = new System.Drawing.Point(199, 3);
+            this.saveButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24840);
+            this.saveButton.Size = new System.Drawing.Size(21, 21);
+            this.saveButton.TabIndex = 6;
+            this.saveButton.Click += new System.EventHandler(this.SaveImageClick);
             // 
-            // flipButton
+            // undoButton
             // 
-            SetButtonImage(this.flipButton, GetUndoImage());
-            SetButtonSelected(this.flipButton, false);
-            SetIsSelectButton(this.flipButton, false);
-            SetIsSingleSelectedButton(this.flipButton, false);
-            this.flipButton.Location = new System.Drawing.Point(145, 3);
-            this.flipButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24862);
-            this.flipButton.Size = new System.Drawing.Size(21, 21);
-            this.flipButton.TabIndex = 5;
-            this.flipButton.Click += new System.EventHandler(this.UndoLastCapture);
+            SetButtonImage(this.undoButton, GetUndoImage());
+            SetButtonSelected(this.undoButton, false);
+            SetIsSelectButton(this.undoButton, false);
+            SetIsSingleSelectedButton(this.undoButton, false);
+            this.undoButton.Location = new System.Drawing.Point(145, 3);
+            this.undoButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24862);
+            this.undoButton.Size = new System.Drawing.Size(21, 21);
+            this.undoButton.TabIndex = 5;
+            this.undoButton.Click += new System.EventHandler(this.UndoLastCapture);
             // 
-            // captionVisible
+            // textButton
             // 
-            SetButtonImage(this.captionVisible, GetTextResource());
-            SetButtonSelected(this.captionVisible, false);
-            SetIsSelectButton(this.captionVisible, true);
-            SetIsSingleSelectedButton(this.captionVisible, false);
-            this.captionVisible.Location = new System.Drawing.Point(111, 3);
-            this.captionVisible.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24888);
-            this.captionVisible.Size = new System.Drawing.Size(21, 21);
-            this.captionVisible.TabIndex = 4;
+            SetButtonImage(this.textButton, GetTextResource());
+            SetButtonSelected(this.textButton, false);
+            SetIsSelectButton(this.textButton, true);
+            SetIsSingleSelectedButton(this.textButton, false);
+            this.textButton.Location = new System.Drawing.Point(111, 3);
+            this.textButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24888);
+            this.textButton.Size = new System.Drawing.Size(21, 21);
+            this.textButton.TabIndex = 4;
             // 
-            // borderVisible
+            // brushButton
             // 
-            SetButtonImage(this.borderVisible, GetBrushImage());
-            SetButtonSelected(this.borderVisible, false);
-            SetIsSelectButton(this.borderVisible, true);
-            SetIsSingleSelectedButton(this.borderVisible, false);
-            this.borderVisible.Location = new System.Drawing.Point(84, 3);
-            this.borderVisible.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24910);
-            this.borderVisible.Size = new System.Drawing.Size(21, 21);
-            this.borderVisible.TabIndex = 3;
+            SetButtonImage(this.brushButton, GetBrushImage());
+            SetButtonSelected(this.brushButton, false);
+            SetIsSelectButton(this.brushButton, true);
+            SetIsSingleSelectedButton(this.brushButton, false);
+            this.brushButton.Location = new System.Drawing.Point(84, 3);
+            this.brushButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24910);
+            this.brushButton.Size = new System.Drawing.Size(21, 21);
+            this.brushButton.TabIndex = 3;
             // 
-            // copyButton
+            // arrowButton
             // 
-            SetButtonImage(this.copyButton, GetArrowImage());
-            SetButtonSelected(this.copyButton, false);
-            SetIsSelectButton(this.copyButton, true);
-            SetIsSingleSelectedButton(this.copyButton, false);
-            this.copyButton.Location = new System.Drawing.Point(57, 3);
-            this.copyButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24934);
-            this.copyButton.Size = new System.Drawing.Size(21, 21);
-            this.copyButton.TabIndex = 2;
+            SetButtonImage(this.arrowButton, GetArrowImage());
+            SetButtonSelected(this.arrowButton, false);
+            SetIsSelectButton(this.arrowButton, true);
+            SetIsSingleSelectedButton(this.arrowButton, false);
+            this.arrowButton.Location = new System.Drawing.Point(57, 3);
+            this.arrowButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24934);
+            this.arrowButton.Size = new System.Drawing.Size(21, 21);
+            this.arrowButton.TabIndex = 2;
             // 
-            // confirmButton
+            // ellipseButton
             // 
-            SetButtonImage(this.confirmButton, GetEllipseImage());
-            SetButtonSelected(this.confirmButton, false);
-            SetIsSelectButton(this.confirmButton, true);
-            SetIsSingleSelectedButton(this.confirmButton, false);
-            this.confirmButton.Location = new System.Drawing.Point(30, 3);
-            this.confirmButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24958);
-            this.confirmButton.Size = new System.Drawing.Size(21, 21);
-            this.confirmButton.TabIndex = 1;
+            SetButtonImage(this.ellipseButton, GetEllipseImage());
+            SetButtonSelected(this.ellipseButton, false);
+            SetIsSelectButton(this.ellipseButton, true);
+            SetIsSingleSelectedButton(this.ellipseButton, false);
+            this.ellipseButton.Location = new System.Drawing.Point(30, 3);
+            this.ellipseButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24958);
+            this.ellipseButton.Size = new System.Drawing.Size(21, 21);
+            this.ellipseButton.TabIndex = 1;
             // 
-            // ellipseToggle
+            // rectangleButton
             // 
-            SetButtonImage(this.ellipseToggle, GetRectangleImage());
-            SetButtonSelected(this.ellipseToggle, false);
-            SetIsSelectButton(this.ellipseToggle, true);
-            SetIsSingleSelectedButton(this.ellipseToggle, false);
-            this.ellipseToggle.Location = new System.Drawing.Point(3, 3);
-            this.ellipseToggle.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24986);
-            this.ellipseToggle.Size = new System.Drawing.Size(21, 21);
-            this.ellipseToggle.TabIndex = 0;
+            SetButtonImage(this.rectangleButton, GetRectangleImage());
+            SetButtonSelected(this.rectangleButton, false);
+            SetIsSelectButton(this.rectangleButton, true);
+            SetIsSingleSelectedButton(this.rectangleButton, false);
+            this.rectangleButton.Location = new System.Drawing.Point(3, 3);
+            this.rectangleButton.Name = ResourceStrings.ResourceStrings.F5dtRJAvn7(24986);
+            this.rectangleButton.Size = new System.Drawing.Size(21, 21);
+            this.rectangleButton.TabIndex = 0;
             // 
             // imageProcessBox
             // 
@@ -287,7 +287,7 @@ namespace CCWin.SkinControl
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(363, 247);
-            this.Controls.Add(this.pathTextBox);
+            this.Controls.Add(this.textBox);
             this.Controls.Add(this.optionsPanel);
             this.Controls.Add(this.toolPanel);
             this.Controls.Add(this.imageProcessBox);
@@ -296,8 +296,8 @@ namespace CCWin.SkinControl
             AddLoadHandler(this, new System.EventHandler(this.HandleFormShown));
             this.toolPanel.ResumeLayout(false);
             this.toolPanel.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.thumbnailBox)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.previewBox)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.rightSeparator)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.leftSeparator)).EndInit();
             this.optionsPanel.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -53,7 +53,7 @@ namespace CCWin.SkinControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnColorChangedUpdateText(object a, ColorChangedEventArgs b)
         {
-            SetForeColor(pathTextBox, GetChangedColor(b));
+            SetForeColor(textBox, GetChangedColor(b));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DisableInput()

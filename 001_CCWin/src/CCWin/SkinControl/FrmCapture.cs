@@ -20,26 +20,26 @@ namespace CCWin.SkinControl
         private Bitmap cursorBitmap;
         private IContainer components;
         private Panel toolPanel;
-        private SkinButton2 confirmButton;
-        private SkinButton2 ellipseToggle;
-        private SkinButton2 copyButton;
-        private SkinButton2 borderVisible;
-        private SkinButton2 captionVisible;
-        private SkinButton2 sizeLabel;
-        private SkinButton2 zoomButton;
-        private SkinButton2 rotateButton;
-        private SkinButton2 flipButton;
-        private System.Windows.Forms.PictureBox previewBox;
-        private System.Windows.Forms.PictureBox thumbnailBox;
+        private SkinButton2 ellipseButton;
+        private SkinButton2 rectangleButton;
+        private SkinButton2 arrowButton;
+        private SkinButton2 brushButton;
+        private SkinButton2 textButton;
+        private SkinButton2 finishButton;
+        private SkinButton2 closeButton;
+        private SkinButton2 saveButton;
+        private SkinButton2 undoButton;
+        private System.Windows.Forms.PictureBox leftSeparator;
+        private System.Windows.Forms.PictureBox rightSeparator;
         private ImageProcessBox imageProcessBox;
         private Panel optionsPanel;
         private ColorBox colorSelector;
-        private SkinButton2 undoButton;
-        private SkinButton2 redoButton;
-        private SkinButton2 arrowToggle;
-        private System.Windows.Forms.TextBox pathTextBox;
+        private SkinButton2 smallSizeButton;
+        private SkinButton2 largeSizeButton;
+        private SkinButton2 mediumSizeButton;
+        private System.Windows.Forms.TextBox textBox;
         private System.Windows.Forms.Timer refreshTimer;
-        private SkinButton2 hintButton;
+        private SkinButton2 outButton;
         public FrmCapture()
         {
             this.InitializeComponent();
@@ -147,22 +147,22 @@ namespace CCWin.SkinControl
             this.optionsPanel.Visible = false;
             this.toolPanel.BackColor = Color.White;
             this.optionsPanel.BackColor = Color.White;
-            // The tool panel is sized from sizeLabel, so sizeLabel must stay the right-most and
+            // The tool panel is sized from finishButton, so finishButton must stay the right-most and
             // bottom-most button; 3 px of margin is added.
-            this.toolPanel.Width = this.sizeLabel.Right + 3;
-            this.toolPanel.Height = this.sizeLabel.Bottom + 3;
+            this.toolPanel.Width = this.finishButton.Right + 3;
+            this.toolPanel.Height = this.finishButton.Bottom + 3;
             this.optionsPanel.Height = this.colorSelector.Height;
             this.toolPanel.Paint += this.toolPanel_Paint;
             this.optionsPanel.Paint += this.OnPreviewPanelPaint;
-            this.ellipseToggle.Click += this.UpdateButtonStates;
-            this.confirmButton.Click += this.UpdateButtonStates;
-            this.copyButton.Click += this.UpdateButtonStates;
-            this.borderVisible.Click += this.UpdateButtonStates;
-            this.captionVisible.Click += this.UpdateButtonStates;
-            this.zoomButton.Click += this.OnTimerCloseForm;
-            this.pathTextBox.BorderStyle = BorderStyle.None;
-            this.pathTextBox.Visible = false;
-            this.pathTextBox.BackColor = SystemColors.Window;
+            this.rectangleButton.Click += this.UpdateButtonStates;
+            this.ellipseButton.Click += this.UpdateButtonStates;
+            this.arrowButton.Click += this.UpdateButtonStates;
+            this.brushButton.Click += this.UpdateButtonStates;
+            this.textButton.Click += this.UpdateButtonStates;
+            this.closeButton.Click += this.OnTimerCloseForm;
+            this.textBox.BorderStyle = BorderStyle.None;
+            this.textBox.Visible = false;
+            this.textBox.BackColor = SystemColors.Window;
             this.colorSelector.ColorChanged += new ColorBox.ColorChangedHandler(this.OnColorChangedUpdateText);
         }
         private void HandleFormShown(object sender, EventArgs e)
@@ -242,11 +242,11 @@ namespace CCWin.SkinControl
                 {
                     // In text mode a click places the text box at the click point and consumes the
                     // event, so no drag starts.
-                    if (this.captionVisible.IsSelected)
+                    if (this.textButton.IsSelected)
                     {
-                        this.pathTextBox.Location = e.Location;
-                        this.pathTextBox.Visible = true;
-                        this.pathTextBox.Focus();
+                        this.textBox.Location = e.Location;
+                        this.textBox.Visible = true;
+                        this.textBox.Focus();
                         return;
                     }
                     this.isDragging = true;
