@@ -18,7 +18,7 @@ namespace CCWin.SkinControl
             // drawing.
             dragCurrentPoint = e.Location;
             Rectangle selection = imageProcessBox.SelectedRectangle;
-            if (selection.Contains(e.Location) && AnyFlagSet() && imageProcessBox.IsDrawed)
+            if (selection.Contains(e.Location) && IsAnyToolSelected() && imageProcessBox.IsDrawed)
             {
                 Cursor = Cursors.Cross;
             }
@@ -105,10 +105,10 @@ namespace CCWin.SkinControl
         }
 
         /// <summary>
-        /// Despite the name, this handler ends a drag: it commits the drawn shape as a new frame,
+        /// The mouse-up handler ends a drag: it commits the drawn shape as a new frame,
         /// and on a right click it resets the selection and drawing state.
         /// </summary>
-        private void HandleMouseDown(object sender, MouseEventArgs e)
+        private void ImageProcessBoxMouseUp(object sender, MouseEventArgs e)
         {
             if (IsDisposed)
             {
@@ -126,7 +126,7 @@ namespace CCWin.SkinControl
                 currentBitmap = null;
                 cursorBitmap?.Dispose();
                 cursorBitmap = null;
-                ResetFlags();
+                ClearToolSelection();
                 toolPanel.Visible = false;
                 optionsPanel.Visible = false;
             }
@@ -160,7 +160,7 @@ namespace CCWin.SkinControl
             // A plain click without movement commits nothing, except in freehand mode.
             if (e.Location != dragStartPoint || brushButton.IsSelected)
             {
-                CaptureFrames();
+                AddHistoryFrame();
             }
         }
 
@@ -209,7 +209,7 @@ namespace CCWin.SkinControl
                 graphics.DrawString(textBox.Text, textBox.Font, brush, textBox.Left - imageProcessBox.SelectedRectangle.Left, textBox.Top - imageProcessBox.SelectedRectangle.Top);
                 brush.Dispose();
                 textBox.Text = "";
-                CaptureFrames();
+                AddHistoryFrame();
                 imageProcessBox.Invalidate();
             }
             finally
@@ -279,7 +279,7 @@ namespace CCWin.SkinControl
             }
             imageProcessBox.Invalidate();
             // Reset is allowed only when no frames remain and no tool is selected.
-            imageProcessBox.CanReset = bitmapHistory.Count == 0 && !AnyFlagSet();
+            imageProcessBox.CanReset = bitmapHistory.Count == 0 && !IsAnyToolSelected();
         }
     }
 }

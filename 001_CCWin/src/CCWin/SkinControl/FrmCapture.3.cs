@@ -226,7 +226,7 @@ namespace CCWin.SkinControl
             optionsPanel.Top = imageProcessBox.SelectedRectangle.Top > top ? top - optionsHeight : toolPanel.Bottom + 2;
         }
 
-        private bool AnyFlagSet()
+        private bool IsAnyToolSelected()
         {
             return rectangleButton.IsSelected
                 || ellipseButton.IsSelected
@@ -235,7 +235,7 @@ namespace CCWin.SkinControl
                 || textButton.IsSelected;
         }
 
-        private void ResetFlags()
+        private void ClearToolSelection()
         {
             textButton.IsSelected = false;
             brushButton.IsSelected = false;
@@ -244,7 +244,7 @@ namespace CCWin.SkinControl
             rectangleButton.IsSelected = false;
         }
 
-        private void CaptureFrames()
+        private void AddHistoryFrame()
         {
             if (Disposing)
             {

@@ -280,7 +280,7 @@ namespace CCWin.SkinControl
             AddDoubleClickHandler(this.imageProcessBox, new System.EventHandler(this.RefreshEditor));
             AddMouseDownHandler(this.imageProcessBox, new System.Windows.Forms.MouseEventHandler(this.ImageProcessBoxMouseDown));
             AddMouseMoveHandler(this.imageProcessBox, new System.Windows.Forms.MouseEventHandler(this.DrawShapePreview));
-            AddMouseUpHandler(this.imageProcessBox, new System.Windows.Forms.MouseEventHandler(this.HandleMouseDown));
+            AddMouseUpHandler(this.imageProcessBox, new System.Windows.Forms.MouseEventHandler(this.ImageProcessBoxMouseUp));
             // 
             // FrmCapture
             // 

@@ -14,44 +14,44 @@ namespace CCWin.SkinControl
     public partial class FrmCapture : Form
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleFormClosing(object a, FormClosingEventArgs b)
+        private void FrmCaptureFormClosing(object a, FormClosingEventArgs b)
         {
             UnloadMouseHook(mouseHook);
             DisposeImages();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ResetCursorOnMouseLeave(object a, EventArgs b)
+        private void ImageProcessBoxDoubleClick(object a, EventArgs b)
         {
             SetCursor(this, GetDefaultCursor());
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleFormClosingRepeat(object a, FormClosingEventArgs b)
+        private void FrmCaptureFormClosingToEditor(object a, FormClosingEventArgs b)
         {
             UnloadMouseHook(mouseHook);
             DisposeImages();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnClickResetCursor(object a, EventArgs b)
+        private void ImageProcessBoxDoubleClickToEditor(object a, EventArgs b)
         {
             SetCursor(this, GetDefaultCursor());
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void toolPanel_Paint(object a, PaintEventArgs b)
+        private void ToolPanelPaint(object a, PaintEventArgs b)
         {
             DrawRectangleOn(GetPaintGraphics(b), GetSteelBluePen(), 0, 0, GetControlWidth(toolPanel) - 1, GetHeight(toolPanel) - 1);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnPreviewPanelPaint(object a, PaintEventArgs b)
+        private void OptionsPanelPaint(object a, PaintEventArgs b)
         {
             DrawRectangleOn(GetPaintGraphics(b), GetSteelBluePen(), 0, 0, GetControlWidth(optionsPanel) - 1, GetHeight(optionsPanel) - 1);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnTimerCloseForm(object a, EventArgs b)
+        private void CloseButtonClick(object a, EventArgs b)
         {
             CloseForm(this);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnColorChangedUpdateText(object a, ColorChangedEventArgs b)
+        private void ColorSelectorColorChanged(object a, ColorChangedEventArgs b)
         {
             SetForeColor(textBox, GetChangedColor(b));
         }

@@ -50,8 +50,8 @@ namespace CCWin.SkinControl
             base.TopMost = true;
             base.ShowInTaskbar = false;
             this.mouseHook = new MouseHook();
-            base.FormClosing += this.HandleFormClosing;
-            this.imageProcessBox.DoubleClick += this.ResetCursorOnMouseLeave;
+            base.FormClosing += this.FrmCaptureFormClosing;
+            this.imageProcessBox.DoubleClick += this.ImageProcessBoxDoubleClick;
             this.bitmapHistory = new System.Collections.Generic.List<Bitmap>();
         }
         /// <summary>
@@ -69,8 +69,8 @@ namespace CCWin.SkinControl
             base.TopMost = true;
             base.ShowInTaskbar = false;
             this.mouseHook = new MouseHook();
-            base.FormClosing += this.HandleFormClosingRepeat;
-            this.imageProcessBox.DoubleClick += this.OnClickResetCursor;
+            base.FormClosing += this.FrmCaptureFormClosingToEditor;
+            this.imageProcessBox.DoubleClick += this.ImageProcessBoxDoubleClickToEditor;
             this.bitmapHistory = new System.Collections.Generic.List<Bitmap>();
         }
         private void DisposeImages()
@@ -152,18 +152,18 @@ namespace CCWin.SkinControl
             this.toolPanel.Width = this.finishButton.Right + 3;
             this.toolPanel.Height = this.finishButton.Bottom + 3;
             this.optionsPanel.Height = this.colorSelector.Height;
-            this.toolPanel.Paint += this.toolPanel_Paint;
-            this.optionsPanel.Paint += this.OnPreviewPanelPaint;
+            this.toolPanel.Paint += this.ToolPanelPaint;
+            this.optionsPanel.Paint += this.OptionsPanelPaint;
             this.rectangleButton.Click += this.UpdateButtonStates;
             this.ellipseButton.Click += this.UpdateButtonStates;
             this.arrowButton.Click += this.UpdateButtonStates;
             this.brushButton.Click += this.UpdateButtonStates;
             this.textButton.Click += this.UpdateButtonStates;
-            this.closeButton.Click += this.OnTimerCloseForm;
+            this.closeButton.Click += this.CloseButtonClick;
             this.textBox.BorderStyle = BorderStyle.None;
             this.textBox.Visible = false;
             this.textBox.BackColor = SystemColors.Window;
-            this.colorSelector.ColorChanged += new ColorBox.ColorChangedHandler(this.OnColorChangedUpdateText);
+            this.colorSelector.ColorChanged += new ColorBox.ColorChangedHandler(this.ColorSelectorColorChanged);
         }
         private void HandleFormShown(object sender, EventArgs e)
         {
@@ -234,8 +234,8 @@ namespace CCWin.SkinControl
                 this.toolPanel.Visible = false;
             }
             // Drawing only starts with the left button, inside an existing selection, and while
-            // some tool flag is set.
-            if (e.Button == MouseButtons.Left && this.imageProcessBox.IsDrawed && this.AnyFlagSet())
+            // some tool is selected.
+            if (e.Button == MouseButtons.Left && this.imageProcessBox.IsDrawed && this.IsAnyToolSelected())
             {
                 Rectangle selected = this.imageProcessBox.SelectedRectangle;
                 if (selected.Contains(e.Location))
