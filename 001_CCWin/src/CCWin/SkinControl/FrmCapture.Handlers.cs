@@ -14,46 +14,46 @@ namespace CCWin.SkinControl
     public partial class FrmCapture : Form
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void FrmCaptureFormClosing(object a, FormClosingEventArgs b)
+        private void FrmCaptureFormClosing(object sender, FormClosingEventArgs e)
         {
             UnloadMouseHook(mouseHook);
             DisposeImages();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ImageProcessBoxDoubleClick(object a, EventArgs b)
+        private void ImageProcessBoxDoubleClick(object sender, EventArgs e)
         {
             SetCursor(this, GetDefaultCursor());
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void FrmCaptureFormClosingToEditor(object a, FormClosingEventArgs b)
+        private void FrmCaptureFormClosingToEditor(object sender, FormClosingEventArgs e)
         {
             UnloadMouseHook(mouseHook);
             DisposeImages();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ImageProcessBoxDoubleClickToEditor(object a, EventArgs b)
+        private void ImageProcessBoxDoubleClickToEditor(object sender, EventArgs e)
         {
             SetCursor(this, GetDefaultCursor());
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ToolPanelPaint(object a, PaintEventArgs b)
+        private void ToolPanelPaint(object sender, PaintEventArgs e)
         {
-            DrawRectangleOn(GetPaintGraphics(b), GetSteelBluePen(), 0, 0, GetControlWidth(toolPanel) - 1, GetHeight(toolPanel) - 1);
+            DrawRectangleOn(GetPaintGraphics(e), GetSteelBluePen(), 0, 0, GetControlWidth(toolPanel) - 1, GetHeight(toolPanel) - 1);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OptionsPanelPaint(object a, PaintEventArgs b)
+        private void OptionsPanelPaint(object sender, PaintEventArgs e)
         {
-            DrawRectangleOn(GetPaintGraphics(b), GetSteelBluePen(), 0, 0, GetControlWidth(optionsPanel) - 1, GetHeight(optionsPanel) - 1);
+            DrawRectangleOn(GetPaintGraphics(e), GetSteelBluePen(), 0, 0, GetControlWidth(optionsPanel) - 1, GetHeight(optionsPanel) - 1);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void CloseButtonClick(object a, EventArgs b)
+        private void CloseButtonClick(object sender, EventArgs e)
         {
             CloseForm(this);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ColorSelectorColorChanged(object a, ColorChangedEventArgs b)
+        private void ColorSelectorColorChanged(object sender, ColorChangedEventArgs e)
         {
-            SetForeColor(textBox, GetChangedColor(b));
+            SetForeColor(textBox, GetChangedColor(e));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DisableInput()
