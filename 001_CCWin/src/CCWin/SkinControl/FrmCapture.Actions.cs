@@ -39,7 +39,7 @@ namespace CCWin.SkinControl
             }
         }
 
-        private void UpdateEditor(object sender, EventArgs e)
+        private void FinishButtonClick(object sender, EventArgs e)
         {
             Clipboard.SetImage(currentBitmap.Clone() as Bitmap);
             if (richEditor != null)
@@ -57,7 +57,7 @@ namespace CCWin.SkinControl
             Close();
         }
 
-        private void RefreshEditor(object sender, EventArgs e)
+        private void FinishOnDoubleClick(object sender, EventArgs e)
         {
             Clipboard.SetImage(currentBitmap.Clone() as Bitmap);
             if (richEditor != null)

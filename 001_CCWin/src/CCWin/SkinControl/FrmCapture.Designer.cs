@@ -171,7 +171,7 @@ namespace CCWin.SkinControl
             this.finishButton.Size = new System.Drawing.Size(68, 21);
             this.finishButton.TabIndex = 8;
             this.finishButton.Text = ResourceStrings.ResourceStrings.F5dtRJAvn7(24798);
-            this.finishButton.Click += new System.EventHandler(this.UpdateEditor);
+            this.finishButton.Click += new System.EventHandler(this.FinishButtonClick);
             // 
             // closeButton
             // 
@@ -277,7 +277,7 @@ namespace CCWin.SkinControl
             this.imageProcessBox.TabIndex = 0;
             this.imageProcessBox.Text = ResourceStrings.ResourceStrings.F5dtRJAvn7(25044);
             this.imageProcessBox.Paint += new System.Windows.Forms.PaintEventHandler(this.DrawLayers);
-            AddDoubleClickHandler(this.imageProcessBox, new System.EventHandler(this.RefreshEditor));
+            AddDoubleClickHandler(this.imageProcessBox, new System.EventHandler(this.FinishOnDoubleClick));
             AddMouseDownHandler(this.imageProcessBox, new System.Windows.Forms.MouseEventHandler(this.ImageProcessBoxMouseDown));
             AddMouseMoveHandler(this.imageProcessBox, new System.Windows.Forms.MouseEventHandler(this.DrawShapePreview));
             AddMouseUpHandler(this.imageProcessBox, new System.Windows.Forms.MouseEventHandler(this.ImageProcessBoxMouseUp));
