@@ -139,9 +139,9 @@ namespace CCWin.SkinControl
             ((List<Bitmap>)a).Clear();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void DisposeImageProcessBox(object a)
+        internal static void DisposeImageProcessBox(object box)
         {
-            ((ImageProcessBox)a).Dispose();
+            ((ImageProcessBox)box).Dispose();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void CollectGarbage()
@@ -149,54 +149,54 @@ namespace CCWin.SkinControl
             GC.Collect();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool GetShowSplitInfo(object a)
+        internal static bool GetShowSplitInfo(object box)
         {
-            return ((ImageProcessBox)a).ShowSplitInfo;
+            return ((ImageProcessBox)box).ShowSplitInfo;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetShowSplitInfo(object a, bool b)
+        internal static void SetShowSplitInfo(object box, bool value)
         {
-            ((ImageProcessBox)a).ShowSplitInfo = b;
+            ((ImageProcessBox)box).ShowSplitInfo = value;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Color GetDotColor(object a)
+        internal static Color GetDotColor(object box)
         {
-            return ((ImageProcessBox)a).DotColor;
+            return ((ImageProcessBox)box).DotColor;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetDotColor(object a, Color b)
+        internal static void SetDotColor(object box, Color value)
         {
-            ((ImageProcessBox)a).DotColor = b;
+            ((ImageProcessBox)box).DotColor = value;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Color GetLineColor(object a)
+        internal static Color GetLineColor(object box)
         {
-            return ((ImageProcessBox)a).LineColor;
+            return ((ImageProcessBox)box).LineColor;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetLineColor(object a, Color b)
+        internal static void SetLineColor(object box, Color value)
         {
-            ((ImageProcessBox)a).LineColor = b;
+            ((ImageProcessBox)box).LineColor = value;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Size GetMagnifySize(object a)
+        internal static Size GetMagnifySize(object box)
         {
-            return ((ImageProcessBox)a).MagnifySize;
+            return ((ImageProcessBox)box).MagnifySize;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetMagnifySize(object a, Size b)
+        internal static void SetMagnifySize(object box, Size value)
         {
-            ((ImageProcessBox)a).MagnifySize = b;
+            ((ImageProcessBox)box).MagnifySize = value;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetMagnifyTimes(object a)
+        internal static int GetMagnifyTimes(object box)
         {
-            return ((ImageProcessBox)a).MagnifyTimes;
+            return ((ImageProcessBox)box).MagnifyTimes;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetMagnifyTimes(object a, int b)
+        internal static void SetMagnifyTimes(object box, int value)
         {
-            ((ImageProcessBox)a).MagnifyTimes = b;
+            ((ImageProcessBox)box).MagnifyTimes = value;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetVisible(object a, bool b)
@@ -269,14 +269,14 @@ namespace CCWin.SkinControl
             ((ColorBox)a).ColorChanged += (ColorBox.ColorChangedHandler)b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetScreenBitmap(bool a, bool b)
+        internal static object GetScreenBitmap(bool captureCursor, bool fromClipboard)
         {
-            return CaptureScreenBitmap(a, b);
+            return CaptureScreenBitmap(captureCursor, fromClipboard);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetBaseImage(object a, object b)
+        internal static void SetBaseImage(object box, object image)
         {
-            ((ImageProcessBox)a).BaseImage = (Image)b;
+            ((ImageProcessBox)box).BaseImage = (Image)image;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool InstallMouseHook(object a)
@@ -289,9 +289,9 @@ namespace CCWin.SkinControl
             ((MouseHook)a).MHookEvent += (MouseHook.MHookEventHandler)b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetIsDrawOperationDot(object a, bool b)
+        internal static void SetIsDrawOperationDot(object box, bool value)
         {
-            ((ImageProcessBox)a).IsDrawOperationDot = b;
+            ((ImageProcessBox)box).IsDrawOperationDot = value;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object BeginInvokeOnControl(object a, object b)
@@ -319,9 +319,9 @@ namespace CCWin.SkinControl
             return Control.MousePosition;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetInfoPoint(object a, int b, int c)
+        internal static void SetInfoPoint(object box, int x, int y)
         {
-            ((ImageProcessBox)a).SetInfoPoint(b, c);
+            ((ImageProcessBox)box).SetInfoPoint(x, y);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static ButtonStatus GetMButton(object a)
@@ -334,14 +334,14 @@ namespace CCWin.SkinControl
             ((Control)a).Enabled = b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool GetIsDrawed(object a)
+        internal static bool GetIsDrawed(object box)
         {
-            return ((ImageProcessBox)a).IsDrawed;
+            return ((ImageProcessBox)box).IsDrawed;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsButtonSelected(object a)
+        internal static bool IsButtonSelected(object button)
         {
-            return ((SkinButton2)a).IsSelected;
+            return ((SkinButton2)button).IsSelected;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool GetVisible(object a)
@@ -349,9 +349,9 @@ namespace CCWin.SkinControl
             return ((Control)a).Visible;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetCanReset(object a, bool b)
+        internal static void SetCanReset(object box, bool value)
         {
-            ((ImageProcessBox)a).CanReset = b;
+            ((ImageProcessBox)box).CanReset = value;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetBitmapCount(object a)
@@ -384,9 +384,9 @@ namespace CCWin.SkinControl
             return ((MouseEventArgs)a).Button;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Rectangle GetSelectedRectangle(object a)
+        internal static Rectangle GetSelectedRectangle(object box)
         {
-            return ((ImageProcessBox)a).SelectedRectangle;
+            return ((ImageProcessBox)box).SelectedRectangle;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Point GetMouseLocation(object a)
@@ -419,14 +419,14 @@ namespace CCWin.SkinControl
             ((Control)a).Cursor = (Cursor)b;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool GetIsMoving(object a)
+        internal static bool GetIsMoving(object box)
         {
-            return ((ImageProcessBox)a).IsMoving;
+            return ((ImageProcessBox)box).IsMoving;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GraphicsFromImage(object a)
+        internal static object GraphicsFromImage(object image)
         {
-            return Graphics.FromImage((Image)a);
+            return Graphics.FromImage((Image)image);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Color GetSelectedColor(object a)

@@ -40,15 +40,15 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ClearDraw(object a)
+        internal static void ClearDraw(object box)
         {
-            ((ImageProcessBox)a).ClearDraw();
+            ((ImageProcessBox)box).ClearDraw();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResultBmp(object a)
+        internal static object GetResultBmp(object box)
         {
-            return ((ImageProcessBox)a).GetResultBmp();
+            return ((ImageProcessBox)box).GetResultBmp();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -491,9 +491,9 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetIsSingleSelectedButton(object a, bool b)
+        internal static void SetIsSingleSelectedButton(object button, bool value)
         {
-            ((SkinButton2)a).SetIsSingleSelectedButton(b);
+            ((SkinButton2)button).SetIsSingleSelectedButton(value);
         }
 
         /// <summary>
@@ -672,21 +672,21 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetButtonImage(object a, object b)
+        internal static void SetButtonImage(object button, object image)
         {
-            ((SkinButton2)a).SetImage((Image)b);
+            ((SkinButton2)button).SetImage((Image)image);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetButtonSelected(object a, bool b)
+        internal static void SetButtonSelected(object button, bool value)
         {
-            ((SkinButton2)a).IsSelected = b;
+            ((SkinButton2)button).IsSelected = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetIsSelectButton(object a, bool b)
+        internal static void SetIsSelectButton(object button, bool value)
         {
-            ((SkinButton2)a).SetIsSelectButton(b);
+            ((SkinButton2)button).SetIsSelectButton(value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
