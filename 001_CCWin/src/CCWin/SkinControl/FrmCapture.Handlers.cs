@@ -464,9 +464,9 @@ namespace CCWin.SkinControl
             return Math.Abs(a);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void DrawRectangleOn(object a, object b, int c, int e, int g, int m)
+        internal static void DrawRectangleOn(object graphics, object pen, int x, int y, int width, int height)
         {
-            ((Graphics)a).DrawRectangle((Pen)b, c, e, g, m);
+            ((Graphics)graphics).DrawRectangle((Pen)pen, x, y, width, height);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void InvalidateControl(object a)
@@ -479,14 +479,14 @@ namespace CCWin.SkinControl
             return Pens.Red;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void DrawLineOn(object a, object b, int c, int e, int g, int m)
+        internal static void DrawLineOn(object graphics, object pen, int x1, int y1, int x2, int y2)
         {
-            ((Graphics)a).DrawLine((Pen)b, c, e, g, m);
+            ((Graphics)graphics).DrawLine((Pen)pen, x1, y1, x2, y2);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void DrawEllipseOn(object a, object b, int c, int e, int g, int m)
+        internal static void DrawEllipseOn(object graphics, object pen, int x, int y, int width, int height)
         {
-            ((Graphics)a).DrawEllipse((Pen)b, c, e, g, m);
+            ((Graphics)graphics).DrawEllipse((Pen)pen, x, y, width, height);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetCustomEndCap(object a, object b)
@@ -509,9 +509,9 @@ namespace CCWin.SkinControl
             return (Point)a;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void DrawLineBetween(object a, object b, Point c, Point e)
+        internal static void DrawLineBetween(object graphics, object pen, Point start, Point end)
         {
-            ((Graphics)a).DrawLine((Pen)b, c, e);
+            ((Graphics)graphics).DrawLine((Pen)pen, start, end);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetLineJoin(object a, LineJoin b)

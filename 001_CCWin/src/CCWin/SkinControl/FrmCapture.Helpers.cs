@@ -96,9 +96,9 @@ namespace CCWin.SkinControl
         /// pixel count.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void DrawImageAtPoint(object a, object b, Point c)
+        internal static void DrawImageAtPoint(object graphics, object image, Point point)
         {
-            ((Graphics)a).DrawImage((Image)b, c);
+            ((Graphics)graphics).DrawImage((Image)image, point);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -172,9 +172,9 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void DrawStringAt(object a, object b, object c, object e, float g, float m)
+        internal static void DrawStringAt(object graphics, object text, object font, object brush, float x, float y)
         {
-            ((Graphics)a).DrawString((String) b, (Font) c, (Brush) e, g, m);
+            ((Graphics)graphics).DrawString((String) text, (Font) font, (Brush) brush, x, y);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -272,9 +272,9 @@ namespace CCWin.SkinControl
         /// a new bitmap the caller must dispose.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object CloneBitmapRegion(object a, Rectangle b, PixelFormat c)
+        internal static object CloneBitmapRegion(object bitmap, Rectangle rect, PixelFormat format)
         {
-            return ((Bitmap)a).Clone(b, c);
+            return ((Bitmap)bitmap).Clone(rect, format);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -297,9 +297,9 @@ namespace CCWin.SkinControl
         /// GDI+.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SaveImageAs(object a, object b, object c)
+        internal static void SaveImageAs(object image, object fileName, object format)
         {
-            ((Image)a).Save((String) b, (ImageFormat) c);
+            ((Image)image).Save((String) fileName, (ImageFormat) format);
         }
 
         /// <summary>
@@ -373,14 +373,15 @@ namespace CCWin.SkinControl
         }
 
         /// <summary>
-        /// The source corner comes first, then the destination: with b=100, c=50, e=0, g=0 and m of
-        /// 200x150, the screen area from (100,50) to (300,200) lands at the top-left of the target.
+        /// The source corner comes first, then the destination: with sourceX=100, sourceY=50,
+        /// destinationX=0, destinationY=0 and size of 200x150, the screen area from (100,50) to
+        /// (300,200) lands at the top-left of the target.
         /// Screen coordinates may be negative on a monitor left of or above the primary one.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void CopyScreenRegion(object a, int b, int c, int e, int g, Size m)
+        internal static void CopyScreenRegion(object graphics, int sourceX, int sourceY, int destinationX, int destinationY, Size size)
         {
-            ((Graphics)a).CopyFromScreen(b, c, e, g, m);
+            ((Graphics)graphics).CopyFromScreen(sourceX, sourceY, destinationX, destinationY, size);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -391,29 +392,29 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Color MakeColorFromArgb(int a, int b, int c, int e)
+        internal static Color MakeColorFromArgb(int alpha, int red, int green, int blue)
         {
             // Argument order is alpha, red, green, blue, each 0 to 255 or ArgumentException: (128,
             // 0, 0, 0) is half-transparent black.
-            return Color.FromArgb(a, b, c, e);
+            return Color.FromArgb(alpha, red, green, blue);
         }
 
         /// <summary>
         /// The last two arguments are width and height, not right and bottom edges.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void FillRect(object a, object b, int c, int e, int g, int m)
+        internal static void FillRect(object graphics, object brush, int x, int y, int width, int height)
         {
-            ((Graphics)a).FillRectangle((Brush) b, c, e, g, m);
+            ((Graphics)graphics).FillRectangle((Brush) brush, x, y, width, height);
         }
 
         /// <summary>
         /// Scales the whole image into the given width and height.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void DrawImageRect(object a, object b, int c, int e, int g, int m)
+        internal static void DrawImageRect(object graphics, object image, int x, int y, int width, int height)
         {
-            ((Graphics)a).DrawImage((Image)b, c, e, g, m);
+            ((Graphics)graphics).DrawImage((Image)image, x, y, width, height);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -455,9 +456,9 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void DrawCursor(object a, object b, Rectangle c)
+        internal static void DrawCursor(object cursor, object graphics, Rectangle rect)
         {
-            ((Cursor) a).Draw((Graphics)b, c);
+            ((Cursor) cursor).Draw((Graphics)graphics, rect);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -502,9 +503,9 @@ namespace CCWin.SkinControl
         /// width and height instead.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void DrawImageAtXY(object a, object b, int c, int e)
+        internal static void DrawImageAtXY(object graphics, object image, int x, int y)
         {
-            ((Graphics)a).DrawImage((Image)b, c, e);
+            ((Graphics)graphics).DrawImage((Image)image, x, y);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -515,11 +516,11 @@ namespace CCWin.SkinControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ReplaceText(object a, object b, object c)
+        internal static object ReplaceText(object text, object oldValue, object newValue)
         {
             // Replaces every occurrence. A null search string throws ArgumentNullException and an
             // empty one ArgumentException; a null replacement removes the matches.
-            return ((String) a).Replace((String) b, (String) c);
+            return ((String) text).Replace((String) oldValue, (String) newValue);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
