@@ -259,8 +259,7 @@ namespace CCWin.SkinControl
             }
             // A clone is stored so later drawing on currentBitmap leaves earlier history entries
             // unchanged.
-            Bitmap snapshot = currentBitmap.Clone() as Bitmap;
-            bitmapHistory.Add(snapshot);
+            bitmapHistory.Add(currentBitmap.Clone() as Bitmap);
         }
 
         private string BuildTimestamp()

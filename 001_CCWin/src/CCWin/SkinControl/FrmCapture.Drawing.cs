@@ -17,8 +17,7 @@ namespace CCWin.SkinControl
             // The arrow preview reads this field rather than e.Location, so it must be set before
             // drawing.
             dragCurrentPoint = e.Location;
-            Rectangle selection = imageProcessBox.SelectedRectangle;
-            if (selection.Contains(e.Location) && IsAnyToolSelected() && imageProcessBox.IsDrawed)
+            if (imageProcessBox.SelectedRectangle.Contains(e.Location) && IsAnyToolSelected() && imageProcessBox.IsDrawed)
             {
                 Cursor = Cursors.Cross;
             }

@@ -237,8 +237,7 @@ namespace CCWin.SkinControl
             // some tool is selected.
             if (e.Button == MouseButtons.Left && this.imageProcessBox.IsDrawed && this.IsAnyToolSelected())
             {
-                Rectangle selected = this.imageProcessBox.SelectedRectangle;
-                if (selected.Contains(e.Location))
+                if (this.imageProcessBox.SelectedRectangle.Contains(e.Location))
                 {
                     // In text mode a click places the text box at the click point and consumes the
                     // event, so no drag starts.
