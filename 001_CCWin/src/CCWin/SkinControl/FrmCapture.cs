@@ -1,6 +1,4 @@
 using ColorPicker;
-using oPnpM6uX0wdToJiBtXo;
-using peF5b9u8FSgJwnvbRL8;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -22,26 +20,26 @@ namespace CCWin.SkinControl
         private Bitmap cursorBitmap;
         private IContainer components;
         private Panel toolPanel;
-        private SkinButton2 confirmButton;
-        private SkinButton2 ellipseToggle;
-        private SkinButton2 copyButton;
-        private SkinButton2 borderVisible;
-        private SkinButton2 captionVisible;
-        private SkinButton2 sizeLabel;
-        private SkinButton2 zoomButton;
-        private SkinButton2 rotateButton;
-        private SkinButton2 flipButton;
-        private System.Windows.Forms.PictureBox previewBox;
-        private System.Windows.Forms.PictureBox thumbnailBox;
+        private SkinButton2 ellipseButton;
+        private SkinButton2 rectangleButton;
+        private SkinButton2 arrowButton;
+        private SkinButton2 brushButton;
+        private SkinButton2 textButton;
+        private SkinButton2 finishButton;
+        private SkinButton2 closeButton;
+        private SkinButton2 saveButton;
+        private SkinButton2 undoButton;
+        private System.Windows.Forms.PictureBox leftSeparator;
+        private System.Windows.Forms.PictureBox rightSeparator;
         private ImageProcessBox imageProcessBox;
         private Panel optionsPanel;
         private ColorBox colorSelector;
-        private SkinButton2 undoButton;
-        private SkinButton2 redoButton;
-        private SkinButton2 arrowToggle;
-        private System.Windows.Forms.TextBox pathTextBox;
+        private SkinButton2 smallSizeButton;
+        private SkinButton2 largeSizeButton;
+        private SkinButton2 mediumSizeButton;
+        private System.Windows.Forms.TextBox textBox;
         private System.Windows.Forms.Timer refreshTimer;
-        private SkinButton2 hintButton;
+        private SkinButton2 outButton;
         public FrmCapture()
         {
             this.InitializeComponent();
@@ -52,8 +50,8 @@ namespace CCWin.SkinControl
             base.TopMost = true;
             base.ShowInTaskbar = false;
             this.mouseHook = new MouseHook();
-            base.FormClosing += this.HandleFormClosing;
-            this.imageProcessBox.DoubleClick += this.ResetCursorOnMouseLeave;
+            base.FormClosing += this.FrmCaptureFormClosing;
+            this.imageProcessBox.DoubleClick += this.ImageProcessBoxDoubleClick;
             this.bitmapHistory = new System.Collections.Generic.List<Bitmap>();
         }
         /// <summary>
@@ -71,8 +69,8 @@ namespace CCWin.SkinControl
             base.TopMost = true;
             base.ShowInTaskbar = false;
             this.mouseHook = new MouseHook();
-            base.FormClosing += this.HandleFormClosingRepeat;
-            this.imageProcessBox.DoubleClick += this.OnClickResetCursor;
+            base.FormClosing += this.FrmCaptureFormClosingToEditor;
+            this.imageProcessBox.DoubleClick += this.ImageProcessBoxDoubleClickToEditor;
             this.bitmapHistory = new System.Collections.Generic.List<Bitmap>();
         }
         private void DisposeImages()
@@ -149,23 +147,23 @@ namespace CCWin.SkinControl
             this.optionsPanel.Visible = false;
             this.toolPanel.BackColor = Color.White;
             this.optionsPanel.BackColor = Color.White;
-            // The tool panel is sized from sizeLabel, so sizeLabel must stay the right-most and
+            // The tool panel is sized from finishButton, so finishButton must stay the right-most and
             // bottom-most button; 3 px of margin is added.
-            this.toolPanel.Width = this.sizeLabel.Right + 3;
-            this.toolPanel.Height = this.sizeLabel.Bottom + 3;
+            this.toolPanel.Width = this.finishButton.Right + 3;
+            this.toolPanel.Height = this.finishButton.Bottom + 3;
             this.optionsPanel.Height = this.colorSelector.Height;
-            this.toolPanel.Paint += this.toolPanel_Paint;
-            this.optionsPanel.Paint += this.OnPreviewPanelPaint;
-            this.ellipseToggle.Click += this.UpdateButtonStates;
-            this.confirmButton.Click += this.UpdateButtonStates;
-            this.copyButton.Click += this.UpdateButtonStates;
-            this.borderVisible.Click += this.UpdateButtonStates;
-            this.captionVisible.Click += this.UpdateButtonStates;
-            this.zoomButton.Click += this.OnTimerCloseForm;
-            this.pathTextBox.BorderStyle = BorderStyle.None;
-            this.pathTextBox.Visible = false;
-            this.pathTextBox.BackColor = SystemColors.Window;
-            this.colorSelector.ColorChanged += new ColorBox.ColorChangedHandler(this.OnColorChangedUpdateText);
+            this.toolPanel.Paint += this.ToolPanelPaint;
+            this.optionsPanel.Paint += this.OptionsPanelPaint;
+            this.rectangleButton.Click += this.UpdateButtonStates;
+            this.ellipseButton.Click += this.UpdateButtonStates;
+            this.arrowButton.Click += this.UpdateButtonStates;
+            this.brushButton.Click += this.UpdateButtonStates;
+            this.textButton.Click += this.UpdateButtonStates;
+            this.closeButton.Click += this.CloseButtonClick;
+            this.textBox.BorderStyle = BorderStyle.None;
+            this.textBox.Visible = false;
+            this.textBox.BackColor = SystemColors.Window;
+            this.colorSelector.ColorChanged += new ColorBox.ColorChangedHandler(this.ColorSelectorColorChanged);
         }
         private void HandleFormShown(object sender, EventArgs e)
         {
@@ -236,19 +234,18 @@ namespace CCWin.SkinControl
                 this.toolPanel.Visible = false;
             }
             // Drawing only starts with the left button, inside an existing selection, and while
-            // some tool flag is set.
-            if (e.Button == MouseButtons.Left && this.imageProcessBox.IsDrawed && this.AnyFlagSet())
+            // some tool is selected.
+            if (e.Button == MouseButtons.Left && this.imageProcessBox.IsDrawed && this.IsAnyToolSelected())
             {
-                Rectangle selected = this.imageProcessBox.SelectedRectangle;
-                if (selected.Contains(e.Location))
+                if (this.imageProcessBox.SelectedRectangle.Contains(e.Location))
                 {
                     // In text mode a click places the text box at the click point and consumes the
                     // event, so no drag starts.
-                    if (this.captionVisible.IsSelected)
+                    if (this.textButton.IsSelected)
                     {
-                        this.pathTextBox.Location = e.Location;
-                        this.pathTextBox.Visible = true;
-                        this.pathTextBox.Focus();
+                        this.textBox.Location = e.Location;
+                        this.textBox.Visible = true;
+                        this.textBox.Focus();
                         return;
                     }
                     this.isDragging = true;

@@ -39,7 +39,7 @@ namespace CCWin.SkinControl
             }
         }
 
-        private void UpdateEditor(object sender, EventArgs e)
+        private void FinishButtonClick(object sender, EventArgs e)
         {
             Clipboard.SetImage(currentBitmap.Clone() as Bitmap);
             if (richEditor != null)
@@ -57,7 +57,7 @@ namespace CCWin.SkinControl
             Close();
         }
 
-        private void RefreshEditor(object sender, EventArgs e)
+        private void FinishOnDoubleClick(object sender, EventArgs e)
         {
             Clipboard.SetImage(currentBitmap.Clone() as Bitmap);
             if (richEditor != null)
@@ -226,25 +226,25 @@ namespace CCWin.SkinControl
             optionsPanel.Top = imageProcessBox.SelectedRectangle.Top > top ? top - optionsHeight : toolPanel.Bottom + 2;
         }
 
-        private bool AnyFlagSet()
+        private bool IsAnyToolSelected()
         {
-            return ellipseToggle.IsSelected
-                || confirmButton.IsSelected
-                || copyButton.IsSelected
-                || borderVisible.IsSelected
-                || captionVisible.IsSelected;
+            return rectangleButton.IsSelected
+                || ellipseButton.IsSelected
+                || arrowButton.IsSelected
+                || brushButton.IsSelected
+                || textButton.IsSelected;
         }
 
-        private void ResetFlags()
+        private void ClearToolSelection()
         {
-            captionVisible.IsSelected = false;
-            borderVisible.IsSelected = false;
-            copyButton.IsSelected = false;
-            confirmButton.IsSelected = false;
-            ellipseToggle.IsSelected = false;
+            textButton.IsSelected = false;
+            brushButton.IsSelected = false;
+            arrowButton.IsSelected = false;
+            ellipseButton.IsSelected = false;
+            rectangleButton.IsSelected = false;
         }
 
-        private void CaptureFrames()
+        private void AddHistoryFrame()
         {
             if (Disposing)
             {
@@ -259,8 +259,7 @@ namespace CCWin.SkinControl
             }
             // A clone is stored so later drawing on currentBitmap leaves earlier history entries
             // unchanged.
-            Bitmap snapshot = currentBitmap.Clone() as Bitmap;
-            bitmapHistory.Add(snapshot);
+            bitmapHistory.Add(currentBitmap.Clone() as Bitmap);
         }
 
         private string BuildTimestamp()
