@@ -66,14 +66,6 @@ namespace CCWin.SkinControl
             CloseForm(this);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static FrmCapture()
-        {
-            InvokeExternalCall();
-        }
-        private static void InvokeExternalCall()
-        {
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetFormBorderStyle(object a, FormBorderStyle b)
         {
             ((Form)a).FormBorderStyle = b;
