@@ -153,8 +153,6 @@ namespace ColorPalette
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Palette()
 		{
-			// The runtime hook runs again for each instance, even though the static constructor
-			// has already called it once before any instance exists.
 			Palette.InitializeRuntime();
 			Palette.InitializeInstance(this);
 		}
@@ -166,8 +164,6 @@ namespace ColorPalette
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static Palette()
 		{
-			// Services start before any colour is set, so anything they trigger can still see
-			// every palette field at its default, empty Color.
 			Palette.StartServices();
 			Palette.InitializeRuntime();
 			Palette.CornsilkTone = Palette.FromRgb(255, 240, 207);
@@ -382,13 +378,11 @@ namespace ColorPalette
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InitializeRuntime()
 		{
-			Startup.StartupInitializer.Noop();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void StartServices()
 		{
-			BootstrapHost.StaticInitializer.Initialize();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

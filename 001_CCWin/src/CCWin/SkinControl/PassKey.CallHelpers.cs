@@ -17,11 +17,6 @@ namespace CCWin.SkinControl
             InitializeStaticState();
         }
 
-        internal static void RunStartupHook()
-        {
-            Startup.StartupInitializer.Noop();
-        }
-
         internal static bool AlwaysTrue()
         {
             return true;
@@ -463,7 +458,6 @@ namespace CCWin.SkinControl
 
         internal static void InitializeStaticState()
         {
-            BootstrapHost.StaticInitializer.kLjw4iIsCLsZtxc4lksN0j();
         }
     }
 }
