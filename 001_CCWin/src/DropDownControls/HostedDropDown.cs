@@ -14,14 +14,14 @@ namespace DropDownControls
 		public HostedDropDown()
 		{
 			this.cellGrid = new CellGridControl();
-			// HQhjSCgWTnN3MSiJcRG runs before the grid is hosted and its events are wired.
-			HQhjSCgWTnN3MSiJcRG(this);
+			// PrepareInstance runs before the grid is hosted and its events are wired.
+			PrepareInstance(this);
 			base.Items.Add(new ToolStripControlHost(cellGrid));
 			cellGrid.TableSizeChanged += new TableSizeEventHandler(OnTableSizeChanged);
 			cellGrid.SelectionChanged += new EventHandler(OnSelectionChanged);
 		}
 
-		private static void HQhjSCgWTnN3MSiJcRG(HostedDropDown d)
+		private static void PrepareInstance(HostedDropDown dropDown)
 		{
 		}
 
