@@ -5,7 +5,7 @@ namespace CCWin
     /// </summary>
     public static class AW
     {
-        public const int SW_HIDE = 0x00010000;
+        public const int AW_HIDE = 0x00010000;
         public const int AW_SLIDE = 0x00040000;
         public const int AW_BLEND = 0x00080000;
     }

@@ -14,14 +14,14 @@ namespace CCWin
         // The previous smoothing mode used.
         private SmoothingMode _previousMode;
         // The graphics used for anti-aliasing.
-        private Graphics _diagram;
+        private Graphics _graphics;
 
         /// <summary>Initialize the anti-aliasing.</summary>
         /// <param name="graphics">The graphics.</param>
         public AntiAliasGraphics(Graphics graphics)
         {
             // Initialize the graphics.
-            _diagram = graphics;
+            _graphics = graphics;
 
             // Check if the graphics is not null.
             if (graphics != null)
@@ -38,9 +38,9 @@ namespace CCWin
         public void Dispose()
         {
             // Set the previous smoothing mode.
-            if (_diagram != null)
+            if (_graphics != null)
             {
-                _diagram.SmoothingMode = _previousMode;
+                _graphics.SmoothingMode = _previousMode;
             }
         }
     }

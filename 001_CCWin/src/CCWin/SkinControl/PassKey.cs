@@ -131,7 +131,7 @@ namespace CCWin.SkinControl
         //关闭时的透明动画
         private void PassKey_FormClosing(object sender, FormClosingEventArgs e)
         {
-            CCWin.Win32.NativeMethods.AnimateWindow(Handle, 0, AW.SW_HIDE | AW.AW_BLEND);
+            CCWin.Win32.NativeMethods.AnimateWindow(Handle, 0, AW.AW_HIDE | AW.AW_BLEND);
         }
 
         private void PassKey_Load(object sender, EventArgs e)
