@@ -14,11 +14,11 @@ namespace CCWin.SkinControl
         private int mX;
         private int mY;
         private IContainer components;
-        private SkinButton skinButton1;
+        private SkinButton btnClose;
         private SkinButton btnCaps;
-        private SkinButton skinButton2;
+        private SkinButton btnDel;
         private SkinButton btnShift;
-        private SkinButton skinButton3;
+        private SkinButton btnEnter;
         private ToolTip toolTip;
         private SkinButton skinButton4;
         private SkinButton skinButton5;
@@ -170,13 +170,13 @@ namespace CCWin.SkinControl
             switch (caps)
             {
                 case true:
-                    lw_caps = btnCaps.NormlBack;
+                    capsNormlBack = btnCaps.NormlBack;
                     capsMouseBack = btnCaps.MouseBack;
                     btnCaps.NormlBack = btnCaps.DownBack;
                     btnCaps.MouseBack = btnCaps.DownBack;
                     break;
                 case false:
-                    btnCaps.NormlBack = lw_caps;
+                    btnCaps.NormlBack = capsNormlBack;
                     btnCaps.MouseBack = capsMouseBack;
                     break;
             }
@@ -185,9 +185,9 @@ namespace CCWin.SkinControl
         bool upper = false;
         bool caps = false;
         bool SHIFT = false;
-        Image lw_caps = null;
+        Image capsNormlBack = null;
         Image capsMouseBack = null;
-        Image lw_sh = null;
+        Image shiftNormlBack = null;
         Image shiftMouseBack = null;
         private void btnShift_Click(object sender, EventArgs e)
         {
@@ -218,14 +218,14 @@ namespace CCWin.SkinControl
 
             if (SHIFT)
             {
-                lw_sh = btnShift.NormlBack;
+                shiftNormlBack = btnShift.NormlBack;
                 shiftMouseBack = btnShift.MouseBack;
                 btnShift.NormlBack = btnShift.DownBack;
                 btnShift.MouseBack = btnShift.DownBack;
             }
             else
             {
-                btnShift.NormlBack = lw_sh;
+                btnShift.NormlBack = shiftNormlBack;
                 btnShift.MouseBack = shiftMouseBack;
             }
         }
@@ -238,11 +238,11 @@ namespace CCWin.SkinControl
         {
             this.components = new Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(GetTypeFromHandle(typeof(PassKey).TypeHandle));
-            this.skinButton1 = new SkinButton();
+            this.btnClose = new SkinButton();
             this.btnCaps = new SkinButton();
-            this.skinButton2 = new SkinButton();
+            this.btnDel = new SkinButton();
             this.btnShift = new SkinButton();
-            this.skinButton3 = new SkinButton();
+            this.btnEnter = new SkinButton();
             this.toolTip = new ToolTip(this.components);
             SkinButton[] keys =
             {
@@ -261,32 +261,32 @@ namespace CCWin.SkinControl
             };
             SuspendControlLayout(this);
             // 
-            // skinButton1：关闭
+            // btnClose：关闭
             // 
-            SetControlBackColor(this.skinButton1, GetTransparentColor());
-            SetControlBackgroundImage(this.skinButton1, GetPrimaryResource());
-            SetControlBackgroundImageLayout(this.skinButton1, ImageLayout.Stretch);
-            SetButtonControlState(this.skinButton1, CCWin.SkinClass.ControlState.Normal);
-            SetDownBackImage(this.skinButton1, GetSecondaryResource());
-            SetButtonDrawType(this.skinButton1, CCWin.SkinClass.DrawStyle.Img);
-            SetControlLocation(this.skinButton1, new Point(320, 3));
-            SetControlMargin(this.skinButton1, new Padding(0));
-            SetMouseBackImage(this.skinButton1, GetSecondaryResource());
-            SetControlName(this.skinButton1, "skinButton1");
-            SetControlSize(this.skinButton1, new Size(20, 20));
-            SetControlTabIndex(this.skinButton1, 0);
-            SetControlTag(this.skinButton1, "关闭");
-            SetControlText(this.skinButton1, "×");
-            SetControlToolTip(this.toolTip, this.skinButton1, "关闭");
-            SetUseVisualStyleBackColor(this.skinButton1, false);
-            AddControlClickHandler(this.skinButton1, new EventHandler(this.btnClose_Click));
+            SetControlBackColor(this.btnClose, GetTransparentColor());
+            SetControlBackgroundImage(this.btnClose, GetPrimaryResource());
+            SetControlBackgroundImageLayout(this.btnClose, ImageLayout.Stretch);
+            SetButtonControlState(this.btnClose, CCWin.SkinClass.ControlState.Normal);
+            SetDownBackImage(this.btnClose, GetSecondaryResource());
+            SetButtonDrawType(this.btnClose, CCWin.SkinClass.DrawStyle.Img);
+            SetControlLocation(this.btnClose, new Point(320, 3));
+            SetControlMargin(this.btnClose, new Padding(0));
+            SetMouseBackImage(this.btnClose, GetSecondaryResource());
+            SetControlName(this.btnClose, "skinButton1");
+            SetControlSize(this.btnClose, new Size(20, 20));
+            SetControlTabIndex(this.btnClose, 0);
+            SetControlTag(this.btnClose, "关闭");
+            SetControlText(this.btnClose, "×");
+            SetControlToolTip(this.toolTip, this.btnClose, "关闭");
+            SetUseVisualStyleBackColor(this.btnClose, false);
+            AddControlClickHandler(this.btnClose, new EventHandler(this.btnClose_Click));
             // 
             // 功能键
             // 
             InitializeKey(this.btnCaps, "btnCaps", new Rectangle(286, 54, 54, 26), 1, "大写", "Caps", "大写锁定", this.btncaps_Click);
-            InitializeKey(this.skinButton2, "skinButton2", new Rectangle(286, 26, 54, 26), 2, "删除", "删除", "删除最后一个字符", this.btnDel_Click);
+            InitializeKey(this.btnDel, "skinButton2", new Rectangle(286, 26, 54, 26), 2, "删除", "删除", "删除最后一个字符", this.btnDel_Click);
             InitializeKey(this.btnShift, "btnShift", new Rectangle(286, 82, 54, 26), 3, "上档", "Shift", "上档键", this.btnShift_Click);
-            InitializeKey(this.skinButton3, "skinButton3", new Rectangle(286, 110, 54, 54), 4, "确定", "确定", "确定", this.btnEnter_Click);
+            InitializeKey(this.btnEnter, "skinButton3", new Rectangle(286, 110, 54, 54), 4, "确定", "确定", "确定", this.btnEnter_Click);
             // 
             // 数字和符号键（两行），字母键（三行）
             // 
@@ -312,11 +312,11 @@ namespace CCWin.SkinControl
             SetControlBackgroundImage(this, GetResourceObject(resources, "$this.BackgroundImage"));
             SetFormClientSize(this, new Size(346, 170));
             SetFormControlBox(this, false);
-            AddControlToCollection(GetChildControls(this), this.skinButton1);
+            AddControlToCollection(GetChildControls(this), this.btnClose);
             AddControlToCollection(GetChildControls(this), this.btnCaps);
-            AddControlToCollection(GetChildControls(this), this.skinButton2);
+            AddControlToCollection(GetChildControls(this), this.btnDel);
             AddControlToCollection(GetChildControls(this), this.btnShift);
-            AddControlToCollection(GetChildControls(this), this.skinButton3);
+            AddControlToCollection(GetChildControls(this), this.btnEnter);
             foreach (SkinButton key in keys)
             {
                 AddControlToCollection(GetChildControls(this), key);
