@@ -53,10 +53,10 @@ namespace CCWin
             this.cSkinMain.LocationChanged += new EventHandler(this.cSkinMain_LocationChanged);
             // A size change rebuilds the layered bitmap, since a layered window's image is only
             // refreshed by SetBits.
-            this.cSkinMain.SizeChanged += new EventHandler(m_ShadowWidthChangeEvent);
+            this.cSkinMain.SizeChanged += new EventHandler(cSkinMain_SizeChanged);
             this.cSkinMain.VisibleChanged += new EventHandler(this.cSkinMain_VisibleChanged);
             this.SetBits();
-            this.BackgroundThreadDoing();
+            this.SetClickThroughStyle();
         }
 
         protected override CreateParams CreateParams
@@ -83,7 +83,7 @@ namespace CCWin
             this.Location = new Point(this.cSkinMain.Left - this.cSkinMain.ShadowWidth, this.cSkinMain.Top - this.cSkinMain.ShadowWidth);
         }
 
-        private void m_ShadowWidthChangeEvent(object sender, EventArgs e)
+        private void cSkinMain_SizeChanged(object sender, EventArgs e)
         {
             this.Width = this.cSkinMain.Width + cSkinMain.ShadowWidth * 2;
             this.Height = this.cSkinMain.Height + cSkinMain.ShadowWidth * 2;
@@ -95,7 +95,7 @@ namespace CCWin
             this.Visible = this.cSkinMain.Visible;
         }
 
-        private void BackgroundThreadDoing()
+        private void SetClickThroughStyle()
         {
             NativeMethods.GetWindowLong(this.Handle, GWL_EXSTYLE);
             // Replaces the whole extended style rather than OR-ing into it; the value read above
@@ -116,11 +116,11 @@ namespace CCWin
             Size cornerCenterSize = new Size(cSkinMain.ShadowWidth + cSkinMain.Radius, cSkinMain.ShadowWidth + cSkinMain.Radius);
             Size leftCenterSize = new Size(cSkinMain.ShadowWidth, this.Size.Height - cornerCenterSize.Height * 2);
             Size topCenterSize = new Size(this.Size.Width - cornerCenterSize.Width * 2, cSkinMain.ShadowWidth);
-            AboutShadowColor(gp, cornerCenterSize, leftCenterSize, topCenterSize);
-            PainFourCornerBorder(gp, cornerCenterSize);
+            DrawShadowEdges(gp, cornerCenterSize, leftCenterSize, topCenterSize);
+            DrawShadowCorners(gp, cornerCenterSize);
         }
 
-        private void PainFourCornerBorder(Graphics gp, Size corSize)
+        private void DrawShadowCorners(Graphics gp, Size corSize)
         {
             Action<int> action = new Action<int>(corner =>
             {
@@ -213,7 +213,7 @@ namespace CCWin
             action(9);
         }
 
-        private void AboutShadowColor(Graphics gp, Size cornerCenterSize, Size leftCenterSize, Size topCenterSize)
+        private void DrawShadowEdges(Graphics gp, Size cornerCenterSize, Size leftCenterSize, Size topCenterSize)
         {
             Rectangle leftRect, topRect, rightRect, bottomRect;
             // Each strip begins after a corner cell. The x offset of cornerCenterSize.Width is
