@@ -35,32 +35,32 @@ namespace CCWin.SkinControl
             SkinTxt.MouseLeave += BaseText_MouseLeave;
             // The inner box covers the client area, so hover is driven by its mouse events rather
             // than the outer control's. A move sets Hover again after any leave.
-            SkinTxt.MouseMove += new MouseEventHandler(m_BaseText_MouseMove);
+            SkinTxt.MouseMove += new MouseEventHandler(BaseText_MouseMove);
         }
-        void m_BaseText_MouseMove(object sender, MouseEventArgs e)
+        void BaseText_MouseMove(object sender, MouseEventArgs e)
         {
             MouseState = ControlState.Hover;
         }
         protected virtual void PositionTextBox()
         {
-            // isPassWord records whether the right padding already holds the icon reserve, so the
+            // iconPaddingAdded records whether the right padding already holds the icon reserve, so the
             // ICONSIZE+3 pixels are added once when an icon appears and removed once when it is
             // cleared. Swapping one icon for another changes neither.
-            if (icon != null && !this.isPassWord)
+            if (icon != null && !this.iconPaddingAdded)
             {
                 // With the default Padding of 5 the right side becomes 5 + 20 + 3 = 28, which
                 // keeps the docked inner box clear of IconRect.
                 this.Padding = new Padding(Padding.Left, Padding.Top, Padding.Right + ICONSIZE+3, Padding.Bottom);
-                this.isPassWord = true;
+                this.iconPaddingAdded = true;
             }
-            else if (icon == null && this.isPassWord)
+            else if (icon == null && this.iconPaddingAdded)
             {
                 this.Padding = new Padding(Padding.Left, Padding.Top, Padding.Right-ICONSIZE-3, Padding.Bottom);
-                this.isPassWord = false;
+                this.iconPaddingAdded = false;
             }
         }
 
-        bool isPassWord=false;
+        bool iconPaddingAdded=false;
 
         public event EventHandler IconClick;
 
