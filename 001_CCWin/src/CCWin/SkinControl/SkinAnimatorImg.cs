@@ -145,20 +145,20 @@ namespace CCWin.SkinControl
                 return;
             // Integer division drops leftover pixels, so a 402-wide strip of 4 frames gives
             // 100-pixel frames and the last 2 columns are never drawn.
-            int Width = YAxis ? myImage.Width : myImage.Width / FrameNumber;
-            int Height = YAxis ? myImage.Height / FrameNumber : myImage.Height;
+            int frameWidth = YAxis ? myImage.Width : myImage.Width / FrameNumber;
+            int frameHeight = YAxis ? myImage.Height / FrameNumber : myImage.Height;
             // With Stretch on, the buffer takes the control's size so the frame can fill it.
-            int With = Stretch ? this.Width : Width;
-            int Height1 = Stretch ? this.Height : Height;
-            Bitmap backgroundImage = new Bitmap(With,Height1);
+            int bufferWidth = Stretch ? this.Width : frameWidth;
+            int bufferHeight = Stretch ? this.Height : frameHeight;
+            Bitmap backgroundImage = new Bitmap(bufferWidth,bufferHeight);
             Graphics backGroundG = Graphics.FromImage(backgroundImage);
             backGroundG.InterpolationMode = InterpolationMode.High;
             backGroundG.SmoothingMode = SmoothingMode.HighQuality;
             backGroundG.Clear(Color.Transparent);
             // With a 400-wide strip of 4 frames, frame 2 starts at X 200.
-            int Src_X = YAxis ? 0 : currentFrame * Width;
-            int Src_Y = YAxis ? currentFrame * Height : 0;
-            backGroundG.DrawImage(myImage, new Rectangle(0, 0, With, Height1), new Rectangle(Src_X, Src_Y, Width, Height), GraphicsUnit.Pixel);
+            int srcX = YAxis ? 0 : currentFrame * frameWidth;
+            int srcY = YAxis ? currentFrame * frameHeight : 0;
+            backGroundG.DrawImage(myImage, new Rectangle(0, 0, bufferWidth, bufferHeight), new Rectangle(srcX, srcY, frameWidth, frameHeight), GraphicsUnit.Pixel);
             g.DrawImage(backgroundImage, 0,0);
             backGroundG.Dispose();//释放掉 backGroundG
             backgroundImage.Dispose();
