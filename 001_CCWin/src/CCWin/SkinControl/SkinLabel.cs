@@ -28,7 +28,7 @@ namespace CCWin.SkinControl
             // afterwards.
             this.Font = new Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
         }
-        private bool Foretypeset;
+        private bool foreColorSuit;
         /// <summary>
         /// 是否根据所在容器背景色自动适应文本颜色。
         /// (背景色为暗色时文本显示白色，背景为亮色时文本显示黑色。)
@@ -36,12 +36,12 @@ namespace CCWin.SkinControl
         [Description("是否根据所在容器背景色自动适应文本颜色。\n(背景色为暗色时文本显示白色，背景为亮色时文本显示黑色。)"), Category("Skin"), DefaultValue(false)]
         public bool ForeColorSuit
         {
-            get { return Foretypeset; }
+            get { return foreColorSuit; }
             set
             {
-                if (Foretypeset != value)
+                if (foreColorSuit != value)
                 {
-                    Foretypeset = value;
+                    foreColorSuit = value;
                     this.Invalidate();
                 }
             }
@@ -60,32 +60,32 @@ namespace CCWin.SkinControl
                 }
             }
         }
-        private int blurFactor = 1;
+        private int borderSize = 1;
         [Browsable(true)]
         [Description("样式效果宽度"), Category("Skin"), DefaultValue(1)]
         public int BorderSize
         {
-            get { return blurFactor; }
+            get { return borderSize; }
             set
             {
-                if (blurFactor != value)
+                if (borderSize != value)
                 {
-                    blurFactor = value;
+                    borderSize = value;
                     this.Invalidate();
                 }
             }
         }
-        private Color colorBlur = Color.White;
+        private Color borderColor = Color.White;
         [DefaultValue(typeof(Color),"White"),Category("Skin"),Browsable(true)]
         [Description("样式效果颜色")]
         public Color BorderColor
         {
-            get { return colorBlur; }
+            get { return borderColor; }
             set
             {
-                if (colorBlur != value)
+                if (borderColor != value)
                 {
-                    colorBlur = value;
+                    borderColor = value;
                     this.Invalidate();
                 }
             }
@@ -143,7 +143,7 @@ namespace CCWin.SkinControl
             {
                 PointF pdf = this.GetPoint(g);
                 Color foreColor = Color.White, backColor = Color.White;
-                if (this.Foretypeset)
+                if (this.foreColorSuit)
                 {
                     // With ForeColorSuit on, ForeColor and BorderColor are ignored. Text is white
                     // with a black effect on one kind of parent background and black with a white
