@@ -34,64 +34,64 @@ namespace CCWin.Imaging
         /// <param name="hsl"><see cref="HSL"/>结构。</param>
         public static void RgbToHsl(RGB rgb, HSL hsl)
         {
-            double num = ((double)rgb.R) / 255D;
-            double num2 = ((double)rgb.G) / 255D;
-            double num3 = ((double)rgb.B) / 255D;
-            double num4 = Math.Max(Math.Max(num, num2), num3);
-            double num5 = Math.Min(Math.Min(num, num2), num3);
+            double r = rgb.R / 255D;
+            double g = rgb.G / 255D;
+            double b = rgb.B / 255D;
+            double max = Math.Max(Math.Max(r, g), b);
+            double min = Math.Min(Math.Min(r, g), b);
 
-            double num6 = 0;
-            double num7 = 0;
-            double num8 = (num4 + num5) / 2.0;
-            double num9 = num4 - num5;
+            double h = 0;
+            double saturation = 0;
+            double luminance = (max + min) / 2.0;
+            double delta = max - min;
 
 
-            if (num9 != 0)
+            if (delta != 0)
             {
                 // Saturation divides by the smaller of (max+min) and (2-max-min), depending on
                 // which side of 0.5 the lightness is. For pure red, L = 0.5, so the second form
                 // applies: 1/(2-1-0) = 1.
-                num7 = ((num8 < 0.5) ? (num9 / (num4 + num5)) : (num9 / ((2.0D - num4) - num5)));
+                saturation = ((luminance < 0.5) ? (delta / (max + min)) : (delta / ((2.0D - max) - min)));
                 // Each channel's distance from max is scaled by delta. The channel that equals max
                 // always yields 0.5, so the differences below place the hue within the sextant of
                 // the dominant channel.
-                double num10 = (((num4 - num) / 6.0) + (num9 / 2.0)) / num9;
-                double num11 = (((num4 - num2) / 6.0) + (num9 / 2.0)) / num9;
-                double num12 = (((num4 - num3) / 6.0) + (num9 / 2.0)) / num9;
+                double deltaR = (((max - r) / 6.0) + (delta / 2.0)) / delta;
+                double deltaG = (((max - g) / 6.0) + (delta / 2.0)) / delta;
+                double deltaB = (((max - b) / 6.0) + (delta / 2.0)) / delta;
                 // Red is checked first, so ties for max resolve red, then green, then blue. For
                 // pure green, deltaR and deltaB are both 2/3, so 1/3 + 2/3 - 2/3 = 1/3, which
                 // becomes hue 120.
-                if (num == num4)
+                if (r == max)
                 {
-                    num6 = num12 - num11;
+                    h = deltaB - deltaG;
                 }
-                else if (num2 == num4)
+                else if (g == max)
                 {
-                    num6 = (0.33333333333333331 + num10) - num12;
+                    h = (0.33333333333333331 + deltaR) - deltaB;
                 }
                 else
                 {
-                    num6 = (0.66666666666666663 + num11) - num10;
+                    h = (0.66666666666666663 + deltaG) - deltaR;
                 }
                 // The wrap keeps the hue fraction in [0, 1] before scaling to degrees.
-                if (num6 < 0)
+                if (h < 0)
                 {
-                    num6++;
+                    h++;
                 }
-                else if (num6 > 1)
+                else if (h > 1)
                 {
-                    num6--;
+                    h--;
                 }
             }
             else
             {
                 hsl.Hue = 0;
             }
-            hsl.Luminance = num8;
-            hsl.Saturation = num7;
+            hsl.Luminance = luminance;
+            hsl.Saturation = saturation;
             // The cast to int truncates the degrees, so a round trip through HslToRgb can drift by
             // a degree and shift a channel by one.
-            hsl.Hue = (int)(num6 * 360);
+            hsl.Hue = (int)(h * 360);
         }
 
         /// <summary>
