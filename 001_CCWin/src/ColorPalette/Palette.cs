@@ -316,63 +316,63 @@ namespace ColorPalette
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix00(object a, float b)
+		internal static void SetMatrix00(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix00 = b;
+			((ColorMatrix)matrix).Matrix00 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix01(object a, float b)
+		internal static void SetMatrix01(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix01 = b;
+			((ColorMatrix)matrix).Matrix01 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix02(object a, float b)
+		internal static void SetMatrix02(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix02 = b;
+			((ColorMatrix)matrix).Matrix02 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix10(object a, float b)
+		internal static void SetMatrix10(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix10 = b;
+			((ColorMatrix)matrix).Matrix10 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix11(object a, float b)
+		internal static void SetMatrix11(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix11 = b;
+			((ColorMatrix)matrix).Matrix11 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix12(object a, float b)
+		internal static void SetMatrix12(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix12 = b;
+			((ColorMatrix)matrix).Matrix12 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix20(object a, float b)
+		internal static void SetMatrix20(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix20 = b;
+			((ColorMatrix)matrix).Matrix20 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix21(object a, float b)
+		internal static void SetMatrix21(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix21 = b;
+			((ColorMatrix)matrix).Matrix21 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix22(object a, float b)
+		internal static void SetMatrix22(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix22 = b;
+			((ColorMatrix)matrix).Matrix22 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void ApplyColorMatrix(object a, object b, ColorMatrixFlag c, ColorAdjustType e)
+		internal static void ApplyColorMatrix(object attributes, object matrix, ColorMatrixFlag flags, ColorAdjustType adjustType)
 		{
-			((ImageAttributes)a).SetColorMatrix((ColorMatrix)b, c, e);
+			((ImageAttributes)attributes).SetColorMatrix((ColorMatrix)matrix, flags, adjustType);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -386,11 +386,11 @@ namespace ColorPalette
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Color FromRgb(int a, int b, int c)
+		internal static Color FromRgb(int red, int green, int blue)
 		{
 			// Each channel must be 0 to 255, or Color.FromArgb throws; a throw here would fail the
 			// static constructor and leave the whole type unusable.
-			return Color.FromArgb(a, b, c);
+			return Color.FromArgb(red, green, blue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
