@@ -142,11 +142,10 @@ namespace ColorPalette
 			Palette.SetMatrix20(colorMatrix, 0.33333334f);
 			Palette.SetMatrix21(colorMatrix, 0.33333334f);
 			Palette.SetMatrix22(colorMatrix, 0.33333334f);
-			ColorMatrix grayMatrix = colorMatrix;
 			Palette.grayscaleAttributes = new ImageAttributes();
 			// The matrix is bound to the Bitmap adjust type only, so pens, brushes and other
 			// adjust types drawn with these attributes are not turned grey.
-			Palette.ApplyColorMatrix(Palette.grayscaleAttributes, grayMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+			Palette.ApplyColorMatrix(Palette.grayscaleAttributes, colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 			return (ImageAttributes)Palette.grayscaleAttributes;
 		}
 
