@@ -7,12 +7,12 @@ namespace TableControls {
         /// ClampSize uses this value as a per-axis floor, not a ceiling, and ignores an axis while
         /// it is zero. The default (0, 0) means there is no floor.
         /// </summary>
-        private System.Drawing.Size maxTableSize;
+        private System.Drawing.Size minTableSize;
         /// <summary>
         /// ClampSize uses this value as a per-axis ceiling, and GrowTable will not grow past it. A
         /// zero axis means there is no ceiling.
         /// </summary>
-        private System.Drawing.Size minTableSize;
+        private System.Drawing.Size maxTableSize;
         private System.Drawing.Size tableSize;
         private System.Drawing.Size selectionSize;
         private string caption;
@@ -26,9 +26,9 @@ namespace TableControls {
         public event System.EventHandler SelectionChanged;
 
         public CellGridControl() {
-            maxTableSize = new System.Drawing.Size(
-                0, 0);
             minTableSize = new System.Drawing.Size(
+                0, 0);
+            maxTableSize = new System.Drawing.Size(
                 10, 10);
             tableSize = new System.Drawing.Size(
                 5, 4);
@@ -86,40 +86,40 @@ namespace TableControls {
             }
         }
 
-        public System.Drawing.Size MaxTableSize() {
-            return maxTableSize;
-        }
-
-        public void SetMaxTableSize(System.Drawing.Size value) {
-            // A positive axis must stay strictly below the same positive axis of minTableSize,
-            // because this value is the floor and that one is the ceiling. With the default
-            // ceiling of 10, a width of 10 throws and a width of 9 is accepted.
-            if (value.Width < 0 || value.Height < 0
-                || (value.Width > 0 && value.Width >= minTableSize.Width)
-                || (value.Height > 0 && value.Height >= minTableSize.Height)) {
-                throw new System.
-                    ArgumentOutOfRangeException();
-            }
-            maxTableSize = value;
-            // This re-clamps the selection against the new floor. SetSelectionSize then grows the
-            // table if the selection no longer fits.
-            SetSelectionSize(ClampSize(SelectionSize()));
-        }
-
         public System.Drawing.Size MinTableSize() {
             return minTableSize;
         }
 
         public void SetMinTableSize(System.Drawing.Size value) {
-            // A positive axis must stay strictly above the same positive axis of maxTableSize, for
-            // the same reason given in SetMaxTableSize.
+            // A positive axis must stay strictly below the same positive axis of maxTableSize,
+            // because this value is the floor and that one is the ceiling. With the default
+            // ceiling of 10, a width of 10 throws and a width of 9 is accepted.
             if (value.Width < 0 || value.Height < 0
-                || (value.Width > 0 && value.Width <= maxTableSize.Width)
-                || (value.Height > 0 && value.Height <= maxTableSize.Height)) {
+                || (value.Width > 0 && value.Width >= maxTableSize.Width)
+                || (value.Height > 0 && value.Height >= maxTableSize.Height)) {
                 throw new System.
                     ArgumentOutOfRangeException();
             }
             minTableSize = value;
+            // This re-clamps the selection against the new floor. SetSelectionSize then grows the
+            // table if the selection no longer fits.
+            SetSelectionSize(ClampSize(SelectionSize()));
+        }
+
+        public System.Drawing.Size MaxTableSize() {
+            return maxTableSize;
+        }
+
+        public void SetMaxTableSize(System.Drawing.Size value) {
+            // A positive axis must stay strictly above the same positive axis of minTableSize, for
+            // the same reason given in SetMinTableSize.
+            if (value.Width < 0 || value.Height < 0
+                || (value.Width > 0 && value.Width <= minTableSize.Width)
+                || (value.Height > 0 && value.Height <= minTableSize.Height)) {
+                throw new System.
+                    ArgumentOutOfRangeException();
+            }
+            maxTableSize = value;
             SetSelectionSize(ClampSize(SelectionSize()));
             SetTableSize(ClampSize(TableSize()));
         }
@@ -388,21 +388,21 @@ namespace TableControls {
         /// cross.
         /// </summary>
         private System.Drawing.Size ClampSize(System.Drawing.Size value) {
-            if (MaxTableSize().Width > 0) {
-                value.Width = Math.Max(MaxTableSize().Width,
-                    value.Width);
-            }
             if (MinTableSize().Width > 0) {
-                value.Width = Math.Min(MinTableSize().Width,
+                value.Width = Math.Max(MinTableSize().Width,
                     value.Width);
             }
-            if (MaxTableSize().Height > 0) {
-                value.Height = Math.Max(MaxTableSize().Height,
-                    value.Height);
+            if (MaxTableSize().Width > 0) {
+                value.Width = Math.Min(MaxTableSize().Width,
+                    value.Width);
             }
             if (MinTableSize().Height > 0) {
+                value.Height = Math.Max(MinTableSize().Height,
+                    value.Height);
+            }
+            if (MaxTableSize().Height > 0) {
                 value.Height = Math.Min(
-                    MinTableSize().Height, value.Height);
+                    MaxTableSize().Height, value.Height);
             }
             return value;
         }
@@ -430,12 +430,12 @@ namespace TableControls {
             System.Drawing.Size size = TableSize();
             // Growth that would pass the ceiling is dropped entirely for that axis rather than
             // being cut down to fit.
-            if (growth.Width > 0 && (MinTableSize().Width <= 0
-                || TableSize().Width + growth.Width <= MinTableSize().Width)) {
+            if (growth.Width > 0 && (MaxTableSize().Width <= 0
+                || TableSize().Width + growth.Width <= MaxTableSize().Width)) {
                 size.Width += growth.Width;
             }
-            if (growth.Height > 0 && (MinTableSize().Height <= 0
-                || TableSize().Height + growth.Height <= MinTableSize().Height)) {
+            if (growth.Height > 0 && (MaxTableSize().Height <= 0
+                || TableSize().Height + growth.Height <= MaxTableSize().Height)) {
                 size.Height += growth.Height;
             }
             SetTableSize(size);
