@@ -154,78 +154,78 @@ namespace CCWin.SkinControl
 		}
 
 		/// <summary>
-		/// Converts from obj0's client coordinates to screen coordinates. obj0 must be a Control.
+		/// Converts from the control's client coordinates to screen coordinates. control must be a Control.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static Point ControlToScreenPoint(object obj0, Point point1)
+		internal static Point ControlToScreenPoint(object control, Point point)
 		{
-			return ((Control)obj0).PointToScreen(point1);
+			return ((Control)control).PointToScreen(point);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetFormLocation(object obj0, Point point1)
+		internal static void SetFormLocation(object form, Point location)
 		{
-			((Form)obj0).Location = point1;
+			((Form)form).Location = location;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetControlWidth(object obj0, int int1)
+		internal static void SetControlWidth(object control, int width)
 		{
-			((Control)obj0).Width = int1;
+			((Control)control).Width = width;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void ShowControl(object obj0)
+		internal static void ShowControl(object control)
 		{
-			((Control)obj0).Show();
+			((Control)control).Show();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static object GetControlCollection(object obj0)
+		internal static object GetControlCollection(object control)
 		{
-			return ((Control)obj0).Controls;
+			return ((Control)control).Controls;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void ClearControls(object obj0)
+		internal static void ClearControls(object collection)
 		{
-			((Control.ControlCollection)obj0).Clear();
+			((Control.ControlCollection)collection).Clear();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetDock(object obj0, DockStyle dockStyle1)
+		internal static void SetDock(object control, DockStyle dock)
 		{
-			((Control)obj0).Dock = dockStyle1;
+			((Control)control).Dock = dock;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void AddControl(object obj0, object object1)
+		internal static void AddControl(object collection, object control)
 		{
-			((Control.ControlCollection)obj0).Add((Control)object1);
+			((Control.ControlCollection)collection).Add((Control)control);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void HideControl(object obj0)
+		internal static void HideControl(object control)
 		{
-			((Control)obj0).Hide();
+			((Control)control).Hide();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void DisposeObject(object obj0)
+		internal static void DisposeObject(object disposable)
 		{
-			((System.IDisposable)obj0).Dispose();
+			((System.IDisposable)disposable).Dispose();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static Type GetTypeOf(RuntimeTypeHandle runtimeTypeHandle0)
+		internal static Type GetTypeOf(RuntimeTypeHandle handle)
 		{
-			return Type.GetTypeFromHandle(runtimeTypeHandle0);
+			return Type.GetTypeFromHandle(handle);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SuspendControlLayout(object obj0)
+		internal static void SuspendControlLayout(object control)
 		{
-			((Control)obj0).SuspendLayout();
+			((Control)control).SuspendLayout();
 		}
 
 		/// <summary>
@@ -239,135 +239,135 @@ namespace CCWin.SkinControl
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetBackColor(object obj0, Color color1)
+		internal static void SetBackColor(object control, Color color)
 		{
-			((Control)obj0).BackColor = color1;
+			((Control)control).BackColor = color;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetPanelBorderStyle(object obj0, BorderStyle borderStyle1)
+		internal static void SetPanelBorderStyle(object panel, BorderStyle borderStyle)
 		{
-			((Panel)obj0).BorderStyle = borderStyle1;
+			((Panel)panel).BorderStyle = borderStyle;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetControlLocation(object obj0, Point point1)
+		internal static void SetControlLocation(object control, Point location)
 		{
-			((Control)obj0).Location = point1;
+			((Control)control).Location = location;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetControlName(object obj0, object object1)
+		internal static void SetControlName(object control, object name)
 		{
-			((Control)obj0).Name = (string)object1;
+			((Control)control).Name = (string)name;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetControlSize(object obj0, Size size1)
+		internal static void SetControlSize(object control, Size size)
 		{
-			((Control)obj0).Size = size1;
+			((Control)control).Size = size;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetTabIndex(object obj0, int int1)
+		internal static void SetTabIndex(object control, int tabIndex)
 		{
-			((Control)obj0).TabIndex = int1;
+			((Control)control).TabIndex = tabIndex;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetAutoScaleMode(object obj0, AutoScaleMode autoScaleMode1)
+		internal static void SetAutoScaleMode(object container, AutoScaleMode mode)
 		{
-			((ContainerControl)obj0).AutoScaleMode = autoScaleMode1;
+			((ContainerControl)container).AutoScaleMode = mode;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetClientSize(object obj0, Size size1)
+		internal static void SetClientSize(object form, Size size)
 		{
-			((Form)obj0).ClientSize = size1;
+			((Form)form).ClientSize = size;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetControlBox(object obj0, bool bool1)
+		internal static void SetControlBox(object form, bool value)
 		{
-			((Form)obj0).ControlBox = bool1;
+			((Form)form).ControlBox = value;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static object GetChildControls(object obj0)
+		internal static object GetChildControls(object control)
 		{
-			return ((Control)obj0).Controls;
+			return ((Control)control).Controls;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetFormBorderStyle(object obj0, FormBorderStyle formBorderStyle1)
+		internal static void SetFormBorderStyle(object form, FormBorderStyle style)
 		{
-			((Form)obj0).FormBorderStyle = formBorderStyle1;
+			((Form)form).FormBorderStyle = style;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static object GetResourceObject(object obj0, object object1)
+		internal static object GetResourceObject(object resourceManager, object name)
 		{
-			return ((global::System.Resources.ResourceManager)obj0).GetObject((string)object1);
+			return ((global::System.Resources.ResourceManager)resourceManager).GetObject((string)name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetFormIcon(object obj0, object object1)
+		internal static void SetFormIcon(object form, object icon)
 		{
-			((Form)obj0).Icon = (global::System.Drawing.Icon)object1;
+			((Form)form).Icon = (global::System.Drawing.Icon)icon;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetComponentName(object obj0, object object1)
+		internal static void SetComponentName(object control, object name)
 		{
-			((Control)obj0).Name = (string)object1;
+			((Control)control).Name = (string)name;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetShowIcon(object obj0, bool bool1)
+		internal static void SetShowIcon(object form, bool value)
 		{
-			((Form)obj0).ShowIcon = bool1;
+			((Form)form).ShowIcon = value;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetShowInTaskbar(object obj0, bool bool1)
+		internal static void SetShowInTaskbar(object form, bool value)
 		{
-			((Form)obj0).ShowInTaskbar = bool1;
+			((Form)form).ShowInTaskbar = value;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetSizeGripStyle(object obj0, SizeGripStyle sizeGripStyle1)
+		internal static void SetSizeGripStyle(object form, SizeGripStyle style)
 		{
-			((Form)obj0).SizeGripStyle = sizeGripStyle1;
+			((Form)form).SizeGripStyle = style;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetStartPosition(object obj0, FormStartPosition formStartPosition1)
+		internal static void SetStartPosition(object form, FormStartPosition position)
 		{
-			((Form)obj0).StartPosition = formStartPosition1;
+			((Form)form).StartPosition = position;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void SetFormText(object obj0, object object1)
+		internal static void SetFormText(object control, object text)
 		{
-			((Control)obj0).Text = (string)object1;
+			((Control)control).Text = (string)text;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void AddDeactivateHandler(object obj0, object object1)
+		internal static void AddDeactivateHandler(object form, object handler)
 		{
-			((Form)obj0).Deactivate += (System.EventHandler)object1;
+			((Form)form).Deactivate += (System.EventHandler)handler;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void AddLeaveHandler(object obj0, object object1)
+		internal static void AddLeaveHandler(object control, object handler)
 		{
-			((Control)obj0).Leave += (System.EventHandler)object1;
+			((Control)control).Leave += (System.EventHandler)handler;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static void ResumeControlLayout(object obj0, bool bool1)
+		internal static void ResumeControlLayout(object control, bool performLayout)
 		{
-			((Control)obj0).ResumeLayout(bool1);
+			((Control)control).ResumeLayout(performLayout);
 		}
 	}
 }
