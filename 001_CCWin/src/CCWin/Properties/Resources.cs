@@ -5,7 +5,7 @@ using System.Resources;
 namespace CCWin.Properties
 {
     /// <summary>
-    /// 强类型资源类，读取 Resources.resx（其中的图像是占位图）。
+    /// 强类型资源类，读取 Resources.resx。
     /// </summary>
     internal class Resources
     {
@@ -74,7 +74,7 @@ namespace CCWin.Properties
         internal static Bitmap large { get { return GetBitmap("large"); } }
         internal static Bitmap text { get { return GetBitmap("text"); } }
 
-        // Accessors under their obfuscated names; each returns its own entry.
+        // Accessors named as their resource keys; each returns its own entry.
         internal static Bitmap GetAlternateImage() { return GetBitmap("GetAlternateImage"); }
         internal static Bitmap GetComputedImage() { return GetBitmap("GetComputedImage"); }
         internal static Bitmap WQVutUdHTv() { return GetBitmap("WQVutUdHTv"); }

@@ -37,7 +37,7 @@ namespace CCWin.SkinControl
             // covering it.
             _innerBorder = Color.FromArgb(200, 250, 250, 250);
             _fore = Color.FromArgb(48, 135, 192);
-            // InitializeStyles is shown no further; the colors are assigned first so they are in
+            // InitializeStyles sets the paint styles; the colors are assigned first so they are in
             // place before it runs.
             InitializeStyles(this);
         }
