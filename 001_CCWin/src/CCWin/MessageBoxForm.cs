@@ -104,7 +104,7 @@ namespace CCWin
             RectangleF rectf = new RectangleF(0, 0, (float)form.Width, (float)form.Height - hr);
 
 
-            ColorBlend bend = new ColorBlend(3)
+            ColorBlend blend = new ColorBlend(3)
             {
                 Colors = colors,
                 Positions = pos
@@ -113,7 +113,7 @@ namespace CCWin
             LinearGradientBrush brush = new LinearGradientBrush(rectf, Color.White, Color.Black, LinearGradientMode.Vertical);
             try
             {
-                brush.InterpolationColors = bend;
+                brush.InterpolationColors = blend;
                 g.FillRectangle(brush, rectf);
             }
             finally
@@ -131,14 +131,14 @@ namespace CCWin
                 if (pen != null) pen.Dispose();
             }
 
-            var rectBottom = new SolidBrush(Color.FromArgb(205, Color.White));
+            var bottomBrush = new SolidBrush(Color.FromArgb(205, Color.White));
             try
             {
-                g.FillRectangle(rectBottom, new Rectangle(0, form.Height - hr + 1, form.Width, form.Height - hr + 1));
+                g.FillRectangle(bottomBrush, new Rectangle(0, form.Height - hr + 1, form.Width, form.Height - hr + 1));
             }
             finally
             {
-                if (rectBottom != null) rectBottom.Dispose();
+                if (bottomBrush != null) bottomBrush.Dispose();
             }
         }
 
