@@ -225,52 +225,52 @@ namespace CCWin
 
         private void LayoutMessageBox()//信息布局
         {
-            Button[] controlsCopy;
+            Button[] buttons;
             #region 按钮值设置
             // CancelButton sets the result returned for Esc or closing the window; it is always
             // the last button in the set.
             switch (Message.Buttons)
             {
                 case MessageBoxButtons.OKCancel:
-                    controlsCopy = new Button[2];
-                    controlsCopy[0] = CreateButton((string)SharedHandles.ObjectSlot4, DialogResult.OK);
-                    controlsCopy[1] = CreateButton((string)SharedHandles.ObjectSlot1, DialogResult.Cancel);
-                    CancelButton = controlsCopy[1];
+                    buttons = new Button[2];
+                    buttons[0] = CreateButton((string)SharedHandles.ObjectSlot4, DialogResult.OK);
+                    buttons[1] = CreateButton((string)SharedHandles.ObjectSlot1, DialogResult.Cancel);
+                    CancelButton = buttons[1];
                     break;
                 case MessageBoxButtons.YesNoCancel:
-                    controlsCopy = new Button[3];
-                    controlsCopy[0] = CreateButton((string)SharedHandles.ObjectSlot6, DialogResult.Yes);
-                    controlsCopy[1] = CreateButton((string)SharedHandles.ObjectSlot3, DialogResult.No);
-                    controlsCopy[2] = CreateButton((string)SharedHandles.ObjectSlot1, DialogResult.Cancel);
-                    CancelButton = controlsCopy[2];
+                    buttons = new Button[3];
+                    buttons[0] = CreateButton((string)SharedHandles.ObjectSlot6, DialogResult.Yes);
+                    buttons[1] = CreateButton((string)SharedHandles.ObjectSlot3, DialogResult.No);
+                    buttons[2] = CreateButton((string)SharedHandles.ObjectSlot1, DialogResult.Cancel);
+                    CancelButton = buttons[2];
                     break;
                 case MessageBoxButtons.YesNo:
-                    controlsCopy = new Button[2];
-                    controlsCopy[0] = CreateButton((string)SharedHandles.ObjectSlot6, DialogResult.Yes);
-                    controlsCopy[1] = CreateButton((string)SharedHandles.ObjectSlot3, DialogResult.No);
-                    CancelButton = controlsCopy[1];
+                    buttons = new Button[2];
+                    buttons[0] = CreateButton((string)SharedHandles.ObjectSlot6, DialogResult.Yes);
+                    buttons[1] = CreateButton((string)SharedHandles.ObjectSlot3, DialogResult.No);
+                    CancelButton = buttons[1];
                     break;
                 case MessageBoxButtons.RetryCancel:
-                    controlsCopy = new Button[2];
-                    controlsCopy[0] = CreateButton((string)SharedHandles.ObjectSlot5, DialogResult.Retry);
-                    controlsCopy[1] = CreateButton((string)SharedHandles.ObjectSlot1, DialogResult.Cancel);
-                    CancelButton = controlsCopy[1];
+                    buttons = new Button[2];
+                    buttons[0] = CreateButton((string)SharedHandles.ObjectSlot5, DialogResult.Retry);
+                    buttons[1] = CreateButton((string)SharedHandles.ObjectSlot1, DialogResult.Cancel);
+                    CancelButton = buttons[1];
                     break;
 
                 case MessageBoxButtons.AbortRetryIgnore:
-                    controlsCopy = new Button[3];
-                    controlsCopy[0] = CreateButton((string)SharedHandles.ObjectSlot7, DialogResult.Abort);
-                    controlsCopy[1] = CreateButton((string)SharedHandles.ObjectSlot5, DialogResult.Retry);
-                    controlsCopy[2] = CreateButton((string)SharedHandles.ObjectSlot2, DialogResult.Ignore);
-                    CancelButton = controlsCopy[2];
+                    buttons = new Button[3];
+                    buttons[0] = CreateButton((string)SharedHandles.ObjectSlot7, DialogResult.Abort);
+                    buttons[1] = CreateButton((string)SharedHandles.ObjectSlot5, DialogResult.Retry);
+                    buttons[2] = CreateButton((string)SharedHandles.ObjectSlot2, DialogResult.Ignore);
+                    CancelButton = buttons[2];
                     break;
                 // Any other value, including OK, gets a single OK button, so Esc also returns OK.
                 default:
-                    controlsCopy = new Button[]
+                    buttons = new Button[]
                     {
                         CreateButton((string)SharedHandles.ObjectSlot4, DialogResult.OK)
                     };
-                    CancelButton = controlsCopy[0];
+                    CancelButton = buttons[0];
                     break;
             }
             #endregion
@@ -280,23 +280,23 @@ namespace CCWin
             switch (Message.DefaultButton)
             {
                 case MessageBoxDefaultButton.Button1:
-                    AcceptButton = controlsCopy[0];
+                    AcceptButton = buttons[0];
                     break;
                 case MessageBoxDefaultButton.Button2:
-                    if (controlsCopy.Length > 1)
+                    if (buttons.Length > 1)
                     {
-                        AcceptButton = controlsCopy[1];
+                        AcceptButton = buttons[1];
                     }
                     break;
                 case MessageBoxDefaultButton.Button3:
-                    if (controlsCopy.Length > 2)
+                    if (buttons.Length > 2)
                     {
-                        AcceptButton = controlsCopy[2];
+                        AcceptButton = buttons[2];
                     }
                     break;
             }
             #endregion
-            _buttons = controlsCopy;
+            _buttons = buttons;
         }
         /// <summary>
         /// Every button is 60 by 26 and is added to Controls, so it is disposed with the form; the
