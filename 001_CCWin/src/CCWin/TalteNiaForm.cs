@@ -224,15 +224,15 @@ namespace CCWin
             bottomRect = new Rectangle(new Point(cornerCenterSize.Width, this.Size.Height - cSkinMain.ShadowWidth), topCenterSize);
             // Each brush fades from transparent at the outer edge to the shadow colour at the side
             // facing the main window.
-            using (LinearGradientBrush topBrash = new LinearGradientBrush(topRect, ShadowColors[1], ShadowColors[0], LinearGradientMode.Vertical))
-            using (LinearGradientBrush leftBrash = new LinearGradientBrush(leftRect, ShadowColors[1], ShadowColors[0], LinearGradientMode.Horizontal))
-            using (LinearGradientBrush rightBrash = new LinearGradientBrush(rightRect, ShadowColors[0], ShadowColors[1], LinearGradientMode.Horizontal))
-            using (LinearGradientBrush bottomBrash = new LinearGradientBrush(bottomRect, ShadowColors[0], ShadowColors[1], LinearGradientMode.Vertical))
+            using (LinearGradientBrush topBrush = new LinearGradientBrush(topRect, ShadowColors[1], ShadowColors[0], LinearGradientMode.Vertical))
+            using (LinearGradientBrush leftBrush = new LinearGradientBrush(leftRect, ShadowColors[1], ShadowColors[0], LinearGradientMode.Horizontal))
+            using (LinearGradientBrush rightBrush = new LinearGradientBrush(rightRect, ShadowColors[0], ShadowColors[1], LinearGradientMode.Horizontal))
+            using (LinearGradientBrush bottomBrush = new LinearGradientBrush(bottomRect, ShadowColors[0], ShadowColors[1], LinearGradientMode.Vertical))
             {
-                gp.FillRectangle(topBrash, topRect);
-                gp.FillRectangle(leftBrash, leftRect);
-                gp.FillRectangle(rightBrash, rightRect);
-                gp.FillRectangle(bottomBrash, bottomRect);
+                gp.FillRectangle(topBrush, topRect);
+                gp.FillRectangle(leftBrush, leftRect);
+                gp.FillRectangle(rightBrush, rightRect);
+                gp.FillRectangle(bottomBrush, bottomRect);
             }
         }
 

@@ -141,7 +141,7 @@ namespace CCWin.SkinControl
         /// <summary>        /// Inserts an item into the ChatListItemCollection at the specified index.        /// </summary>
         public void Insert(int index, ChatListItem item)
         {
-            int posTest;
+            int i;
 
             // The index must point at an existing entry, so Insert cannot append at the end (index
             // == Count). Use Add for that.
@@ -152,9 +152,9 @@ namespace CCWin.SkinControl
 
             // Entries shift one place right, starting from the top so nothing is overwritten.
             // PrepareArray has guaranteed a free slot at _count.
-            for (posTest = _count; posTest > index; posTest--)
+            for (i = _count; i > index; i--)
             {
-                _items[posTest] = _items[posTest - 1];
+                _items[i] = _items[i - 1];
             }
             item.OwnerChatListBox = _owner;
             _items[index] = item;

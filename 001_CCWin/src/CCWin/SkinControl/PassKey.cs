@@ -184,7 +184,7 @@ namespace CCWin.SkinControl
  
         bool upper = false;
         bool caps = false;
-        bool SHIFT = false;
+        bool shift = false;
         Image capsNormlBack = null;
         Image capsMouseBack = null;
         Image shiftNormlBack = null;
@@ -192,7 +192,7 @@ namespace CCWin.SkinControl
         private void btnShift_Click(object sender, EventArgs e)
         {
             upper = !upper;
-            SHIFT = !SHIFT;
+            shift = !shift;
 
             foreach (SkinButton sbtn in this.Controls)
             {
@@ -209,14 +209,14 @@ namespace CCWin.SkinControl
             {
                 if (sbtn.Tag.ToString().Substring(0, 1) == ResourceStrings.ResourceStrings.GetString(27164))
                 {
-                    if (SHIFT)
+                    if (shift)
                         sbtn.Text = sbtn.Tag.ToString().Substring(1, 1);
                     else
                         sbtn.Text = sbtn.Tag.ToString().Substring(2);
                 }
             }
 
-            if (SHIFT)
+            if (shift)
             {
                 shiftNormlBack = btnShift.NormlBack;
                 shiftMouseBack = btnShift.MouseBack;

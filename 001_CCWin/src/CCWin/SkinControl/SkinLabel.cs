@@ -117,7 +117,7 @@ namespace CCWin.SkinControl
                 // An empty Text skips the effect drawing entirely, so nothing is painted over the
                 // transparent background.
                 if (Text.Length == 0) { return; }
-                OnDrawShadow(e.Graphics);
+                DrawArtText(e.Graphics);
             }
         }
         /// <summary>
@@ -137,7 +137,7 @@ namespace CCWin.SkinControl
             }
             return txt;
         }
-        private void OnDrawShadow(Graphics g)
+        private void DrawArtText(Graphics g)
         {
             using (GraphicsHighQualityManage h = new GraphicsHighQualityManage(g))
             {
