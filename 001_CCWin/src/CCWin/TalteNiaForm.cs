@@ -269,7 +269,7 @@ namespace CCWin
                 adBmp = shadowBmp.GetHbitmap(Color.FromArgb(0));                     //创建适配位图
                 adBmpOld = NativeMethods.SelectObject(memDc, adBmp);
                 blend.BlendOp = 0;
-                blend.SourceConstantAlpha = Byte.Parse("255");
+                blend.SourceConstantAlpha = 255;
                 // AlphaFormat 1 tells the blend that the source has per-pixel alpha, so the
                 // transparent parts of the bitmap let the desktop show through.
                 blend.AlphaFormat = 1;

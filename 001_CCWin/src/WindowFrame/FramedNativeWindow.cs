@@ -15,7 +15,7 @@ namespace WindowFrame
         /// <summary>
         /// 窗口创建参数
         /// </summary>
-        private object createParams;
+        private CreateParams createParams;
         
 
         /// <summary>
@@ -26,7 +26,7 @@ namespace WindowFrame
         /// <summary>
         /// 获取窗口创建参数
         /// </summary>
-        protected virtual CreateParams CreateParams => (CreateParams)createParams;
+        protected virtual CreateParams CreateParams => createParams;
 
         /// <summary>
         /// 用指定窗口句柄初始化新实例，并跟随该窗口的位置和大小
