@@ -220,7 +220,7 @@ namespace CCWin.Imaging
             rgb.B = B;
         }
 
-        private static double Hue_To_RGB(double m, double m0, double h)
+        private static double Hue_To_RGB(double p, double q, double h)
         {
             // A single shift of one is enough because callers pass the hue offset by at most one
             // third. For hues from 0 to 360, h stays in [-1/3, 4/3], and one wrap brings it back
@@ -235,25 +235,25 @@ namespace CCWin.Imaging
             }
 
 
-            // These are the four pieces of the HSL channel curve. It rises from m to m0 over the
-            // first sixth, holds at m0 up to one half, falls back to m by two thirds, and stays at
-            // m after that.
+            // These are the four pieces of the HSL channel curve. It rises from p to q over the
+            // first sixth, holds at q up to one half, falls back to p by two thirds, and stays at
+            // p after that.
             if ((6 * h) < 1)
             {
-                return m + ((m0 - m) * 6 * h);
+                return p + ((q - p) * 6 * h);
             }
 
             if ((2 * h) < 1)
             {
-                return m0;
+                return q;
             }
 
             if ((3 * h) < 2)
             {
-                return m + (((m0 - m) * (2.0 / 3 - h)) * 6);
+                return p + (((q - p) * (2.0 / 3 - h)) * 6);
             }
 
-            return m;
+            return p;
         }
 
         /// <summary>
