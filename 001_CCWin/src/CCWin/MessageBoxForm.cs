@@ -338,14 +338,14 @@ namespace CCWin
             // With BorderPadding.Left 4 and a 32-pixel icon, the icon starts at 16, ends at 48,
             // and the text starts at 60.
             int x = (Message.Icon != null) ? _rectIcon.Right + 12 : BorderPadding.Left + 12;
-            Rectangle scren = SystemInformation.WorkingArea;
+            Rectangle screen = SystemInformation.WorkingArea;
             Size maxSize = MaximumSizeFromMaximinClientSize();
             Size resSize = maxSize;
             // With no maximum size the wrap width falls back to two thirds of the working area,
             // for example 1280 on a 1920-pixel-wide screen.
             if (resSize.Width <= 0)
             {
-                resSize.Width = scren.Width / 3 * 2;
+                resSize.Width = screen.Width / 3 * 2;
             }
             resSize.Width = resSize.Width - (BorderPadding.Horizontal + 12 + x);
             // Unbounded height makes MeasureText return the full wrapped height; it is clamped
@@ -364,7 +364,7 @@ namespace CCWin
             int maxHeight = maxSize.Height;
             if (maxHeight <= 0)
             {
-                maxHeight = scren.Height;
+                maxHeight = screen.Height;
             }
             // Room taken by the caption, the gap above the text and the button row is removed so
             // the buttons stay on the screen.
@@ -439,8 +439,8 @@ namespace CCWin
             {
                 width = maxBtnWidth + 12 + 12;
             }
-            Rectangle scren = SystemInformation.WorkingArea;
-            int maxWidth = scren.Width / 3 * 2;
+            Rectangle screen = SystemInformation.WorkingArea;
+            int maxWidth = screen.Width / 3 * 2;
             Size captionSize = TextRenderer.MeasureText(this.Text, CaptionFont, new Size(maxWidth, CaptionHeight), TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine);
             // The caption plus the title-bar buttons must fit, capped at two thirds of the working
             // area width.

@@ -699,7 +699,7 @@ namespace CCWin.SkinControl
         #endregion
 
 
-        #region Dispose Class
+        #region EditWindow
         /// <summary>
         /// Hooks the combo box's child edit control to draw the placeholder text. Created only for
         /// DropDown style, where an edit control exists.
