@@ -104,7 +104,7 @@ namespace CCWin
             RectangleF rectf = new RectangleF(0, 0, (float)form.Width, (float)form.Height - hr);
 
 
-            ColorBlend bend = new ColorBlend(3)
+            ColorBlend blend = new ColorBlend(3)
             {
                 Colors = colors,
                 Positions = pos
@@ -113,7 +113,7 @@ namespace CCWin
             LinearGradientBrush brush = new LinearGradientBrush(rectf, Color.White, Color.Black, LinearGradientMode.Vertical);
             try
             {
-                brush.InterpolationColors = bend;
+                brush.InterpolationColors = blend;
                 g.FillRectangle(brush, rectf);
             }
             finally
@@ -131,14 +131,14 @@ namespace CCWin
                 if (pen != null) pen.Dispose();
             }
 
-            var rectBottom = new SolidBrush(Color.FromArgb(205, Color.White));
+            var bottomBrush = new SolidBrush(Color.FromArgb(205, Color.White));
             try
             {
-                g.FillRectangle(rectBottom, new Rectangle(0, form.Height - hr + 1, form.Width, form.Height - hr + 1));
+                g.FillRectangle(bottomBrush, new Rectangle(0, form.Height - hr + 1, form.Width, form.Height - hr + 1));
             }
             finally
             {
-                if (rectBottom != null) rectBottom.Dispose();
+                if (bottomBrush != null) bottomBrush.Dispose();
             }
         }
 
@@ -225,52 +225,52 @@ namespace CCWin
 
         private void LayoutMessageBox()//信息布局
         {
-            Button[] controlsCopy;
+            Button[] buttons;
             #region 按钮值设置
             // CancelButton sets the result returned for Esc or closing the window; it is always
             // the last button in the set.
             switch (Message.Buttons)
             {
                 case MessageBoxButtons.OKCancel:
-                    controlsCopy = new Button[2];
-                    controlsCopy[0] = CreateButton((string)SharedHandles.ObjectSlot4, DialogResult.OK);
-                    controlsCopy[1] = CreateButton((string)SharedHandles.ObjectSlot1, DialogResult.Cancel);
-                    CancelButton = controlsCopy[1];
+                    buttons = new Button[2];
+                    buttons[0] = CreateButton((string)SharedHandles.ObjectSlot4, DialogResult.OK);
+                    buttons[1] = CreateButton((string)SharedHandles.ObjectSlot1, DialogResult.Cancel);
+                    CancelButton = buttons[1];
                     break;
                 case MessageBoxButtons.YesNoCancel:
-                    controlsCopy = new Button[3];
-                    controlsCopy[0] = CreateButton((string)SharedHandles.ObjectSlot6, DialogResult.Yes);
-                    controlsCopy[1] = CreateButton((string)SharedHandles.ObjectSlot3, DialogResult.No);
-                    controlsCopy[2] = CreateButton((string)SharedHandles.ObjectSlot1, DialogResult.Cancel);
-                    CancelButton = controlsCopy[2];
+                    buttons = new Button[3];
+                    buttons[0] = CreateButton((string)SharedHandles.ObjectSlot6, DialogResult.Yes);
+                    buttons[1] = CreateButton((string)SharedHandles.ObjectSlot3, DialogResult.No);
+                    buttons[2] = CreateButton((string)SharedHandles.ObjectSlot1, DialogResult.Cancel);
+                    CancelButton = buttons[2];
                     break;
                 case MessageBoxButtons.YesNo:
-                    controlsCopy = new Button[2];
-                    controlsCopy[0] = CreateButton((string)SharedHandles.ObjectSlot6, DialogResult.Yes);
-                    controlsCopy[1] = CreateButton((string)SharedHandles.ObjectSlot3, DialogResult.No);
-                    CancelButton = controlsCopy[1];
+                    buttons = new Button[2];
+                    buttons[0] = CreateButton((string)SharedHandles.ObjectSlot6, DialogResult.Yes);
+                    buttons[1] = CreateButton((string)SharedHandles.ObjectSlot3, DialogResult.No);
+                    CancelButton = buttons[1];
                     break;
                 case MessageBoxButtons.RetryCancel:
-                    controlsCopy = new Button[2];
-                    controlsCopy[0] = CreateButton((string)SharedHandles.ObjectSlot5, DialogResult.Retry);
-                    controlsCopy[1] = CreateButton((string)SharedHandles.ObjectSlot1, DialogResult.Cancel);
-                    CancelButton = controlsCopy[1];
+                    buttons = new Button[2];
+                    buttons[0] = CreateButton((string)SharedHandles.ObjectSlot5, DialogResult.Retry);
+                    buttons[1] = CreateButton((string)SharedHandles.ObjectSlot1, DialogResult.Cancel);
+                    CancelButton = buttons[1];
                     break;
 
                 case MessageBoxButtons.AbortRetryIgnore:
-                    controlsCopy = new Button[3];
-                    controlsCopy[0] = CreateButton((string)SharedHandles.ObjectSlot7, DialogResult.Abort);
-                    controlsCopy[1] = CreateButton((string)SharedHandles.ObjectSlot5, DialogResult.Retry);
-                    controlsCopy[2] = CreateButton((string)SharedHandles.ObjectSlot2, DialogResult.Ignore);
-                    CancelButton = controlsCopy[2];
+                    buttons = new Button[3];
+                    buttons[0] = CreateButton((string)SharedHandles.ObjectSlot7, DialogResult.Abort);
+                    buttons[1] = CreateButton((string)SharedHandles.ObjectSlot5, DialogResult.Retry);
+                    buttons[2] = CreateButton((string)SharedHandles.ObjectSlot2, DialogResult.Ignore);
+                    CancelButton = buttons[2];
                     break;
                 // Any other value, including OK, gets a single OK button, so Esc also returns OK.
                 default:
-                    controlsCopy = new Button[]
+                    buttons = new Button[]
                     {
                         CreateButton((string)SharedHandles.ObjectSlot4, DialogResult.OK)
                     };
-                    CancelButton = controlsCopy[0];
+                    CancelButton = buttons[0];
                     break;
             }
             #endregion
@@ -280,23 +280,23 @@ namespace CCWin
             switch (Message.DefaultButton)
             {
                 case MessageBoxDefaultButton.Button1:
-                    AcceptButton = controlsCopy[0];
+                    AcceptButton = buttons[0];
                     break;
                 case MessageBoxDefaultButton.Button2:
-                    if (controlsCopy.Length > 1)
+                    if (buttons.Length > 1)
                     {
-                        AcceptButton = controlsCopy[1];
+                        AcceptButton = buttons[1];
                     }
                     break;
                 case MessageBoxDefaultButton.Button3:
-                    if (controlsCopy.Length > 2)
+                    if (buttons.Length > 2)
                     {
-                        AcceptButton = controlsCopy[2];
+                        AcceptButton = buttons[2];
                     }
                     break;
             }
             #endregion
-            _buttons = controlsCopy;
+            _buttons = buttons;
         }
         /// <summary>
         /// Every button is 60 by 26 and is added to Controls, so it is disposed with the form; the
@@ -338,14 +338,14 @@ namespace CCWin
             // With BorderPadding.Left 4 and a 32-pixel icon, the icon starts at 16, ends at 48,
             // and the text starts at 60.
             int x = (Message.Icon != null) ? _rectIcon.Right + 12 : BorderPadding.Left + 12;
-            Rectangle scren = SystemInformation.WorkingArea;
+            Rectangle screen = SystemInformation.WorkingArea;
             Size maxSize = MaximumSizeFromMaximinClientSize();
             Size resSize = maxSize;
             // With no maximum size the wrap width falls back to two thirds of the working area,
             // for example 1280 on a 1920-pixel-wide screen.
             if (resSize.Width <= 0)
             {
-                resSize.Width = scren.Width / 3 * 2;
+                resSize.Width = screen.Width / 3 * 2;
             }
             resSize.Width = resSize.Width - (BorderPadding.Horizontal + 12 + x);
             // Unbounded height makes MeasureText return the full wrapped height; it is clamped
@@ -364,7 +364,7 @@ namespace CCWin
             int maxHeight = maxSize.Height;
             if (maxHeight <= 0)
             {
-                maxHeight = scren.Height;
+                maxHeight = screen.Height;
             }
             // Room taken by the caption, the gap above the text and the button row is removed so
             // the buttons stay on the screen.
@@ -439,8 +439,8 @@ namespace CCWin
             {
                 width = maxBtnWidth + 12 + 12;
             }
-            Rectangle scren = SystemInformation.WorkingArea;
-            int maxWidth = scren.Width / 3 * 2;
+            Rectangle screen = SystemInformation.WorkingArea;
+            int maxWidth = screen.Width / 3 * 2;
             Size captionSize = TextRenderer.MeasureText(this.Text, CaptionFont, new Size(maxWidth, CaptionHeight), TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine);
             // The caption plus the title-bar buttons must fit, capped at two thirds of the working
             // area width.

@@ -142,19 +142,16 @@ namespace ColorPalette
 			Palette.SetMatrix20(colorMatrix, 0.33333334f);
 			Palette.SetMatrix21(colorMatrix, 0.33333334f);
 			Palette.SetMatrix22(colorMatrix, 0.33333334f);
-			ColorMatrix grayMatrix = colorMatrix;
 			Palette.grayscaleAttributes = new ImageAttributes();
 			// The matrix is bound to the Bitmap adjust type only, so pens, brushes and other
 			// adjust types drawn with these attributes are not turned grey.
-			Palette.ApplyColorMatrix(Palette.grayscaleAttributes, grayMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+			Palette.ApplyColorMatrix(Palette.grayscaleAttributes, colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 			return (ImageAttributes)Palette.grayscaleAttributes;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Palette()
 		{
-			// The runtime hook runs again for each instance, even though the static constructor
-			// has already called it once before any instance exists.
 			Palette.InitializeRuntime();
 			Palette.InitializeInstance(this);
 		}
@@ -166,8 +163,6 @@ namespace ColorPalette
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static Palette()
 		{
-			// Services start before any colour is set, so anything they trigger can still see
-			// every palette field at its default, empty Color.
 			Palette.StartServices();
 			Palette.InitializeRuntime();
 			Palette.CornsilkTone = Palette.FromRgb(255, 240, 207);
@@ -320,83 +315,81 @@ namespace ColorPalette
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix00(object a, float b)
+		internal static void SetMatrix00(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix00 = b;
+			((ColorMatrix)matrix).Matrix00 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix01(object a, float b)
+		internal static void SetMatrix01(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix01 = b;
+			((ColorMatrix)matrix).Matrix01 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix02(object a, float b)
+		internal static void SetMatrix02(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix02 = b;
+			((ColorMatrix)matrix).Matrix02 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix10(object a, float b)
+		internal static void SetMatrix10(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix10 = b;
+			((ColorMatrix)matrix).Matrix10 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix11(object a, float b)
+		internal static void SetMatrix11(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix11 = b;
+			((ColorMatrix)matrix).Matrix11 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix12(object a, float b)
+		internal static void SetMatrix12(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix12 = b;
+			((ColorMatrix)matrix).Matrix12 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix20(object a, float b)
+		internal static void SetMatrix20(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix20 = b;
+			((ColorMatrix)matrix).Matrix20 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix21(object a, float b)
+		internal static void SetMatrix21(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix21 = b;
+			((ColorMatrix)matrix).Matrix21 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMatrix22(object a, float b)
+		internal static void SetMatrix22(object matrix, float value)
 		{
-			((ColorMatrix)a).Matrix22 = b;
+			((ColorMatrix)matrix).Matrix22 = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void ApplyColorMatrix(object a, object b, ColorMatrixFlag c, ColorAdjustType e)
+		internal static void ApplyColorMatrix(object attributes, object matrix, ColorMatrixFlag flags, ColorAdjustType adjustType)
 		{
-			((ImageAttributes)a).SetColorMatrix((ColorMatrix)b, c, e);
+			((ImageAttributes)attributes).SetColorMatrix((ColorMatrix)matrix, flags, adjustType);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InitializeRuntime()
 		{
-			Startup.StartupInitializer.Noop();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void StartServices()
 		{
-			BootstrapHost.StaticInitializer.Initialize();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Color FromRgb(int a, int b, int c)
+		internal static Color FromRgb(int red, int green, int blue)
 		{
 			// Each channel must be 0 to 255, or Color.FromArgb throws; a throw here would fail the
 			// static constructor and leave the whole type unusable.
-			return Color.FromArgb(a, b, c);
+			return Color.FromArgb(red, green, blue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
