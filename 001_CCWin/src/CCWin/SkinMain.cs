@@ -22,17 +22,10 @@ namespace CCWin
             _skinTrankColor = Color.Transparent;
             _skinShowInTaskbar = true;
             _skinMobile = true;
-            // This runs before InitializeComponent, so the instance is prepared before any
-            // designer-set properties are applied.
-            PrepareInstance(this);
             InitializeComponent();
             SetStyles();
             // Only the layer window may appear on the taskbar; this form stays hidden there.
             HideFromTaskbar();
-        }
-
-        private static void PrepareInstance(SkinMain m)
-        {
         }
 
         private void HideFromTaskbar()

@@ -152,19 +152,11 @@ namespace ColorPalette
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Palette()
 		{
-			Palette.InitializeRuntime();
-			Palette.InitializeInstance(this);
-		}
-
-		internal static void InitializeInstance(Palette p)
-		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static Palette()
 		{
-			Palette.StartServices();
-			Palette.InitializeRuntime();
 			Palette.CornsilkTone = Palette.FromRgb(255, 240, 207);
 			Palette.AmberAccent = Palette.FromRgb(249, 179, 48);
 			Palette.OrangeTangerine = Palette.FromRgb(254, 128, 62);
@@ -372,16 +364,6 @@ namespace ColorPalette
 		internal static void ApplyColorMatrix(object attributes, object matrix, ColorMatrixFlag flags, ColorAdjustType adjustType)
 		{
 			((ImageAttributes)attributes).SetColorMatrix((ColorMatrix)matrix, flags, adjustType);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void InitializeRuntime()
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void StartServices()
-		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -14,15 +14,9 @@ namespace DropDownControls
 		public HostedDropDown()
 		{
 			this.cellGrid = new CellGridControl();
-			// PrepareInstance runs before the grid is hosted and its events are wired.
-			PrepareInstance(this);
 			base.Items.Add(new ToolStripControlHost(cellGrid));
 			cellGrid.TableSizeChanged += new TableSizeEventHandler(OnTableSizeChanged);
 			cellGrid.SelectionChanged += new EventHandler(OnSelectionChanged);
-		}
-
-		private static void PrepareInstance(HostedDropDown dropDown)
-		{
 		}
 
 		public CellGridControl GetHostedControl()

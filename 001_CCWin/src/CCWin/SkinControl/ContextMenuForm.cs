@@ -40,12 +40,7 @@ namespace CCWin.SkinControl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ContextMenuForm()
 		{
-			ContextMenuForm.InitializeBase(this);
 			this.InitializeComponent();
-		}
-
-		internal static void InitializeBase(ContextMenuForm f)
-		{
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -8,15 +8,6 @@ namespace CCWin.SkinControl
 {
     public partial class PassKey : Form
     {
-        /// <summary>
-        /// Runs before any static member of PassKey is used and before the first instance is built,
-        /// so InitializeStaticState happens once per application domain.
-        /// </summary>
-        static PassKey()
-        {
-            InitializeStaticState();
-        }
-
         internal static bool AlwaysTrue()
         {
             return true;
@@ -454,10 +445,6 @@ namespace CCWin.SkinControl
         internal static void ResumeControlLayout(object control, bool performLayout)
         {
             ((Control)control).ResumeLayout(performLayout);
-        }
-
-        internal static void InitializeStaticState()
-        {
         }
     }
 }
