@@ -52,8 +52,8 @@ case "${1:-}" in
   example)
     build_win32
     need_display
-    dotnet build 001_CCWin/Example/Example.csproj -c Release
-    mono 001_CCWin/Example/bin/Release/net48/CCWin.Example.exe
+    dotnet build CCWin/Example/Example.csproj -c Release
+    mono CCWin/Example/bin/Release/net48/CCWin.Example.exe
     ;;
   quavero)
     build_win32
@@ -67,7 +67,7 @@ case "${1:-}" in
       until grep -q "^listening" "$ROOT/.build/server.log"; do sleep 0.2; done
     fi
     # QUAVERO writes data.bin to the current folder, so it runs from its own.
-    cd "$ROOT/002_QUAVERO/bin/Release/net48"
+    cd "$ROOT/QUAVERO/bin/Release/net48"
     mono QUAVERO.exe
     ;;
   *)

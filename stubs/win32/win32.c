@@ -17,7 +17,7 @@ HANDLE LoadLibrary(const void *name) { (void)name; return 0; }
 
 /* GetDC, GetWindowDC and ReleaseDC: in the device-context block at the end (device contexts on X windows). */
 
-/* ---- CCWin (001_CCWin/src/CCWin/Win32/NativeMethods.cs) ---- */
+/* ---- CCWin (CCWin/src/CCWin/Win32/NativeMethods.cs) ---- */
 #include <string.h>
 #include <X11/Xlib.h>
 
