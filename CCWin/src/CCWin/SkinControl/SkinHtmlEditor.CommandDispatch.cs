@@ -311,24 +311,21 @@ namespace CCWin.SkinControl
             ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem) sender;
             // Menu items must carry their command name in Tag. A missing or unmatched Tag ends up
             // in the default branch of ExecuteCommand.
-            string text = (string) toolStripMenuItem.Tag;
-            ExecuteCommand(text);
+            ExecuteCommand((string) toolStripMenuItem.Tag);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void FontColorPicker_Click(object sender, EventArgs e)
         {
             ColorControls.ColorPickerItem item = (ColorControls.ColorPickerItem) sender;
-            string text = (string) item.Tag;
-            ExecuteCommand(text);
+            ExecuteCommand((string) item.Tag);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void BackColorPicker_Click(object sender, EventArgs e)
         {
             ColorControls.ColorPickerItem item = (ColorControls.ColorPickerItem) sender;
-            string text = (string) item.Tag;
-            ExecuteCommand(text);
+            ExecuteCommand((string) item.Tag);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -128,15 +128,15 @@ namespace CCWin.SkinControl
 
         public void Preview()
         {
-            // flag is true while the body is editable. This call switches to the other mode: it
+            // editable is true while the body is editable. This call switches to the other mode: it
             // disables every toolbar item when entering preview and re-enables them all when
             // leaving.
-            bool flag = this.bodyElement.contentEditable == "true";
+            bool editable = this.bodyElement.contentEditable == "true";
             for (int i = 0; i < this.toolStrip.Items.Count; i++)
             {
-                this.toolStrip.Items[i].Enabled = !flag;
+                this.toolStrip.Items[i].Enabled = !editable;
             }
-            if (!flag)
+            if (!editable)
             {
                 this.contextMenu.Enabled = true;
                 this.bodyElement.contentEditable = "true";

@@ -248,8 +248,7 @@ namespace CCWin.SkinControl
 					// Writing body content directly clears the value that DocumentUrl reports, so
 					// after this setter DocumentUrl returns the empty string.
 					this.documentUrl = string.Empty;
-					bool flag = string.IsNullOrEmpty(value);
-					if (flag)
+					if (string.IsNullOrEmpty(value))
 					{
 						value = string.Empty;
 					}
@@ -288,14 +287,13 @@ namespace CCWin.SkinControl
 						try
 						{
 							mshtml.IHTMLAnchorElement iHTMLAnchorElement = (mshtml.IHTMLAnchorElement)iHTMLElement;
-							string text = (string)iHTMLAnchorElement.href;
+							string href = (string)iHTMLAnchorElement.href;
 							// The regex test is case-insensitive, but Replace below is ordinal and
 							// case-sensitive, so a link can match and still keep text whose case
 							// differs from the replace pattern.
-							bool flag = !string.IsNullOrEmpty(text) && System.Text.RegularExpressions.Regex.IsMatch(text, ResourceStrings.ResourceStrings.F5dtRJAvn7(12326), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-							if (flag)
+							if (!string.IsNullOrEmpty(href) && System.Text.RegularExpressions.Regex.IsMatch(href, ResourceStrings.ResourceStrings.F5dtRJAvn7(12326), System.Text.RegularExpressions.RegexOptions.IgnoreCase))
 							{
-								iHTMLAnchorElement.href = text.Replace(ResourceStrings.ResourceStrings.F5dtRJAvn7(12352), string.Empty);
+								iHTMLAnchorElement.href = href.Replace(ResourceStrings.ResourceStrings.F5dtRJAvn7(12352), string.Empty);
 							}
 						}
 						catch (System.Exception)
@@ -332,8 +330,7 @@ namespace CCWin.SkinControl
 				{
 					// As with BodyInnerHTML, setting the text clears what DocumentUrl reports.
 					this.documentUrl = string.Empty;
-					bool flag = string.IsNullOrEmpty(value);
-					if (flag)
+					if (string.IsNullOrEmpty(value))
 					{
 						value = string.Empty;
 					}
