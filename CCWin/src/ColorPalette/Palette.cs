@@ -150,11 +150,6 @@ namespace ColorPalette
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public Palette()
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		static Palette()
 		{
 			Palette.CornsilkTone = Palette.FromRgb(255, 240, 207);
